@@ -1,0 +1,15 @@
+using CYSANOR.PortableCore.Helper;
+using CYSANOR.PortableCore.Types;
+
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// Date text field; it serializes like UIOMITextField.
+    /// </summary>
+    public class UIOMITextFieldDate : UIOMITextField
+    {
+        public UIOMITextFieldDate()
+        {
+        }
+    }
+}

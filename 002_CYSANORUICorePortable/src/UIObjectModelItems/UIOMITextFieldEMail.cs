@@ -1,0 +1,17 @@
+using CYSANOR.PortableCore.Helper;
+using CYSANOR.PortableCore.Types;
+
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// E-mail text field; it serializes like UIOMITextField.
+    /// </summary>
+    public class UIOMITextFieldEMail : UIOMITextField
+    {
+
+        public UIOMITextFieldEMail()
+        {
+        }
+        
+    }
+}

@@ -1,0 +1,15 @@
+using CYSANOR.PortableCore.Helper;
+using CYSANOR.PortableCore.Types;
+
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// Time text field; it serializes like UIOMITextField.
+    /// </summary>
+    public class UIOMITextFieldTime : UIOMITextField
+    {
+        public UIOMITextFieldTime()
+        {
+        }
+    }
+}

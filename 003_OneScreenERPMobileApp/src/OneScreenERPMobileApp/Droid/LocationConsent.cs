@@ -1,0 +1,16 @@
+using System;
+using System.Threading.Tasks;
+using Android.Gms.Location;
+using DalroVo;
+using Xamarin.Essentials;
+
+namespace OneScreenERPMobileApp.Droid
+{
+    public class LocationConsent : ILocationConsent
+    {
+        public async Task GetLocationConsent()
+        {
+            PermissionStatus status = await Permissions.RequestAsync<Permissions.LocationAlways>();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using CYSANOR.UICorePortable.UIObjectModelItems;
+using Xamarin.Forms;
+
+namespace DalroVo.UIMobileCore.UIObjectModelStrategies
+{
+    /// <summary>
+    /// Adds nothing to container rendering; it exists so view-mode form items have their own
+    /// strategy type.
+    /// </summary>
+    public class UIOMIFormViewModeStrategy : UIOMIContainerStrategy
+    {
+        public override Layout<View> BeginRender(UIObjectModelItemBase uiomib, Layout<View> Container)
+        {
+            Container=  base.BeginRender(uiomib, Container);
+
+
+
+
+            return Container;
+        }
+
+        public override void EndRender(UIObjectModelItemBase uiomib, Layout<View> Container)
+        {
+            base.EndRender(uiomib, Container);
+        }
+    }
+}

@@ -1,0 +1,214 @@
+using CYSANOR.PortableCore.ResponseEntities;
+using CYSANOR.UICorePortable.UIObjectModelItems;
+using DalroVo.Business;
+using DalroVo.CustomControls;
+using DalroVo.Models;
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Xamarin.Forms;
+
+namespace DalroVo.UIMobileCore.UIObjectModelStrategies
+{
+    /// <summary>
+    /// Renders a server-defined hyperlink either as a button (when the item is a
+    /// UIOMIHyperLinkButton) or as a plain link, and routes its click to navigation or a form
+    /// action.
+    /// </summary>
+    public class UIOMIHyperLinkStrategy : UIOMIFormFieldStrategy
+    {
+        /// <summary>
+        /// Name of a method run through CallDynamicMethod on every click. It is read from the
+        /// "OnClickMobile" item-specific parameter, and only button items set it.
+        /// </summary>
+        public string OnClick = "";
+
+        public override Layout<View> BeginRender(UIObjectModelItemBase uiomib, Layout<View> Container)
+        {
+            Container = base.BeginRender(uiomib, Container);
+            this.uilnk = (uiomib as UIOMIHyperLink);
+            string text = "";
+            // Button items get a "btn" class plus their inner class, or "btn-primary" when no
+            // inner class is set. For example, an inner class of "btn-success" gives "btn
+            // btn-success". Plain links keep an empty class string.
+            bool flag = this.uilnk is UIOMIHyperLinkButton;
+            if (flag)
+            {
+                string text2 = "btn-primary";
+                bool flag2 = !string.IsNullOrEmpty(this.uilnk.CssClassInner);
+                if (flag2)
+                {
+                    text2 = this.uilnk.CssClassInner;
+                }
+                text = "btn " + text2;
+            }
+            bool flag3 = this.uilnk is UIOMIHyperLinkButton;
+            if (flag3)
+            {
+                string text3 = this.uilnk.CssClassInner ?? "";
+                // An inner class containing "btn-with-image" selects the image button, which is
+                // wired to its own click handler.
+                bool flag4 = text3.Contains("btn-with-image");
+                if (flag4)
+                {
+                    // EvaluateViewOptions runs after uilnk is assigned because the override reads
+                    // uilnk.CssClassInner for the "h-" height class.
+                    TORSATRAButtonWithImage bmsbuttonWithImage = new TORSATRAButtonWithImage(this.uilnk.IconCssClass, this.uilnk.DefaultText);
+                    (bmsbuttonWithImage as View).IsEnabled = this.uilnk.Enabled;
+                    this.EvaluateViewOptions(text, bmsbuttonWithImage, uiomib, false);
+                    (bmsbuttonWithImage as TORSATRAButtonWithImage).UIOMIHyperLink = this.uilnk;
+                    (bmsbuttonWithImage as TORSATRAButtonWithImage).OnClick += new EventHandler(this.BtnWImage_OnClick);
+                    UIRenderingEngine.AddItemToContainer(Container, bmsbuttonWithImage as View);
+                    base.AddToFormControlsDict(uiomib, bmsbuttonWithImage as View, Container);
+                }
+                else
+                {
+                    TORSATRAButton bmsbutton = new TORSATRAButton(this.uilnk.IconCssClass ?? "", this.uilnk.DefaultText, true, new double?(20.0), new double?(3.0), null);
+                    // A "btn-success" button is centred only when the server sent no
+                    // MobileLayoutOption, so an explicit layout option always overrides this
+                    // default.
+                    bool flag5 = string.IsNullOrEmpty(this.uilnk.MobileLayoutOption);
+                    if (flag5)
+                    {
+                        bool flag6 = (text ?? "").Contains("btn-success");
+                        if (flag6)
+                        {
+                            (bmsbutton as View).HorizontalOptions = LayoutOptions.CenterAndExpand;
+                        }
+                    }
+                    (bmsbutton as View).IsEnabled = this.uilnk.Enabled;
+                    this.EvaluateViewOptions(text, bmsbutton, uiomib, false);
+                    ((TORSATRAButton)bmsbutton).UIOMIHyperLink = this.uilnk;
+                    bmsbutton.OnClick += new EventHandler(this.Btn_OnClick);
+                    UIRenderingEngine.AddItemToContainer(Container, bmsbutton as View);
+                    base.AddToFormControlsDict(uiomib, bmsbutton as View, Container);
+                }
+                this.OnClick = (UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnClickMobile", this.uilnk.ItemSpecificParamsJSON) ?? "");
+            }
+            else
+            {
+                // A plain link shows Value when it is non-empty and DefaultText otherwise.
+                TORSATRAHyperLink bmshyperLink = new TORSATRAHyperLink();
+                bool flag7 = !string.IsNullOrEmpty(this.uilnk.Value);
+                if (flag7)
+                {
+                    bmshyperLink.Text = this.uilnk.Value;
+                }
+                else
+                {
+                    bmshyperLink.Text = this.uilnk.DefaultText;
+                }
+                (bmshyperLink as View).IsEnabled = this.uilnk.Enabled;
+                base.EvaluateViewOptions(text, bmshyperLink, uiomib, false);
+                bmshyperLink.UIOMIHyperLink = this.uilnk;
+                bmshyperLink.OnClick += new EventHandler(this.Lnk_OnClick);
+                UIRenderingEngine.AddItemToContainer(Container, bmshyperLink as View);
+                base.AddToFormControlsDict(uiomib, bmshyperLink as View, Container);
+            }
+            return Container;
+        }
+
+        /// <summary>
+        /// Applies an "h-&lt;number&gt;" height from the inner class before the base options. For
+        /// example, "btn-success h-40" sets a height of 40. The first token starting with "h-"
+        /// wins. Text after "h-" must parse as an integer, or int.Parse throws.
+        /// </summary>
+        public override void EvaluateViewOptions(string CssClass, View Control, UIObjectModelItemBase uiomib, bool TargetIsFrame = false)
+        {
+            TORSATRAButtonBase bmsbuttonBase = Control as TORSATRAButtonBase;
+            bool flag = (this.uilnk.CssClassInner ?? "").Contains("h-");
+            if (flag)
+            {
+                string text = this.uilnk.CssClassInner.Split(' ').FirstOrDefault(o => o.StartsWith("h-"));
+                bool flag2 = !string.IsNullOrEmpty(text);
+                if (flag2)
+                {
+                    bmsbuttonBase.SetHeight(int.Parse(text.Replace("h-", "")));
+                }
+            }
+            base.EvaluateViewOptions(CssClass, Control, uiomib, false);
+        }
+
+        private void Lnk_OnClick(object sender, EventArgs e)
+        {
+            UIOMIHyperLink uilnk = (sender as TORSATRAHyperLink).UIOMIHyperLink;
+            this.OnClickEvent(uilnk, sender);
+        }
+
+        private void Btn_OnClick(object sender, EventArgs e)
+        {
+            UIOMIHyperLink uilnk = (sender as TORSATRAButton).UIOMIHyperLink;
+            this.OnClickEvent(uilnk, sender);
+        }
+
+        private void BtnWImage_OnClick(object sender, EventArgs e)
+        {
+            UIOMIHyperLink uilnk = (sender as TORSATRAButtonWithImage).UIOMIHyperLink;
+            this.OnClickEvent(uilnk, sender);
+        }
+
+        /// <summary>
+        /// The dynamic OnClick method always runs first. The link then either navigates, when
+        /// ActionController is set, or evaluates the containing edit-mode form, when it is not.
+        /// </summary>
+        private void OnClickEvent(UIOMIHyperLink uilnk, object sender)
+        {
+            bool flag = !string.IsNullOrEmpty(this.OnClick);
+            if (flag)
+            {
+                base.CallDynamicMethod(this.OnClick, sender);
+            }
+            bool flag2 = !string.IsNullOrEmpty(uilnk.ActionController);
+            if (flag2)
+            {
+                // "data-mobile-target" selects how ActionController is opened. "Modal" opens a
+                // modal, "InAppWebView" and "InAppWebViewModal" open an in-app web view, and other
+                // values fall through to PageUrlChanged.
+                string itemSpecificJSONValue = UIObjectModelHelper.GetItemSpecificJSONValue<string>("data-mobile-target", uilnk.ItemSpecificHTMLParamsJSON);
+                bool flag3 = !string.IsNullOrEmpty(itemSpecificJSONValue) && itemSpecificJSONValue == "Browser";
+                if (flag3)
+                {
+                    this.ViewModel.OpenBrowser(this.ViewModel.View, uilnk.ActionController, false, null, true, false, "", true, false, null);
+                }
+                bool flag4 = !string.IsNullOrEmpty(itemSpecificJSONValue) && itemSpecificJSONValue == "Modal";
+                if (flag4)
+                {
+                    UIObjectModelHelper.OpenModal(uilnk.ActionController, this.ViewModel);
+                }
+                else
+                {
+                    bool flag5 = !string.IsNullOrEmpty(itemSpecificJSONValue);
+                    if (flag5)
+                    {
+                        bool flag6 = itemSpecificJSONValue == "InAppWebView" || itemSpecificJSONValue == "InAppWebViewModal";
+                        if (flag6)
+                        {
+                            this.ViewModel.OpenBrowser(this.ViewModel.View, uilnk.ActionController, false, null, false, true, "", itemSpecificJSONValue == "InAppWebViewModal", true, this.ViewModel);
+                            // Returns here so the in-app web view does not also trigger a page URL
+                            // change.
+                            return;
+                        }
+                    }
+                    this.ViewModel.PageUrlChanged(uilnk.ActionController, false);
+                }
+            }
+            else
+            {
+                // Without an action controller, the click only acts inside a form in edit mode.
+                // Any other container makes the click a no-op beyond OnClick.
+                bool flag7 = this.ViewModel.GetContainerForm(uilnk) is UIOMIFormEditMode uiomifromEditMode;
+                if (flag7)
+                {
+                    this.EvaluateFormEvent(uiomifromEditMode);
+                }
+            }
+        }
+
+        public override void EndRender(UIObjectModelItemBase uiomib, Layout<View> Container)
+        {
+            base.EndRender(uiomib, Container);
+        }
+
+        private UIOMIHyperLink uilnk;
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace BrimeVex.SolvaNor.BusinessEntities.Request
+{
+    /// <summary>
+    /// ItemList is null unless set by the caller.
+    /// </summary>
+    public class DemirbasBakimKullanilanMalzemeRequest
+    {
+        public List<DemirbasBakimKullanilanMalzemeRowRequest> ItemList { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace BrimeVex.SolvaNor.BusinessEntities.Request
+{
+    /// <summary>
+    /// Product and ID are passed as text.
+    /// </summary>
+    public class DepoMalKabuluDetayTopluOkutmaKalemListeRequestRowRequest
+    {
+        public string Urun { get; set; }
+        public string ID { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using CYSANOR.PortableCore.ResponseEntities;
+using CYSANOR.PortableCore.Services;
+
+namespace BrimeVex.SolvaNor.BusinessEntities.Request
+{
+    /// <summary>
+    /// Group IDs are a single string. KullaniciID is text as well.
+    /// </summary>
+    public class KullaniciGrubuYetkiGetirRequest
+    {
+        public string KullaniciGrupIDEncListe { get; set; }
+        public string KullaniciID { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BrimeVex.SolvaNor.BusinessEntities.Request.Service
+{
+    /// <summary>
+    /// Carries only the base fields.
+    /// </summary>
+    public class SozlesmeListeServiceRequest : BaseServiceRequest
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Newtonsoft.Json;
+
+namespace BrimeVex.SolvaNor.BusinessEntities.Response.Service
+{
+    /// <summary>
+    /// Empty, so it serializes as {}.
+    /// </summary>
+    public class BaglantiOnemliGunSilServiceResponse
+    {
+    }
+}
