@@ -37,6 +37,10 @@ namespace CYSANOR.PortableCore.ResponseEntities
             /// Bilgi mesajı
             /// </summary>
             Info,
+            /// <summary>
+            /// Gösterilecek mesaj yok
+            /// </summary>
+            None,
         }
 
         /// <summary>

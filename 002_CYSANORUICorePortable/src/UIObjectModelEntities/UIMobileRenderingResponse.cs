@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using CYSANOR.PortableCore.Logging;
-using CYSANOR.PortableCore.Helper;
-using CYSANOR.PortableCore.Constants;
 using CYSANOR.PortableCore.ResponseEntities;
-using CYSANOR.PortableCore.Formatters;
 using CYSANOR.PortableCore.UIObjectModelEntities;
 using CYSANOR.UICorePortable.UIObjectModelItems;
 using CYSANOR.PortableCore.Membership;

@@ -1,9 +1,4 @@
-using CYSANOR.PortableCore.TypeExtensions;
 using System;
-using CYSANOR.PortableCore.Formatters;
-using CYSANOR.PortableCore.ResourceProvider;
-using CYSANOR.PortableCore.Constants;
-using CYSANOR.PortableCore.Helper;
 using CYSANOR.UICorePortable.UIObjectModelItems;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 

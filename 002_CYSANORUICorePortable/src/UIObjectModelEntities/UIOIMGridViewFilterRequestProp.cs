@@ -1,7 +1,4 @@
-using CYSANOR.PortableCore.TypeExtensions;
 using System;
-using CYSANOR.PortableCore.Formatters;
-using CYSANOR.PortableCore.ResourceProvider;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 using CYSANOR.UICorePortable.UIObjectModelItems;
 

@@ -1,10 +1,6 @@
 using Newtonsoft.Json;
-using CYSANOR.PortableCore.Formatters;
-using CYSANOR.PortableCore.Helper;
-using CYSANOR.PortableCore.ResourceProvider;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 using CYSANOR.PortableCore.ResponseEntities;
-using CYSANOR.PortableCore.Constants;
 
 namespace CYSANOR.UICorePortable.UIObjectModelItems
 {

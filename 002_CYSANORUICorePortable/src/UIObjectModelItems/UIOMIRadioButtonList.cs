@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using CYSANOR.PortableCore.Formatters;
-using CYSANOR.PortableCore.ResourceProvider;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 using CYSANOR.PortableCore.ResponseEntities;
 

@@ -1,10 +1,5 @@
 using Newtonsoft.Json;
-using CYSANOR.PortableCore.Formatters;
-using CYSANOR.PortableCore.ResourceProvider;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
-using CYSANOR.PortableCore.Types;
-using CYSANOR.PortableCore.Helper;
-using CYSANOR.PortableCore.Concrete;
 using CYSANOR.PortableCore.ResponseEntities;
 
 namespace CYSANOR.UICorePortable.UIObjectModelItems

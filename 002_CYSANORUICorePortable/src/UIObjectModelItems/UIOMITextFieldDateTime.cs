@@ -1,5 +1,3 @@
-using CYSANOR.PortableCore.Helper;
-using CYSANOR.PortableCore.Types;
 
 namespace CYSANOR.UICorePortable.UIObjectModelItems
 {

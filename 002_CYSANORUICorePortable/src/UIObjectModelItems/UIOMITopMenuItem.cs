@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using CYSANOR.PortableCore.Formatters;
-using CYSANOR.PortableCore.ResourceProvider;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 
 

@@ -1,7 +1,4 @@
 using Newtonsoft.Json;
-using CYSANOR.PortableCore.Formatters;
-using CYSANOR.PortableCore.Helper;
-using CYSANOR.PortableCore.ResourceProvider;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 using CYSANOR.PortableCore.ResponseEntities;
 using CYSANOR.PortableCore.UIObjectModelEntities;

@@ -2,7 +2,6 @@ using DalroVo.Models;
 using DalroVo.Services;
 using DalroVo.ViewModels;
 using BrimeVex.SolvaNor.BusinessEntities.Response.Service;
-using BrimeVex.SolvaNor.BusinessEntities.Response.Webservice;
 using System;
 using Xamarin.Forms;
 using BrimeVex.SolvaNor.BusinessEntities.Request.Service;

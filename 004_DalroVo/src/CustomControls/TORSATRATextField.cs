@@ -1,6 +1,5 @@
 using FFImageLoading.Forms;
 using DalroVo.Models;
-using BrimeVex.SolvaNor.Classes;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;

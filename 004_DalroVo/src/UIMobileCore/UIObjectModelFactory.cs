@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CYSANOR.UICorePortable.UIObjectModelItems;
 using CYSANOR.UICorePortable.UIObjectModelItems.Types;
-using DalroVo.Library.Constants.ObjectNames_v3;
 using DalroVo.Library.MultiLanguage;
 using DalroVo.UIMobileCore.UIObjectModelStrategies;
 using Xamarin.Forms;

@@ -1,10 +1,8 @@
 using CYSANOR.PortableCore;
-using CYSANOR.PortableCore.Types;
+using static CYSANOR.PortableCore.Types;
 using CYSANOR.PortableCore.Membership;
 using CYSANOR.PortableCore.ResponseEntities;
 using CYSANOR.PortableCore.UIObjectModelEntities;
-using CYSANOR.PortableCore.UIObjectModelEntities.DataSource;
-using CYSANOR.PortableCore.UIObjectModelEntities.FormItemConfigs;
 using CYSANOR.UICorePortable.MVCViewModels;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 using CYSANOR.UICorePortable.UIObjectModelItems;

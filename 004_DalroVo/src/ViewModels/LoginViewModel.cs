@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using DalroVo.Business;
 using System.Collections.Generic;
 using CYSANOR.PortableCore.ResponseEntities;
-using CYSANOR.PortableCore.Types;
+using static CYSANOR.PortableCore.Types;
 
 namespace DalroVo.ViewModels
 {

@@ -5,14 +5,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using CYSANOR.PortableCore.DataTypes;
 using CYSANOR.PortableCore.ResponseEntities;
-using CYSANOR.PortableCore.Types;
+using static CYSANOR.PortableCore.Types;
 using DalroVo.Business;
 using DalroVo.CustomControls;
 using DalroVo.Messages;
 using DalroVo.Models;
 using DalroVo.Utils;
 using DalroVo.Views;
-using OneScreenERPMobilePortable;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
 using Xamarin.Essentials;
@@ -20,7 +19,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using BrimeVex.SolvaNor.BusinessEntities.Request;
 using BrimeVex.SolvaNor.BusinessEntities.Response;
-using BrimeVex.SolvaNor.Types;
 
 namespace DalroVo.ViewModels
 {

@@ -1,11 +1,9 @@
-using TORSATRA.MVC.Portable.UICore.Controls;
 using CYSANOR.UICorePortable;
 using DalroVo.CustomControls;
 using DalroVo.Models;
 using DalroVo.ViewModels;
 using BrimeVex.SolvaNor.BusinessEntities.Request;
 using BrimeVex.SolvaNor.BusinessEntities.Response;
-using BrimeVex.SolvaNor.Models;
 using Plugin.DeviceInfo;
 using Plugin.SimpleAudioPlayer;
 using System;

@@ -1,5 +1,4 @@
 using CYSANOR.PortableCore.ResponseEntities;
-using CYSANOR.PortableCore.Services;
 
 namespace BrimeVex.SolvaNor.BusinessEntities.Request
 {

@@ -1,4 +1,4 @@
-using BrimeVex.SolvaNor.Business.Types;
+using static BrimeVex.SolvaNor.Business.Types;
 using System;
 using System.Collections.Generic;
 

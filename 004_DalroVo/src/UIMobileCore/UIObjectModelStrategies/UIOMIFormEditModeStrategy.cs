@@ -1,5 +1,4 @@
 using CYSANOR.UICorePortable.UIObjectModelItems;
-using BrimeVex.SolvaNor.Bll.FormUtil;
 using Xamarin.Forms;
 
 namespace DalroVo.UIMobileCore.UIObjectModelStrategies

@@ -1,6 +1,5 @@
 using CYSANOR.UICorePortable;
 using CYSANOR.UICorePortable.UIObjectModelItems;
-using CYSANOR.UICorePortable.ViewModel;
 using Refractored.XamForms.PullToRefresh;
 using SlideOverKit;
 using Xamarin.Forms;

@@ -1,6 +1,5 @@
 using CYSANOR.PortableCore.ResponseEntities;
 using CYSANOR.UICorePortable.UIObjectModelItems;
-using CYSANOR.UICorePortable.UIObjectModelStrategies;
 using dotMorten.Xamarin.Forms;
 using Newtonsoft.Json;
 using DalroVo.Business;

@@ -1,5 +1,4 @@
 using CYSANOR.UICorePortable.UIObjectModelItems;
-using CYSANOR.UICorePortable.UIObjectModelStrategies;
 using DalroVo.CustomControls;
 using DalroVo.Models;
 using System;

@@ -1,4 +1,3 @@
-using CYSANOR.PortableCore.Attributes;
 using Newtonsoft.Json;
 
 namespace BrimeVex.SolvaNor.BusinessEntities.Request.Service

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using CYSANOR.PortableCore.Context;
 
 namespace BrimeVex.SolvaNor.BusinessEntities.Response.Service
 {

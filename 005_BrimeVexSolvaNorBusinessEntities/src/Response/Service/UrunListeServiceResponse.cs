@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CYSANOR.PortableCore.BusinessEntities;
 using CYSANOR.PortableCore.ResponseEntities;
 
 using Newtonsoft.Json;

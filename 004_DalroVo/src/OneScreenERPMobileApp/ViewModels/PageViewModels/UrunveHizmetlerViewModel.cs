@@ -3,9 +3,6 @@ using System.Linq;
 using CYSANOR.UICorePortable.UIObjectModelItems;
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 using CYSANOR.PortableCore.ResponseEntities;
-using CYSANOR.PortableCore.RequestEntities;
-using CYSANOR.PortableCore.ResponseEntities.MobileRuleEngineResponseEntities;
-using CYSANOR.PortableCore.Enums;
 
 using CYSANOR.Core.Library;
 using DalroVo.Business;

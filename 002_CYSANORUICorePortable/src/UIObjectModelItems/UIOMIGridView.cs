@@ -1,0 +1,9 @@
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// Grid whose rows come in a GridViewResponse under its Code.
+    /// </summary>
+    public class UIOMIGridView : UIOMIContainer
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// Page header text.
+    /// </summary>
+    public class UIOMIHeader : UIOMIContainer
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// Field that is posted but not shown.
+    /// </summary>
+    public class UIOMIHiddenField : UIOMIFormField
+    {
+    }
+}

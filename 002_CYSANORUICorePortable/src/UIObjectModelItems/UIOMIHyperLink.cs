@@ -1,0 +1,9 @@
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// Link to a page.
+    /// </summary>
+    public class UIOMIHyperLink : UIOMIFormField
+    {
+    }
+}

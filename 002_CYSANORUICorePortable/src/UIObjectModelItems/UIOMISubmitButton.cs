@@ -1,0 +1,9 @@
+namespace CYSANOR.UICorePortable.UIObjectModelItems
+{
+    /// <summary>
+    /// Button that posts its form.
+    /// </summary>
+    public class UIOMISubmitButton : UIOMIButton
+    {
+    }
+}
