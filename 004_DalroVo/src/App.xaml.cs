@@ -1,7 +1,10 @@
-using DalroVo.Business.Types;
+using static DalroVo.Business.Types;
 using DalroVo.Library.MultiLanguage;
 using DalroVo.Views;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
 
 namespace DalroVo
 {

@@ -1,7 +1,5 @@
-using DalroVo.Helpers;
 using DalroVo.Models;
 using DalroVo.Services;
-using DalroVo.UIMobileCore.UIObjectModelBase;
 using DalroVo.ViewModels;
 using System;
 using System.Threading.Tasks;
@@ -9,7 +7,6 @@ using Xamarin.Forms;
 using CYSANOR.PortableCore.ResponseEntities;
 using Plugin.DeviceInfo;
 using DalroVo.UIMobileCore;
-using DalroVo.Models.Localisation;
 using Device = Xamarin.Forms.Device;
 using DalroVo.CustomControls;
 
@@ -41,7 +38,7 @@ namespace DalroVo.Business
                     try
                     {
                         var response = await RequestManager.SendRequest<ResponseEntityBase>(null, "mobile-register-push-notification-token", new RegisterPushNotificationTokenRequest { DeviceID = Plugin.DeviceInfo.CrossDevice.Device.DeviceId, Token = pushNotificationToken });
-                        bool registerStatus = response.Status;
+                        bool registerStatus = response.Status == CYSANOR.PortableCore.Types.EnmResponseStatus.OK;
                     }
                     catch (Exception ex)
                     {

@@ -101,7 +101,7 @@ namespace DalroVo.Business
                     if (cp != null)
                         response.StatusMessage = filePath + "|" + fileType;
 
-                    response.Status = CYSANOR.PortableCore.Types.EnmResponseStatus.Success;
+                    response.Status = CYSANOR.PortableCore.Types.EnmResponseStatus.OK;
                     return response;
                 }
 
@@ -304,7 +304,7 @@ namespace DalroVo.Business
                         // Any status other than Error is normalised to Success.
                         if (r.Status != CYSANOR.PortableCore.Types.EnmResponseStatus.Error)
                         {
-                            r.Status = CYSANOR.PortableCore.Types.EnmResponseStatus.Success;
+                            r.Status = CYSANOR.PortableCore.Types.EnmResponseStatus.OK;
                         }
                         else if (r.Status == CYSANOR.PortableCore.Types.EnmResponseStatus.Error)
                         {
@@ -391,7 +391,7 @@ namespace DalroVo.Business
                 T errResponse = (T)Activator.CreateInstance(typeof(T));
                 if (errResponse is ResponseEntityBase)
                 {
-                    var r = (ResponseEntityBase)errResponse;
+                    var r = (ResponseEntityBase)(object)errResponse;
                     r.Status = CYSANOR.PortableCore.Types.EnmResponseStatus.Error;
                     r.StatusCode = "InternalError";
                     if (cp != null)

@@ -9,7 +9,9 @@ namespace DalroVo.Business
         public enum PanelTypes
         {
             ERP = 0,
-            Intranet = 1
+            Intranet = 1,
+            Panel = 2,
+            MobilePod = 3
         }
     }
 }

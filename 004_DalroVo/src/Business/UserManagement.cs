@@ -52,7 +52,7 @@ namespace DalroVo.Business
                                                                                "mobile-login",
                                                                                request);
 
-                if (response.Status == CYSANOR.PortableCore.Types.EnmResponseStatus.Success)
+                if (response.Status == CYSANOR.PortableCore.Types.EnmResponseStatus.OK)
                 {
                     if (response.Result.Result == CYSANOR.PortableCore.Membership.Result.LoginResult.EnmLoginResultTypes.Success)
                     {
@@ -205,7 +205,7 @@ namespace DalroVo.Business
                                                                                 "logout",
                                                                                 request);
 
-            if (response.Status == CYSANOR.PortableCore.Types.EnmResponseStatus.Success)
+            if (response.Status == CYSANOR.PortableCore.Types.EnmResponseStatus.OK)
                 LogoutComplete();
         }
 

@@ -1,5 +1,4 @@
 using DalroVo.Business;
-using DalroVo.Helpers;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;

@@ -13,7 +13,7 @@ namespace DalroVo.Models
     /// <summary>
     /// Static helpers shared by pages and view models.
     /// </summary>
-    public class Util
+    public static class Util
     {
         /// <summary>
         /// The first call wraps the page content in a new grid and puts an overlay above it. Later
@@ -102,7 +102,7 @@ namespace DalroVo.Models
         /// Returns the first setter for the property, cast to T. A wrong T throws, and a missing
         /// style, setter or value gives default(T).
         /// </summary>
-        public static T GetSetterValueFromStyle<T>(Style StyleParam, string PropertyName)
+        public static T GetSetterValueFromStyle<T>(this Style StyleParam, string PropertyName)
         {
             if (StyleParam != null)
             {
@@ -125,7 +125,7 @@ namespace DalroVo.Models
         /// A setter value may be a dynamic resource key, a Color or a hex string. Each is resolved
         /// here, and a missing value gives transparent.
         /// </summary>
-        public static Color GetColorFromStyle(Style StyleParam, string PropertyName)
+        public static Color GetColorFromStyle(this Style StyleParam, string PropertyName)
         {
             if (StyleParam != null)
             {

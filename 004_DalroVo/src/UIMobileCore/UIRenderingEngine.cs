@@ -1,5 +1,6 @@
 using CYSANOR.UICorePortable.UIObjectModelEntities;
 using CYSANOR.UICorePortable.UIObjectModelItems;
+using CYSANOR.UICorePortable.UIObjectModelItems.Types;
 using DalroVo.CustomControls;
 using DalroVo.Models;
 using DalroVo.UIMobileCore.UIObjectModelStrategies;
@@ -110,7 +111,7 @@ namespace DalroVo.UIMobileCore
                         // Filters render into the slide-out filter page unless "RenderInPage" is
                         // set; that container is cleared first so filters do not pile up on
                         // re-render.
-                        if (uiomiList[i].ItemType == "ListFilter" && !RenderInPage)
+                        if (uiomiList[i].ItemType == EnmObjectModelItemTypes.D_ListFilter.ToString() && !RenderInPage)
                         {
                             RenderContainer = (ViewModel.View.SlideMenu as FilterPage).GetItemContainer();
                             (RenderContainer as StackLayout).Children.Clear();
@@ -126,13 +127,13 @@ namespace DalroVo.UIMobileCore
                         // Registers one data model per form or filter code, reused on re-render;
                         // the code then passes to later siblings and their children so their
                         // fields bind to it.
-                        if (uiomiList[i].ItemType == "FormEditMode" || uiomiList[i].ItemType == "ListFilter")
+                        if (uiomiList[i].ItemType == EnmObjectModelItemTypes.D_FormEditMode.ToString() || uiomiList[i].ItemType == EnmObjectModelItemTypes.D_ListFilter.ToString())
                         {
                             var mdm = ViewModel.FormDataModelList.FirstOrDefault(o => o.Code == uiomis.ItemCode);
                             if (mdm == null)
                             {
                                 mdm = new FormDataModel(uiomis.ItemCode, uiomiList[i].ItemType);
-                                if (uiomiList[i].ItemType == "ListFilter")
+                                if (uiomiList[i].ItemType == EnmObjectModelItemTypes.D_ListFilter.ToString())
                                 {
                                     mdm.ListFilter = uiomiList[i] as UIOMIListFilter;
                                 }

@@ -10,9 +10,7 @@ using CYSANOR.UICorePortable.UIObjectModelItems.Types;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DalroVo.Business;
-using DalroVo.Business.Http;
-using DalroVo.Business.Membership;
-using DalroVo.Common;
+using static DalroVo.Business.Types;
 using DalroVo.CustomControls;
 using DalroVo.Library;
 using DalroVo.Library.MultiLanguage;
@@ -81,6 +79,13 @@ namespace DalroVo.ViewModels
         {
             get { return gridViewIsBusy; }
             set { SetProperty(ref gridViewIsBusy, value); }
+        }
+
+        bool isBusy = false;
+        public bool IsBusy
+        {
+            get { return isBusy; }
+            set { SetProperty(ref isBusy, value); }
         }
 
         public string Title
@@ -205,7 +210,7 @@ namespace DalroVo.ViewModels
                         if (await View.DisplayAlert("", confirmationMessage, ML.GetText("Evet", false), ML.GetText("Iptal", false)))
                         {
                             var res = await RequestManager.SendRequest<UIRenderingResponse>(View, strUrl, new RequestEntityBase(), true, null, null, null, null, true, null);
-                            if (res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.OK)
+                            if (res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Success)
                             {
                                 DependencyService.Get<ISuccessMessageService>().ShortMessage(res.AlertMessage.Message);
                                 // After a successful delete the list is reloaded from its filter
@@ -303,7 +308,7 @@ namespace DalroVo.ViewModels
         async void DeleteDetailItem(string strUrl)
         {
             var res = await RequestManager.SendRequest<UIRenderingResponse>(View, strUrl, new RequestEntityBase(), true, null, null, null, null, true, null);
-            if (res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.OK)
+            if (res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Success)
             {
                 DependencyService.Get<ISuccessMessageService>().ShortMessage(res.AlertMessage.Message);
                 // After a delete, a modal closes and refreshes the list of the page below it. A
@@ -324,7 +329,7 @@ namespace DalroVo.ViewModels
                     await View.DisplayAlert("", res.AlertMessage.Message, "Ok");
                 }
             }
-            else if (res.AlertMessage.IsSet && res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.YesNo)
+            else if (res.AlertMessage.IsSet && res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Confirm)
             {
                 if (await View.DisplayAlert("", res.AlertMessage.Message, ML.GetText("Evet", false), ML.GetText("Iptal", false)))
                 {
@@ -439,7 +444,7 @@ namespace DalroVo.ViewModels
 
                     // The logo height depends only on the panel type, whether or not a logo was
                     // sent.
-                    mainPage.menuPage.SetImageHeight(App.PanelType == PanelTypes.Panel ? 55 : 40);
+                    mainPage.menuPage.SetImageHeight(App.PanelType == (byte)PanelTypes.Panel ? 55 : 40);
 
                     if (!string.IsNullOrEmpty(menuResp.MasterLayoutModel.UstBarYaziRengi) && menuResp.MasterLayoutModel.UstBarYaziRengi.Contains("#"))
                     {
@@ -463,7 +468,7 @@ namespace DalroVo.ViewModels
 
                 // A Panel build opens the item linking to "/intranet", if any. Other builds open
                 // the first item only when asked.
-                if (App.PanelType == PanelTypes.Panel)
+                if (App.PanelType == (byte)PanelTypes.Panel)
                 {
                     var intranetHomePage = menuItems.FirstOrDefault(o => o.IsIntranetHomePage);
                     if(intranetHomePage != null)
@@ -518,12 +523,12 @@ namespace DalroVo.ViewModels
 
                     // A "/" link gets no target parameter except on MobilePod, so the target page
                     // uses its own default URL.
-                    if (link != "/" || App.PanelType == PanelTypes.MobilePod)
+                    if (link != "/" || App.PanelType == (byte)PanelTypes.MobilePod)
                     {
                         mi.TargetTypeParam = new object[] { link };
                     }
 
-                    if (App.PanelType == PanelTypes.Panel)
+                    if (App.PanelType == (byte)PanelTypes.Panel)
                     {
                         mi.IsIntranetHomePage = (link == "/intranet");
                     }
@@ -552,7 +557,7 @@ namespace DalroVo.ViewModels
         public async void DownloadFile(ContentPage cp, string FileUrl)
         {
             ResponseEntityBase resp = await RequestManager.DownloadFile(View, FileUrl);
-            if (resp.Status == EnmResponseStatus.Ok)
+            if (resp.Status == EnmResponseStatus.OK)
             {
                 var fileUrl = resp.StatusMessage;
                 string fileType = "";
@@ -722,7 +727,7 @@ namespace DalroVo.ViewModels
         {
             if (FormDataModelList != null)
             {
-                var listFilter = FormDataModelList.FirstOrDefault(o => o.ItemType == "ListFilter");
+                var listFilter = FormDataModelList.FirstOrDefault(o => o.ItemType == EnmObjectModelItemTypes.D_ListFilter.ToString());
                 if (listFilter != null)
                 {
                     ListFilterFormSubmit(listFilter.Code, false);
@@ -776,7 +781,7 @@ namespace DalroVo.ViewModels
 
             // Clearing and follow-up actions are allowed only when the request succeeded with no
             // alert or with an OK alert. A YesNo or Error alert keeps the user's input in place.
-            bool clearAfterSubmitValid = resp.Status == EnmResponseStatus.Ok && (resp.AlertMessage == null || !resp.AlertMessage.IsSet || resp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.OK);
+            bool clearAfterSubmitValid = resp.Status == EnmResponseStatus.OK && (resp.AlertMessage == null || !resp.AlertMessage.IsSet || resp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Success);
             ClearAfterSubmit = clearAfterSubmitValid && ClearAfterSubmit;
 
             if (!string.IsNullOrEmpty(resp.CustomResultCode))
@@ -815,7 +820,7 @@ namespace DalroVo.ViewModels
                     if (resp.AlertMessage != null && resp.AlertMessage.IsSet)
                     {
                         var okMessage = (resp.AlertMessage.Message ?? "").Replace("<br/>", "\n");
-                        if (resp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.OK)
+                        if (resp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Success)
                         {
                             try
                             {
@@ -847,7 +852,7 @@ namespace DalroVo.ViewModels
                 GridViewRefresh();
             }
 
-            if (resp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.YesNo)
+            if (resp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Confirm)
             {
                 // The busy indicator is dropped before the dialog so the prompt is not hidden
                 // behind it.
@@ -1004,14 +1009,14 @@ namespace DalroVo.ViewModels
         {
             // Collected form data is dropped only when the caller asks for it and the response
             // carries a new page. A message-only response keeps the current forms usable.
-            if (mrResp.Status == EnmResponseStatus.Ok && FormDataModelList != null && ClearFormDictionary && mrResp.ObjectModel != null)
+            if (mrResp.Status == EnmResponseStatus.OK && FormDataModelList != null && ClearFormDictionary && mrResp.ObjectModel != null)
             {
                 FormDataModelList.Clear();
             }
 
             bool hideIsBusy = true;
 
-            if (mrResp.Status == EnmResponseStatus.Ok)
+            if (mrResp.Status == EnmResponseStatus.OK)
             {
                 if (mrResp.ObjectModel != null)
                 {
@@ -1037,7 +1042,7 @@ namespace DalroVo.ViewModels
 
                     MainPageScrollToTop();
 
-                    var mObjListFilterList = FormDataModelList.Where(o => o.ItemType == "ListFilter").ToList();
+                    var mObjListFilterList = FormDataModelList.Where(o => o.ItemType == EnmObjectModelItemTypes.D_ListFilter.ToString()).ToList();
                     for (int i = 0; i < mObjListFilterList.Count; i++)
                     {
                         var sendRequestOnLoad = UIObjectModelHelper.GetItemSpecificJSONValue<bool?>("SendRequestOnLoad", mObjListFilterList[i].ListFilter.ItemSpecificParamsJSON) ?? true;
@@ -1097,7 +1102,7 @@ namespace DalroVo.ViewModels
 
             if (mrResp.AlertMessage != null && mrResp.AlertMessage.IsSet)
             {
-                if (mrResp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.OK)
+                if (mrResp.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Success)
                 {
                     DependencyService.Get<ISuccessMessageService>().ShortMessage(mrResp.AlertMessage.Message);
 
@@ -1243,7 +1248,7 @@ namespace DalroVo.ViewModels
             // FillInProgress is reset either way.
             await Task.Run(() =>
             {
-                if (gvResp.Status == EnmResponseStatus.Ok)
+                if (gvResp.Status == EnmResponseStatus.OK)
                 {
                     GridViewModel gvModel = new GridViewModel();
                     gvModel.GridViewContainer = MainContainer;
@@ -1489,7 +1494,7 @@ namespace DalroVo.ViewModels
 
             GridViewIsBusy = true;
 
-            var mObjListFilterList = FormDataModelList.Where(o => o.ItemType == "ListFilter").ToList();
+            var mObjListFilterList = FormDataModelList.Where(o => o.ItemType == EnmObjectModelItemTypes.D_ListFilter.ToString()).ToList();
             for (int i = 0; i < mObjListFilterList.Count; i++)
             {
                 // Pull-to-refresh reloads every list filter on the page without the full-screen

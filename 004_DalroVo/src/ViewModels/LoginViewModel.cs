@@ -4,7 +4,6 @@ using DalroVo.Library.MultiLanguage;
 using DalroVo.Models;
 using Xamarin.Forms;
 using DalroVo.Views;
-using DalroVo.Business.Http;
 using DalroVo.Services;
 using System.Threading.Tasks;
 using DalroVo.Business;
@@ -220,7 +219,7 @@ namespace DalroVo.ViewModels
                 // checked.
                 View.IsBusy = false;
 
-                if (data.Status == EnmResponseStatus.Success)
+                if (data.Status == EnmResponseStatus.OK)
                 {
                     // Logo and forgot-password settings are stored before ReturnToLoginView, which
                     // reads them back through App.
@@ -457,7 +456,7 @@ namespace DalroVo.ViewModels
 
             if (string.IsNullOrEmpty(txtForgotPasswordUserName.Text))
             {
-                await View.DisplayAlert("", ML.GetText("Login", "Login_ForgotPasswordInfoRequired"), ML.GetText("Login", "Tamam"));
+                await View.DisplayAlert("", ML.GetText("Login", "ForgotPasswordInfoRequired"), ML.GetText("Login", "Tamam"));
                 return;
             }
 

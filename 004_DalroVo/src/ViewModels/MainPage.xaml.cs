@@ -312,7 +312,7 @@ namespace DalroVo.ViewModels
                 RequestEntityBase request = new RequestEntityBase();
 
                 OSMobileAppSplashNotificationResponse response = await RequestManager.SendRequest<OSMobileAppSplashNotificationResponse>(null, "get-next-mobile-app-splash-notification", request, true);
-                if (response.Status == EnmResponseStatus.SUCCESSFULL && response.NotificationData != null)
+                if (response.Status == EnmResponseStatus.OK && response.NotificationData != null)
                 {
                     MobileAppSplashNotificationView view = new MobileAppSplashNotificationView(response.NotificationData);
                     view.IsModalPage = true;

@@ -2,7 +2,6 @@ using System;
 using DalroVo.Business;
 using DalroVo.Library.MultiLanguage;
 using DalroVo.Models;
-using DalroVo.Models.Generator;
 using DalroVo.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -18,8 +18,8 @@ namespace DalroVo.Views
         {
             InitializeComponent();
             // Each button is shown only while its panel type is active.
-            btnIntranet.IsVisible = App.PanelType == Business.Types.PanelTypes.Intranet;
-            btnERP.IsVisible = App.PanelType == Business.Types.PanelTypes.ERP;
+            btnIntranet.IsVisible = App.PanelType == (byte)Business.Types.PanelTypes.Intranet;
+            btnERP.IsVisible = App.PanelType == (byte)Business.Types.PanelTypes.ERP;
             btnClose.Text = "\uf00d";
             LeftMargin = 10;
 

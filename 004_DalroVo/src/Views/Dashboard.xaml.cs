@@ -5,7 +5,6 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DalroVo.Models.HomePage;
 using DalroVo.Business;
 using DalroVo.Library.MultiLanguage;
 using System.IO;
@@ -52,7 +51,7 @@ namespace DalroVo.Views
             {
                 using (StringReader reader = new StringReader(await RequestManager.DownloadString("/assets/css/site.css")))
                 {
-                    Resources.Add(StyleSheets.StyleSheet.FromReader(reader));
+                    Resources.Add(Xamarin.Forms.StyleSheets.StyleSheet.FromReader(reader));
                 }
                 return;
             }

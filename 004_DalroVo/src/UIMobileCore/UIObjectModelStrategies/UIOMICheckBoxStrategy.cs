@@ -1,5 +1,6 @@
 using CYSANOR.UICorePortable.UIObjectModelItems;
 using Plugin.InputKit.Shared.Controls;
+using CheckBox = Plugin.InputKit.Shared.Controls.CheckBox;
 using System;
 using System.Collections.Generic;
 using DalroVo.Models;

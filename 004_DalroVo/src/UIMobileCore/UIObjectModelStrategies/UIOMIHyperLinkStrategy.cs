@@ -63,7 +63,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                 }
                 else
                 {
-                    TORSATRAButton bmsbutton = new TORSATRAButton(this.uilnk.IconCssClass ?? "", this.uilnk.DefaultText, true, new double?(20.0), new double?(3.0), null);
+                    TORSATRAButton bmsbutton = new TORSATRAButton(this.uilnk.IconCssClass ?? "", this.uilnk.DefaultText, true, 20.0, 3.0, null);
                     // A "btn-success" button is centred only when the server sent no
                     // MobileLayoutOption, so an explicit layout option always overrides this
                     // default.
@@ -196,8 +196,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             {
                 // Without an action controller, the click only acts inside a form in edit mode.
                 // Any other container makes the click a no-op beyond OnClick.
-                bool flag7 = this.ViewModel.GetContainerForm(uilnk) is UIOMIFormEditMode uiomifromEditMode;
-                if (flag7)
+                if (this.ViewModel.GetContainerForm(uilnk) is UIOMIFormEditMode uiomifromEditMode)
                 {
                     this.EvaluateFormEvent(uiomifromEditMode);
                 }

@@ -223,7 +223,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                             if (!string.IsNullOrEmpty(customform) && ViewModel.FormItemsDict.ContainsKey(customform))
                                 uiomf = ViewModel.FormItemsDict[customform] as UIOMIFormField;
 
-                            ViewModel.FormSubmit(uiomf, urlafterss, clearOnSelect, new List<IBMSClearableControl>() { txt },responsibleStrategy: this);
+                            ViewModel.FormSubmit(uiomf, urlafterss, clearOnSelect, new List<IBMSClearableControl>() { txt },ffsOverrideValue: this);
                         }
                         else
                             ViewModel.ListFilterFormSubmit(ListFilterCodeMobile);
@@ -260,7 +260,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                 // and only in edit-mode forms.
                 if (!submitFormOnSelect && string.IsNullOrEmpty(OnSelectedChangedMethodMobile))
                 {
-                    UIOMIContainer cont = ViewModel.GetContainerForm(tfac);
+                    UIOMIContainer cont = ViewModel.GetContainerForm(tfac) as UIOMIContainer;
                     if (cont is UIOMIFormEditMode)
                     {
                         ViewModel.CheckAutoFocus(tfac.Code);

@@ -48,7 +48,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             if (this.ddlTopMenu.IsEnabled)
             {
                 string ActionController = ddlTopMenu.GetSelectedValue();
-                ViewModel.PageUrlChanged(ActionController, loadContent: true);
+                ViewModel.PageUrlChanged(ActionController, true);
             }
         }
 

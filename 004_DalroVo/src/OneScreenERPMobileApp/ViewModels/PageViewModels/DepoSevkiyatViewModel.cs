@@ -10,7 +10,6 @@ using DalroVo.Business;
 
 using Newtonsoft.Json.Linq;
 using DalroVo.CustomControls;
-using DalroVo.ViewModels.PageViewModels;
 using Xamarin.Forms;
 using DalroVo.Models;
 using System.Net.Http;
@@ -21,7 +20,6 @@ using ZXing;
 using ZXing.QrCode;
 using ZXing.Common;
 using ZXing.Mobile;
-using DalroVo.UIMobileCore.UIObjectModelFactories;
 using DalroVo.Services;
 
 using BrimeVex.SolvaNor.BusinessEntities.Response;

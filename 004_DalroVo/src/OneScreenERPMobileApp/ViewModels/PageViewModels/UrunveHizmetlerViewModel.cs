@@ -9,7 +9,6 @@ using DalroVo.Business;
 
 using Newtonsoft.Json.Linq;
 using DalroVo.CustomControls;
-using DalroVo.ViewModels.PageViewModels;
 using Xamarin.Forms;
 using DalroVo.Models;
 using System.Net.Http;
@@ -19,7 +18,6 @@ using ExpandableListViewDemo.Infrastructure;
 using ZXing;
 
 
-using DalroVo.UIMobileCore.UIObjectModelFactories;
 using DalroVo.Services;
 
 using BrimeVex.SolvaNor.BusinessEntities.Response;
