@@ -18,6 +18,19 @@ namespace PhoneDevice
         public static string DataFolder = Path.Combine(Path.GetTempPath(), "phone-data");
 
         /// <summary>
+        /// The installed app's version name (the phone may set it from the manifest's versionName).
+        /// </summary>
+        public static string AppVersion = "1.0";
+
+        /// <summary>
+        /// The device facts a device-info call reads: its id, model, and operating system and version.
+        /// </summary>
+        public static string DeviceId = "a1b2c3d4e5f60718";
+        public static string DeviceModel = "Console Phone";
+        public static string OsName = "Android";
+        public static string OsVersion = "13";
+
+        /// <summary>
         /// Answers a device request ("photo", "file", "scan", "location", "permission") with its
         /// detail; the answer is null when the user cancels.
         /// </summary>

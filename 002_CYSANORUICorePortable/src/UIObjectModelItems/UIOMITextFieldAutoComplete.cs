@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using CYSANOR.PortableCore.UIObjectModelEntities;
 
 namespace CYSANOR.UICorePortable.UIObjectModelItems
@@ -7,6 +8,12 @@ namespace CYSANOR.UICorePortable.UIObjectModelItems
     /// </summary>
     public class UIOMITextFieldAutoComplete : UIOMIListField
     {
+        /// <summary>
+        /// The text shown for Value, e.g. the product name for a product id.
+        /// </summary>
+        [JsonProperty(PropertyName = "tfac-av", NullValueHandling = NullValueHandling.Ignore)]
+        public string AlternativeValue { get; set; }
+
         /// <summary>
         /// ListItems is never written for this type, even when it is filled.
         /// </summary>

@@ -289,7 +289,7 @@ namespace DalroVo.ViewModels
         /// </summary>
         public void ShowLoginView()
         {
-            string baseUrl = Util.GetBaseUrl();
+            string baseUrl = Util.GetBaseUrl(false);
 
             bool showSettings = false;
 

@@ -48,7 +48,7 @@ namespace DalroVo.Views
             foreach (string name in new[] { "lblLoginH", "lblTerminalH", "txtEMail", "txtPassword", "btnLogin", "btnRegister", "btnForgotPassword", "txtForgotPasswordUserName", "btnForgotPasswordSubmit", "btnLoginBack", "lblBaseUrlH", "lblAppType", "lblSettingBaseUrl", "txtSettingBaseUrl", "btnSettingsCancel", "btnSettingsSave" })
             {
                 string text = ML.GetText("Login", name);
-                switch (FindByName<Element>(name))
+                switch (this.FindByName<Element>(name))
                 {
                     case Label label:
                         label.Text = text;
