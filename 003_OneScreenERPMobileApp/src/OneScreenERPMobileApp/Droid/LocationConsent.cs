@@ -4,6 +4,7 @@ using Android.Gms.Location;
 using DalroVo;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(OneScreenERPMobileApp.Droid.LocationConsent))]
 namespace OneScreenERPMobileApp.Droid
 {
     public class LocationConsent : ILocationConsent

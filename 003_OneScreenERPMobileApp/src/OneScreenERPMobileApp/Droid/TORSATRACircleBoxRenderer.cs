@@ -34,7 +34,7 @@ namespace OneScreenERPMobileApp.Droid
         public override void Draw(Canvas canvas)
         {
             var element = Element as TORSATRACircleBox;
-            var rect = new Rect();
+            var rect = new Android.Graphics.Rect();
             var paint = new Paint
             {
                 Color = element.BackgroundColor.ToAndroid(),

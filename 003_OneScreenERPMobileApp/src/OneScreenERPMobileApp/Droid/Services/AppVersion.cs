@@ -7,6 +7,7 @@ using Android.Widget;
 using OneScreenERPMobileApp.Droid.Services;
 using DalroVo.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(AppVersion))]
 
 namespace OneScreenERPMobileApp.Droid.Services
 {

@@ -4,6 +4,7 @@ using Android.Views.InputMethods;
 using DalroVo.Services;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.Dependency(typeof(OneScreenERPMobileApp.Droid.Services.KeyboardHelper))]
 namespace OneScreenERPMobileApp.Droid.Services
 {
 	public class KeyboardHelper : IKeyboardHelper

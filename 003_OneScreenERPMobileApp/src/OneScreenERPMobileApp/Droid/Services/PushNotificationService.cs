@@ -2,6 +2,7 @@ using OneScreenERPMobileApp.Droid;
 using DalroVo.Business;
 using DalroVo.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(OneScreenERPMobileApp.Droid.Services.PushNotificationService))]
 namespace OneScreenERPMobileApp.Droid.Services
 {
     public class PushNotificationService : IPushNotificationService

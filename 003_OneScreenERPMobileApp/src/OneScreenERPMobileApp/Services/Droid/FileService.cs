@@ -3,6 +3,7 @@ using Android.OS;
 using DalroVo.Services;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(OneScreenERPMobileApp.Services.Droid.FileService))]
 namespace OneScreenERPMobileApp.Services.Droid
 {
     public class FileService : IFileService

@@ -2,6 +2,7 @@ using Android.Widget;
 using DalroVo.Services;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(OneScreenERPMobileApp.Services.Droid.SuccessMessageService))]
 
 namespace OneScreenERPMobileApp.Services.Droid
 {

@@ -11,6 +11,8 @@ namespace System.Runtime.CompilerServices
         AllowMultiple = false, Inherited = false)]
     internal sealed partial class NullableAttribute : Attribute
     {
+        public readonly byte[] NullableFlags;
+
         /// <summary>
         /// A single flag is wrapped in a one-element array.
         /// </summary>
