@@ -8,6 +8,7 @@ using Android.App;
 using Xamarin.Forms;
 using Xunit;
 
+[Collection("App")]
 public class AndroidStartTests
 {
     /// <summary>
