@@ -32,6 +32,7 @@ namespace ErpServer
         public string Code { get; set; }
         public string PIN { get; set; }
         public string Name { get; set; }
+        public string TCKN { get; set; }
         public string Language { get; set; } = "TR";
         public int? RedirectPanelType { get; set; }
         public List<WorkerData> Workers { get; set; } = new List<WorkerData>();

@@ -190,7 +190,16 @@ namespace ErpServer
             Dictionary<string, string> posted = ctx.Request.Query.ToDictionary(q => q.Key, q => q.Value.ToString());
             if (ctx.Request.HasFormContentType)
             {
-                IFormCollection form = await ctx.Request.ReadFormAsync();
+                // An empty form comes from the client as one section without headers, which ASP.NET
+                // refuses to read.
+                IFormCollection form = FormCollection.Empty;
+                try
+                {
+                    form = await ctx.Request.ReadFormAsync();
+                }
+                catch (InvalidDataException)
+                {
+                }
                 if (form.Files["Filedata"] != null)
                 {
                     return await Upload(form.Files["Filedata"]);

@@ -12,7 +12,7 @@ using Microsoft.Extensions.FileProviders;
 WebApplication app = WebApplication.CreateBuilder(args).Build();
 Server erp = new Server(Path.Combine(AppContext.BaseDirectory, "Data"));
 SemaphoreSlim oneAtATime = new SemaphoreSlim(1);
-string[] withoutToken = { "/mobile-server-connect", "/mobile-login", "/mobile-forgot-password" };
+string[] withoutToken = { "/mobile-server-connect", "/mobile-login", "/mobile-forgot-password", "/mobile-register-external-user-type2-part1", "/mobile-register-external-user-type2-part2", "/mobile-register-external-user-type2-part3", "/mobile-register-external-user-type2-part4" };
 string[] getOrPost = { "GET", "POST" };
 
 // Images and other files the client loads without headers (logo, icons), served before routing
@@ -50,6 +50,7 @@ void Post<T>(string path, Func<HttpContext, T, IResult> answer) where T : new()
 
 app.MapPost("/mobile-server-connect", erp.ServerConnect);
 Post<LoginRequest>("/mobile-login", erp.Login);
+Post<LoginRequest>("/mobile-register-external-user-type2-part{part:int}", (ctx, request) => erp.Register(int.Parse((string)ctx.Request.RouteValues["part"]), request));
 Post<ForgotPasswordRequest>("/mobile-forgot-password", erp.ForgotPassword);
 Post<RequestEntityBase>("/logout", erp.Logout);
 Post<RequestEntityBase>("/mobile-menu", erp.Menu);

@@ -53,6 +53,7 @@ namespace ErpServer
         readonly Dictionary<int, UserState> States = new Dictionary<int, UserState>();
         readonly Dictionary<string, RegisterPushNotificationTokenRequest> PushTokens = new Dictionary<string, RegisterPushNotificationTokenRequest>();
         readonly Dictionary<string, UploadedFile> Uploads = new Dictionary<string, UploadedFile>();
+        readonly Dictionary<int, string> RegisterCodes = new Dictionary<int, string>();
 
         public Server(string dataFolder)
         {
@@ -203,6 +204,46 @@ namespace ErpServer
             bool exists = name != "" && Users.Any(u => string.Equals(u.EMail, name, StringComparison.OrdinalIgnoreCase) || u.Phone == name || u.Code == name);
             ResponseEntityBase response = new ResponseEntityBase();
             response.AlertMessage = new AlertMessage(exists ? EnmAlertMessageTypes.Success : EnmAlertMessageTypes.Error, Text(Settings.DefaultLanguage, exists ? "SifreGonderildi" : "KullaniciYok", name));
+            return Json(response);
+        }
+
+        /// <summary>
+        /// A customer's registration, in the app's four steps, each with the TCKN as UserName and
+        /// the step's value as Password: 1 finds the customer and answers his masked e-mail; 2
+        /// checks the e-mail and mails a code (written to the server's output, the stand-in's mail
+        /// box); 3 checks the code; 4 sets the password.
+        /// </summary>
+        public IResult Register(int part, LoginRequest request)
+        {
+            string value = (request.Password ?? "").Trim();
+            UserData user = Users.FirstOrDefault(u => u.TCKN != null && u.TCKN == (request.UserName ?? "").Trim());
+            string failure = user == null || user.Password != null ? "KayitBulunamadi"
+                : part == 2 && !string.Equals(value, user.EMail, StringComparison.OrdinalIgnoreCase) ? "KayitEPostaUyusmuyor"
+                : part == 3 && (!RegisterCodes.ContainsKey(user.UserID) || RegisterCodes[user.UserID] != value) ? "KayitKodHatali"
+                : part == 4 && (!RegisterCodes.ContainsKey(user.UserID) || RegisterCodes[user.UserID] != null) ? "KayitKodHatali"
+                : null;
+            ResponseEntityBase response = new ResponseEntityBase();
+            if (failure != null)
+            {
+                response.AlertMessage = new AlertMessage(EnmAlertMessageTypes.Error, Text(Settings.DefaultLanguage, failure));
+                return Json(response);
+            }
+            string message = part == 1 ? user.EMail.Substring(0, 1) + "***" + user.EMail.Substring(user.EMail.IndexOf('@')) : Text(Settings.DefaultLanguage, "KayitAdim" + part);
+            if (part == 2)
+            {
+                RegisterCodes[user.UserID] = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
+                Console.WriteLine("Mail to " + user.EMail + ": code " + RegisterCodes[user.UserID]);
+            }
+            else if (part == 3)
+            {
+                RegisterCodes[user.UserID] = null;
+            }
+            else if (part == 4)
+            {
+                user.Password = value;
+                RegisterCodes.Remove(user.UserID);
+            }
+            response.AlertMessage = new AlertMessage(EnmAlertMessageTypes.Success, message);
             return Json(response);
         }
 

@@ -164,6 +164,21 @@ namespace DalroVo.Business
         }
 
         /// <summary>
+        /// One step of a customer's registration: the TCKN with the step's value (the e-mail, the
+        /// code or the password).
+        /// </summary>
+        public static async Task<ResponseEntityBase> RegisterExternalUserType2Async(int Part, string TCKN, string Value, ContentPage cp)
+        {
+            App.SetPanelType(PanelTypes.ERP);
+
+            var response = await RequestManager.SendRequest<ResponseEntityBase>(cp,
+                                                                                "mobile-register-external-user-type2-part" + Part,
+                                                                                new LoginRequest { UserName = TCKN, Password = Value });
+            cp.IsBusy = false;
+            return response;
+        }
+
+        /// <summary>
         /// These calls block on the secure-storage task, so they wait synchronously on the calling
         /// thread.
         /// </summary>

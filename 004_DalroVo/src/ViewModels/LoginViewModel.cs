@@ -466,6 +466,33 @@ namespace DalroVo.ViewModels
             HideKeyboard();
         }
 
+        /// <summary>
+        /// Sends one registration step with the TCKN. An empty field or the server's error is shown
+        /// and gives null; else the server's message, shown too when ShowMessage is set.
+        /// </summary>
+        private async Task<string> RegisterStep(int Part, string Value, bool ShowMessage = false)
+        {
+            if (string.IsNullOrEmpty(txtTCKN.Text) || string.IsNullOrEmpty(Value))
+            {
+                await View.DisplayAlert("", ML.GetText("Login", "LoginInfoRequired"), ML.GetText("Login", "Tamam"));
+                return null;
+            }
+            HideKeyboard();
+            var response = await UserManagement.RegisterExternalUserType2Async(Part, txtTCKN.Text, Value, View);
+            bool passed = response.Status == EnmResponseStatus.OK && response.AlertMessage.Type != AlertMessage.EnmAlertMessageTypes.Error;
+            if (!passed || ShowMessage)
+            {
+                await View.DisplayAlert("", response.AlertMessage.Message, ML.GetText("Login", "Tamam"));
+            }
+            return passed ? response.AlertMessage.Message : null;
+        }
+
+        private void ShowRegisterPart(StackLayout Part)
+        {
+            ResetVisibilities();
+            Part.IsVisible = true;
+        }
+
         public async void RegisterExternalUserType2Part1Async()
         {
             await RegisterExternalUserType2Part1();
@@ -473,7 +500,12 @@ namespace DalroVo.ViewModels
 
         private async Task RegisterExternalUserType2Part1()
         {
-
+            string maskedEMail = await RegisterStep(1, txtTCKN.Text);
+            if (maskedEMail != null)
+            {
+                lblEMailMasked.Text = maskedEMail;
+                ShowRegisterPart(slRegisterPart2);
+            }
         }
 
         public async void RegisterExternalUserType2Part2Async()
@@ -483,7 +515,10 @@ namespace DalroVo.ViewModels
 
         private async Task RegisterExternalUserType2Part2()
         {
-
+            if (await RegisterStep(2, txtEMailConfirm.Text, true) != null)
+            {
+                ShowRegisterPart(slRegisterPart3);
+            }
         }
 
         public async void RegisterExternalUserType2Part3Async()
@@ -493,7 +528,10 @@ namespace DalroVo.ViewModels
 
         private async Task RegisterExternalUserType2Part3()
         {
-
+            if (await RegisterStep(3, txtEMailVerificationCode.Text, true) != null)
+            {
+                ShowRegisterPart(slRegisterPart4);
+            }
         }
 
         public async void RegisterExternalUserType2Part4Async()
@@ -503,7 +541,15 @@ namespace DalroVo.ViewModels
 
         private async Task RegisterExternalUserType2Part4()
         {
-
+            if (txtRegisterPassword.Text != txtRegisterPasswordConfirm.Text)
+            {
+                await View.DisplayAlert("", ML.GetText("Login", "PasswordsDoNotMatch"), ML.GetText("Login", "Tamam"));
+                return;
+            }
+            if (await RegisterStep(4, txtRegisterPassword.Text, true) != null)
+            {
+                ReturnToLoginView();
+            }
         }
     }
 }

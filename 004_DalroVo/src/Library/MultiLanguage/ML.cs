@@ -45,6 +45,7 @@ namespace DalroVo.Library.MultiLanguage
             dictML.Add("Login_CannotAccessServer", new MLKontrolRowResponse() { Sayfa = "Login", Kontrol = "CannotAccessServer", Yazi_TR = "Girdiğiniz sunucu adresine erişilemiyor.", Yazi_EN = "Could not connect to server", Yazi_DE = "Could not connect to server" });
             dictML.Add("Login_Tamam", new MLKontrolRowResponse() { Sayfa = "Login", Kontrol = "Tamam", Yazi_TR = "Tamam", Yazi_EN = "OK", Yazi_DE = "OK" });
             dictML.Add("Login_LoginInfoRequired", new MLKontrolRowResponse() { Sayfa = "Login", Kontrol = "LoginInfoRequired", Yazi_TR = "Giriş bilgileri boş bırakılamaz", Yazi_EN = "Login info is required", Yazi_DE = "Anmeldeinformationen sind erforderlich" });
+            dictML.Add("Login_PasswordsDoNotMatch", new MLKontrolRowResponse() { Sayfa = "Login", Kontrol = "PasswordsDoNotMatch", Yazi_TR = "Şifreler uyuşmuyor", Yazi_EN = "Passwords do not match", Yazi_DE = "Passwörter stimmen nicht überein" });
             dictML.Add("Login_ForgotPasswordInfoRequired", new MLKontrolRowResponse() { Sayfa = "Login", Kontrol = "ForgotPasswordInfoRequired", Yazi_TR = "E-posta alanı boş bırakılamaz", Yazi_EN = "E-mail field is required", Yazi_DE = "E-mail field is required" });
 
 

@@ -27,8 +27,8 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
         string UploadedCoreFileUploadID;
         public override Layout<View> BeginRender(CYSANOR.UICorePortable.UIObjectModelItems.UIObjectModelItemBase uiomib, Layout<View> Container)
         {
-            Container = base.BeginRender(uiomib, Container);
             this.uibtn = uiomib as CYSANOR.UICorePortable.UIObjectModelItems.UIOMIButton;
+            Container = base.BeginRender(uiomib, Container);
 
             var cssClass = "btn-primary";
             // Without an inner class the button gets the "btn-primary" look. An inner class
