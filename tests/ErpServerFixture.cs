@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -23,7 +24,7 @@ public sealed class ErpServerFixture : IDisposable
             RedirectStandardError = true
         };
         server = Process.Start(start);
-        server.OutputDataReceived += (sender, e) => { };
+        server.OutputDataReceived += (sender, e) => Output.Enqueue(e.Data);
         server.ErrorDataReceived += (sender, e) => { };
         server.BeginOutputReadLine();
         server.BeginErrorReadLine();
@@ -38,6 +39,11 @@ public sealed class ErpServerFixture : IDisposable
             Thread.Sleep(100);
         }
     }
+
+    /// <summary>
+    /// What the server wrote, e.g. the mails it sends.
+    /// </summary>
+    public readonly ConcurrentQueue<string> Output = new ConcurrentQueue<string>();
 
     /// <summary>
     /// The server's address, as a user types it into the app's settings.
