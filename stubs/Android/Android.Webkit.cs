@@ -1,9 +1,11 @@
 // Stands in for Mono.Android's Android.Webkit: a WebView that fetches its page over HTTP (or reads
-// a file:// path) and tells its WebViewClient when the page starts and finishes, with the page's
-// <title>; scripts and JavaScript interfaces are kept as given, since no script runs here.
+// a file:// path; file:///android_asset/ is the app's Assets folder) and tells its WebViewClient
+// when the page starts and finishes, with the page's <title> and links; scripts and JavaScript
+// interfaces are kept as given, since no script runs here.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
@@ -153,6 +155,11 @@ namespace Android.Webkit
         public virtual string Url { get; private set; }
 
         /// <summary>
+        /// The links of the page (text and address), but those that only run script.
+        /// </summary>
+        public IList<KeyValuePair<string, string>> Links { get; private set; } = new List<KeyValuePair<string, string>>();
+
+        /// <summary>
         /// The scripts given to EvaluateJavascript, in order.
         /// </summary>
         public IList<string> EvaluatedScripts { get; } = new List<string>();
@@ -247,6 +254,10 @@ namespace Android.Webkit
             }
             var title = page == null ? null : Regex.Match(page, "<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             Title = title != null && title.Success ? WebUtility.HtmlDecode(title.Groups[1].Value).Trim() : url;
+            Links = page == null ? new List<KeyValuePair<string, string>>() : Regex.Matches(page, "<a\\s[^>]*href=[\"']([^\"'#][^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)
+                .Where(m => !m.Groups[1].Value.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
+                .Select(m => new KeyValuePair<string, string>(WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "<[^>]*>", "")).Trim(), new System.Uri(new System.Uri(url), WebUtility.HtmlDecode(m.Groups[1].Value)).ToString()))
+                .ToList();
             client.OnPageFinished(this, url);
         }
 
@@ -259,7 +270,12 @@ namespace Android.Webkit
             {
                 if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
                 {
-                    return stop.IsCancellationRequested ? null : await File.ReadAllTextAsync(new System.Uri(url).LocalPath, stop);
+                    var path = new System.Uri(url).LocalPath;
+                    if (path.StartsWith("/android_asset/"))
+                    {
+                        path = System.IO.Path.Combine(Android.Runtime.AppPackage.Folder, "Assets", path.Substring("/android_asset/".Length));
+                    }
+                    return stop.IsCancellationRequested ? null : await File.ReadAllTextAsync(path, stop);
                 }
                 using var request = new HttpRequestMessage(HttpMethod.Get, url);
                 foreach (var header in headers ?? new Dictionary<string, string>())

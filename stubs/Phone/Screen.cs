@@ -141,6 +141,11 @@ namespace Phone
             {
                 Rows(list, depth + 1, into);
             }
+            if (element is WebView && NativeControl(element) is Android.Webkit.WebView page)
+            {
+                // The page's links; tapping one follows it, as a touch on the page does.
+                into.AddRange(page.Links.Select(l => new Line(depth + 1, "Link " + Quote(l.Key) + " " + l.Value, null, () => page.FollowLink(l.Value))));
+            }
             if (element is AutoSuggestBox box && box.IsSuggestionListOpen && box.ItemsSource != null)
             {
                 foreach (var item in box.ItemsSource.Cast<object>().ToList())
