@@ -154,6 +154,7 @@ namespace DalroVo.ViewModels
             if (NewPageUrl.StartsWith("http"))
             {
                 Device.OpenUri(new Uri(NewPageUrl));
+                View.IsBusy = false;
             }
             else if (NewPageUrl.StartsWith("javascript:"))
             {
@@ -557,6 +558,7 @@ namespace DalroVo.ViewModels
         public async void DownloadFile(ContentPage cp, string FileUrl)
         {
             ResponseEntityBase resp = await RequestManager.DownloadFile(View, FileUrl);
+            View.IsBusy = false;
             if (resp.Status == EnmResponseStatus.OK)
             {
                 var fileUrl = resp.StatusMessage;

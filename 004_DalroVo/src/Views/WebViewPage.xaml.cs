@@ -88,6 +88,7 @@ namespace DalroVo.Views
             InitializeComponent();
             alPage.Children.Add(Util.GenerateActivityIndicator(this));
             OpenedWithUrlParam = true;
+            (BindingContext as WebViewPageViewModel).Init(this);
             SetHeaderApperance();
             SetBottomBarApperance();
 

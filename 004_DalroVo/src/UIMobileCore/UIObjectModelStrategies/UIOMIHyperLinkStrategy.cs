@@ -25,8 +25,8 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
         public override Layout<View> BeginRender(UIObjectModelItemBase uiomib, Layout<View> Container)
         {
-            Container = base.BeginRender(uiomib, Container);
             this.uilnk = (uiomib as UIOMIHyperLink);
+            Container = base.BeginRender(uiomib, Container);
             string text = "";
             // Button items get a "btn" class plus their inner class, or "btn-primary" when no
             // inner class is set. For example, an inner class of "btn-success" gives "btn
@@ -161,14 +161,15 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             bool flag2 = !string.IsNullOrEmpty(uilnk.ActionController);
             if (flag2)
             {
-                // "data-mobile-target" selects how ActionController is opened. "Modal" opens a
-                // modal, "InAppWebView" and "InAppWebViewModal" open an in-app web view, and other
-                // values fall through to PageUrlChanged.
+                // "data-mobile-target" selects how ActionController is opened. "Browser" opens a
+                // modal web page, "Modal" opens a modal, "InAppWebView" and "InAppWebViewModal"
+                // open an in-app web view, and other values fall through to PageUrlChanged.
                 string itemSpecificJSONValue = UIObjectModelHelper.GetItemSpecificJSONValue<string>("data-mobile-target", uilnk.ItemSpecificHTMLParamsJSON);
                 bool flag3 = !string.IsNullOrEmpty(itemSpecificJSONValue) && itemSpecificJSONValue == "Browser";
                 if (flag3)
                 {
                     this.ViewModel.OpenBrowser(this.ViewModel.View, uilnk.ActionController, false, null, true, false, "", true, false, null);
+                    return;
                 }
                 bool flag4 = !string.IsNullOrEmpty(itemSpecificJSONValue) && itemSpecificJSONValue == "Modal";
                 if (flag4)
