@@ -10,11 +10,18 @@ using System.Threading;
 /// The ERP server stand-in (stubs/ErpServer, copied into the tests' output by its project
 /// reference), run as a child process on a free port of 127.0.0.1 until the tests are done.
 /// </summary>
-public sealed class ErpServerFixture : IDisposable
+public class ErpServerFixture : IDisposable
 {
     readonly Process server;
 
-    public ErpServerFixture()
+    public ErpServerFixture() : this(new string[0])
+    {
+    }
+
+    /// <summary>
+    /// With settings of its data overridden, e.g. "--TokenLifetimeSeconds", "2".
+    /// </summary>
+    protected ErpServerFixture(params string[] settings)
     {
         Address = "http://127.0.0.1:" + FreePort();
         var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
@@ -23,6 +30,10 @@ public sealed class ErpServerFixture : IDisposable
             RedirectStandardOutput = true,
             RedirectStandardError = true
         };
+        foreach (var setting in settings)
+        {
+            start.ArgumentList.Add(setting);
+        }
         server = Process.Start(start);
         server.OutputDataReceived += (sender, e) => Output.Enqueue(e.Data);
         server.ErrorDataReceived += (sender, e) => { };

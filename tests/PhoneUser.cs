@@ -12,13 +12,13 @@ using Xunit;
 public sealed class PhoneUser : IDisposable
 {
     readonly Func<string, string> phone;
-    readonly string dataFolder = Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
+    public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
     readonly CultureInfo culture = CultureInfo.CurrentUICulture;
 
     public PhoneUser(string language = "tr-TR")
     {
         CultureInfo.CurrentUICulture = new CultureInfo(language);
-        phone = PhoneHost.Start(dataFolder);
+        phone = PhoneHost.Start(DataFolder);
         Do("screen");
     }
 
@@ -35,7 +35,7 @@ public sealed class PhoneUser : IDisposable
     /// </summary>
     public int Line(string text)
     {
-        string line = Screen.Split('\n').FirstOrDefault(l => l.Contains(text) && l.Length > 4 && char.IsDigit(l[3]));
+        string line = Screen.Split('\n').FirstOrDefault(l => l.Contains(text) && l.Length > 4 && char.IsDigit(l[2]));
         Assert.True(line != null, "No line holds " + text + " on\n" + Screen);
         return int.Parse(line.Substring(0, 4));
     }
@@ -56,24 +56,29 @@ public sealed class PhoneUser : IDisposable
     }
 
     /// <summary>
-    /// The settings view: the server's address, the app type, Save.
+    /// The settings view: the server's address, the app type, Save (its first button).
     /// </summary>
     public string Connect(string address, string appType = "One Screen")
     {
-        Type("placeholder \"Sunucu Adresi:\"", address);
+        Type("Entry \"", address);
         Do("pick " + Line("TORSATRAPicker") + " \"" + appType + "\"");
-        return Tap("Button \"KAYDET\"");
+        return Tap("Button \"");
     }
 
     /// <summary>
-    /// Connects and logs in; the splash notice that greets a One Screen user is closed.
+    /// Connects (from the settings view) and logs in with the login view's two entries and its
+    /// first button; the splash
+    /// notice that greets a One Screen user is closed.
     /// </summary>
     public string LogIn(string address, string user = "ayse.demir@example.com", string password = "Erp.2024", string appType = "One Screen")
     {
-        Connect(address, appType);
-        Type(appType == "Terminal" ? "placeholder \"Kod\"" : "placeholder \"E-posta Adresi veya Telefon\"", user);
-        Type(appType == "Terminal" ? "placeholder \"PIN\"" : "placeholder \"Şifre\"", password);
-        Tap("Button \"GİRİŞ\"");
+        if (Screen.Contains("TORSATRAPicker"))
+        {
+            Connect(address, appType);
+        }
+        Type("Entry \"", user);
+        Do("type " + (Line("Entry \"") + 1) + " " + password);
+        Tap("Button \"");
         if (Screen.Contains("MobileAppSplashNotificationView"))
         {
             Tap("Button \"\\uf00d\"");
@@ -85,6 +90,6 @@ public sealed class PhoneUser : IDisposable
     {
         phone("quit");
         CultureInfo.CurrentUICulture = culture;
-        Directory.Delete(dataFolder, true);
+        Directory.Delete(DataFolder, true);
     }
 }

@@ -16,6 +16,8 @@ namespace ErpServer
         public int TokenLifetimeSeconds { get; set; } = 3600;
         public string DefaultLanguage { get; set; } = "TR";
         public string WorkerLoginPage { get; set; }
+        public string MinimumAppVersion { get; set; } = "1.0";
+        public string NewVersionDownloadLink { get; set; }
     }
 
     /// <summary>

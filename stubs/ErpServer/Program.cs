@@ -10,7 +10,7 @@ using ErpServer;
 using Microsoft.Extensions.FileProviders;
 
 WebApplication app = WebApplication.CreateBuilder(args).Build();
-Server erp = new Server(Path.Combine(AppContext.BaseDirectory, "Data"));
+Server erp = new Server(Path.Combine(AppContext.BaseDirectory, "Data"), app.Configuration);
 SemaphoreSlim oneAtATime = new SemaphoreSlim(1);
 string[] withoutToken = { "/mobile-server-connect", "/mobile-login", "/mobile-forgot-password", "/mobile-register-external-user-type2-part1", "/mobile-register-external-user-type2-part2", "/mobile-register-external-user-type2-part3", "/mobile-register-external-user-type2-part4" };
 string[] getOrPost = { "GET", "POST" };
@@ -20,13 +20,20 @@ string[] getOrPost = { "GET", "POST" };
 app.UseStaticFiles(new StaticFileOptions { FileProvider = new PhysicalFileProvider(Path.Combine(erp.DataFolder, "assets")), RequestPath = "/assets" });
 app.UseRouting();
 
-// One request at a time, and every call but the three before login needs a valid token.
+// One request at a time; every call after the server connect needs an app of the minimum
+// version, and every call but those before login needs a valid token.
 app.Use(async (ctx, next) =>
 {
     await oneAtATime.WaitAsync();
     try
     {
         string path = ctx.Request.Path.Value ?? "";
+        IResult oldVersion = path == "/mobile-server-connect" ? null : erp.CheckVersion(ctx);
+        if (oldVersion != null)
+        {
+            await oldVersion.ExecuteAsync(ctx);
+            return;
+        }
         string failure = withoutToken.Contains(path, StringComparer.OrdinalIgnoreCase) ? null : erp.CheckToken(ctx);
         if (failure != null)
         {

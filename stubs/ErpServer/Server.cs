@@ -55,10 +55,15 @@ namespace ErpServer
         readonly Dictionary<string, UploadedFile> Uploads = new Dictionary<string, UploadedFile>();
         readonly Dictionary<int, string> RegisterCodes = new Dictionary<int, string>();
 
-        public Server(string dataFolder)
+        /// <summary>
+        /// The settings of settings.json may be overridden by the command line, e.g.
+        /// --TokenLifetimeSeconds 2 or --MinimumAppVersion 2.0.
+        /// </summary>
+        public Server(string dataFolder, IConfiguration configuration)
         {
             DataFolder = dataFolder;
             Settings = Load<SettingsData>("settings.json");
+            configuration.Bind(Settings);
             Users = Load<List<UserData>>("users.json");
             Texts = Load<List<MLKontrolRowResponse>>("texts.json");
             Menus = Load<Dictionary<string, MasterLayoutViewModelBase>>("menus.json");
@@ -114,6 +119,29 @@ namespace ErpServer
             }
             ctx.Items["Session"] = session;
             return null;
+        }
+
+        /// <summary>
+        /// An app older than MinimumAppVersion (header AppVersion) gets the version error with the
+        /// download link, under the long names the client reads an error by.
+        /// </summary>
+        public IResult CheckVersion(HttpContext ctx)
+        {
+            Version version;
+            if (!Version.TryParse(ctx.Request.Headers["AppVersion"].ToString(), out version) || version >= Version.Parse(Settings.MinimumAppVersion))
+            {
+                return null;
+            }
+            return Results.Content(JsonConvert.SerializeObject(new
+            {
+                Status = "Error",
+                ShowMessage = true,
+                ShowNewVersion = true,
+                InvalidVersion = true,
+                VersionMessageTitle = Text(Settings.DefaultLanguage, "YeniSurumBaslik"),
+                VersionMessage = Text(Settings.DefaultLanguage, "YeniSurum", Settings.MinimumAppVersion),
+                Settings.NewVersionDownloadLink
+            }), "application/json; charset=utf-8");
         }
 
         static Session SessionOf(HttpContext ctx)

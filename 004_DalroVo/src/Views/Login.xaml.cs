@@ -73,10 +73,12 @@ namespace DalroVo.Views
         }
 
         /// <summary>
-        /// After a login: the password is cleared and the login panel is the one shown next time.
+        /// After a login: the page is no longer busy, the password is cleared and the login panel
+        /// is the one shown next time.
         /// </summary>
         public void ResetLoginView()
         {
+            IsBusy = false;
             txtPassword.Text = "";
             viewModel.ReturnToLoginView();
         }
