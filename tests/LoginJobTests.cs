@@ -132,28 +132,6 @@ public sealed class ShortTokenServer : ErpServerFixture
     }
 }
 
-public class TokenRefreshJobTests : IClassFixture<ShortTokenServer>
-{
-    readonly ShortTokenServer server;
-
-    public TokenRefreshJobTests(ShortTokenServer server)
-    {
-        this.server = server;
-    }
-
-    [Fact]
-    public void APageOpenedAfterTheTokenExpiredLogsInAgainSilently()
-    {
-        using var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Do("wait 3");
-        user.Tap("Button \"\\uf0c9\"");
-        var screen = user.Tap("Stok Listesi\"");
-        Assert.Contains("\"Etiket\"", screen);
-        Assert.DoesNotContain("Alert", screen);
-    }
-}
-
 /// <summary>
 /// A server that needs a newer app than the phone's.
 /// </summary>
@@ -164,20 +142,37 @@ public sealed class NewVersionServer : ErpServerFixture
     }
 }
 
-public class VersionJobTests : IClassFixture<NewVersionServer>
+/// <summary>
+/// The login jobs that a server's settings bring about.
+/// </summary>
+public class ServerSettingJobTests : IClassFixture<ShortTokenServer>, IClassFixture<NewVersionServer>
 {
-    readonly NewVersionServer server;
+    readonly ShortTokenServer shortTokenServer;
+    readonly NewVersionServer newVersionServer;
 
-    public VersionJobTests(NewVersionServer server)
+    public ServerSettingJobTests(ShortTokenServer shortTokenServer, NewVersionServer newVersionServer)
     {
-        this.server = server;
+        this.shortTokenServer = shortTokenServer;
+        this.newVersionServer = newVersionServer;
+    }
+
+    [Fact]
+    public void APageOpenedAfterTheTokenExpiredLogsInAgainSilently()
+    {
+        using var user = new PhoneUser();
+        user.LogIn(shortTokenServer.Address);
+        user.Do("wait 3");
+        user.Tap("Button \"\\uf0c9\"");
+        var screen = user.Tap("Stok Listesi\"");
+        Assert.Contains("\"Etiket\"", screen);
+        Assert.DoesNotContain("Alert", screen);
     }
 
     [Fact]
     public void AnOldAppIsOfferedTheNewVersionsDownload()
     {
         using var user = new PhoneUser();
-        var screen = user.LogIn(server.Address);
+        var screen = user.LogIn(newVersionServer.Address);
         Assert.Contains("Alert \"Yeni sürüm\"", screen);
         Assert.Contains("! opened: https://apps.erp-server.example/onescreen.apk", user.Answer("İndir"));
     }
