@@ -18,6 +18,11 @@ namespace ErpServer
         public string WorkerLoginPage { get; set; }
         public string MinimumAppVersion { get; set; } = "1.0";
         public string NewVersionDownloadLink { get; set; }
+
+        /// <summary>
+        /// The address the server listens on (--urls), for page data naming {BaseUrl}.
+        /// </summary>
+        public string Urls { get; set; }
     }
 
     /// <summary>
@@ -77,12 +82,16 @@ namespace ErpServer
     /// <summary>
     /// What a form post does: the fields it requires, the reply it gets (a UIMobileRenderingResponse
     /// whose texts may name posted fields as {Code}), whether the page comes back with the reply,
-    /// and, for a terminal's worker login, the fields holding the worker's code and PIN.
+    /// and, for a terminal's worker login, the fields holding the worker's code and PIN. A post
+    /// whose fields have the values of ConfirmWhen gets the Confirm reply (a YesNo alert) until it
+    /// comes again with Confirmed.
     /// </summary>
     public class FormData
     {
         public List<string> Required { get; set; } = new List<string>();
         public JObject Reply { get; set; }
+        public JObject Confirm { get; set; }
+        public Dictionary<string, string> ConfirmWhen { get; set; } = new Dictionary<string, string>();
         public bool RenderPage { get; set; }
         public string WorkerCodeField { get; set; }
         public string WorkerPinField { get; set; }

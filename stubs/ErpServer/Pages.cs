@@ -56,7 +56,8 @@ namespace ErpServer
                 ["User.UserName"] = session.User.IsTerminal ? session.User.Code : session.User.EMail,
                 ["User.Location"] = state.Location == null ? "" : string.Format(CultureInfo.InvariantCulture, "{0:0.#####}, {1:0.#####}", state.Location.Latitude, state.Location.Longitude),
                 ["Worker.Name"] = state.Worker?.Name ?? "",
-                ["Today"] = DateTime.Now.ToString("dd.MM.yyyy")
+                ["Today"] = DateTime.Now.ToString("dd.MM.yyyy"),
+                ["BaseUrl"] = Settings.Urls ?? ""
             };
         }
 
@@ -213,6 +214,7 @@ namespace ErpServer
                     FormData post = page.Forms.FirstOrDefault(f => MatchUrl(f.Key, path) != null).Value;
                     if (post != null)
                     {
+                        Console.WriteLine("Form post " + path + ": " + string.Join(", ", posted.Select(p => p.Key + "=" + p.Value)));
                         return PostForm(session, page, post, posted);
                     }
                     string gridCode = page.Lists.FirstOrDefault(l => MatchUrl(l.Key, path) != null).Value;
@@ -263,6 +265,10 @@ namespace ErpServer
             if (missing.Count > 0)
             {
                 return Json(Alert(EnmAlertMessageTypes.Error, Text(language, "ZorunluAlan", string.Join(", ", missing))));
+            }
+            if (form.Confirm != null && !posted.ContainsKey("Confirmed") && form.ConfirmWhen.All(w => posted.GetValueOrDefault(w.Key) == w.Value))
+            {
+                return Json(Fill(form.Confirm, Vars(session, posted)).ToObject<UIMobileRenderingResponse>(Serializer));
             }
             UserState state = State(session.User);
             if (form.WorkerCodeField != null)
