@@ -25,8 +25,8 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
         public override Layout<View> BeginRender(UIObjectModelItemBase uiomib, Layout<View> Container)
         {
-            Container = base.BeginRender(uiomib, Container);
             this.uilnk = (uiomib as UIOMIHyperLink);
+            Container = base.BeginRender(uiomib, Container);
             string text = "";
             // Button items get a "btn" class plus their inner class, or "btn-primary" when no
             // inner class is set. For example, an inner class of "btn-success" gives "btn
