@@ -418,9 +418,9 @@ namespace DalroVo.CustomControls
 
             StackLayout topBar = FindTemplateElementByName<StackLayout>("slTopBar");
             bool changed = false;
-            // The bar's brush is replaced only when a solid colour actually differs, or when a
-            // solid bar is getting a gradient. A bar already holding anything other than a
-            // SolidColorBrush keeps its background.
+            // The bar's brush is replaced only when a solid colour actually differs, or when the
+            // bar is getting a gradient it does not hold yet (another panel's gradient included).
+            // A gradient bar given a solid colour keeps its background.
             if (topBar.Background is SolidColorBrush && App.TopBarBackground is SolidColorBrush)
             {
                 SolidColorBrush solidColorBrush = (topBar.Background as SolidColorBrush);
@@ -439,7 +439,7 @@ namespace DalroVo.CustomControls
                 }
 
             }
-            if (topBar.Background is SolidColorBrush && App.TopBarBackground is LinearGradientBrush)
+            if (App.TopBarBackground is LinearGradientBrush && topBar.Background != App.TopBarBackground)
             {
                 changed = true;
             }
@@ -449,6 +449,8 @@ namespace DalroVo.CustomControls
             }
 
             topBar.IsVisible = true;
+
+            (PopupViews["AppsPopOver"] as Views.AppsPopOverView).SetPanelButtons();
 
             // Only panel types 0 and 1 drive the apps button; any other type leaves its visibility
             // as it was.

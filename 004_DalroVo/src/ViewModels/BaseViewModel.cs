@@ -454,7 +454,10 @@ namespace DalroVo.ViewModels
                     App.ERPVisible = menuResp.MasterLayoutModel.ERPVisible;
                 }
 
-                View.SetHeaderApperance();
+                // The bars of the page in view take the theme; once a page has been opened from
+                // the menu, that is no longer this home page.
+                BaseContentPage shown = (mainPage.Detail as NavigationPage)?.CurrentPage as BaseContentPage ?? View;
+                shown.SetHeaderApperance();
 
                 GenerateMenuItems(menuResp.MainMenuItemList, menuItems);
                 menu.RenderMenuItems();
@@ -464,7 +467,7 @@ namespace DalroVo.ViewModels
 
                 
 
-                View.SetBottomBarApperance();
+                shown.SetBottomBarApperance();
 
                 // A Panel build opens the item linking to "/intranet", if any. Other builds open
                 // the first item only when asked.

@@ -17,9 +17,7 @@ namespace DalroVo.Views
         public AppsPopOverView()
         {
             InitializeComponent();
-            // Each button is shown only while its panel type is active.
-            btnIntranet.IsVisible = App.PanelType == (byte)Business.Types.PanelTypes.Intranet;
-            btnERP.IsVisible = App.PanelType == (byte)Business.Types.PanelTypes.ERP;
+            SetPanelButtons();
             btnClose.Text = "\uf00d";
             LeftMargin = 10;
 
@@ -39,6 +37,16 @@ namespace DalroVo.Views
                     TopMargin = WinPHoneTopMargin;
                     break;
             }
+        }
+
+        /// <summary>
+        /// Each button leads to the other panel, so it is shown only while that panel is not the
+        /// active one.
+        /// </summary>
+        public void SetPanelButtons()
+        {
+            btnIntranet.IsVisible = App.PanelType == (byte)Business.Types.PanelTypes.ERP;
+            btnERP.IsVisible = App.PanelType == (byte)Business.Types.PanelTypes.Intranet;
         }
 
         void OnCloseButtonClicked(object sender, EventArgs e)
