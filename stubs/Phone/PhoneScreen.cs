@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content.PM;
 using dotMorten.Xamarin.Forms;
+using Refractored.XamForms.PullToRefresh;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -28,7 +29,7 @@ namespace Phone
     {
         const string Commands = "tap N|\"text\", type N text, pick N index|\"text\", date N yyyy-mm-dd, time N hh:mm, "
             + "answer \"button\", back, scan text, photo path, file path, location lat lon, js data, push url target, "
-            + "wait seconds, screen, quit";
+            + "pull N, wait seconds, screen, quit";
 
         static readonly TimeSpan Bound = TimeSpan.FromSeconds(20);
 
@@ -141,6 +142,9 @@ namespace Phone
                     break;
                 case "time":
                     Time(Usable(First(ref rest)), rest);
+                    break;
+                case "pull":
+                    Pull(Usable(rest));
                     break;
                 case "answer":
                     Answer(Unquote(rest));
@@ -433,6 +437,29 @@ namespace Phone
                     changed.Invoke(picker, new object[] { TimePicker.TimeProperty.PropertyName });
                 }
                 picker.Time = time;
+            });
+        }
+
+        /// <summary>
+        /// The user pulls down the list that holds the line, as a pull-to-refresh layout takes it.
+        /// </summary>
+        void Pull(Line line)
+        {
+            var list = line.Element;
+            while (list != null && !(list is PullToRefreshLayout))
+            {
+                list = list.Parent;
+            }
+            if (list == null)
+            {
+                throw new CommandException("line " + line.Number + " is not in a list that can be pulled to refresh");
+            }
+            mainThread.Run(() =>
+            {
+                if (!((PullToRefreshLayout)list).Pull())
+                {
+                    Note("pull: the list does not refresh now (it is refreshing, or pulling is off)");
+                }
             });
         }
 

@@ -1,7 +1,8 @@
 // Stand-in plumbing of the phone (stubs/Phone): the screen as text. The first line is the page
 // in view; then each visible element on a numbered line, indented by depth, with its type and
-// its text, placeholder, value or state; then what lies on top (popups, the slide menu, dialogs,
-// alerts, device requests); then what the phone was told since the last screen.
+// its text, placeholder, value or state, and the background painted on a bar or a tab; then what
+// lies on top (popups, the slide menu, dialogs, alerts, device requests); then what the phone was
+// told since the last screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -128,7 +129,7 @@ namespace Phone
                     into.AddRange(inner);
                     return;
                 }
-                into.Add(new Line(depth, element.GetType().Name, element, tap));
+                into.Add(new Line(depth, element.GetType().Name + Background((Layout)element), element, tap));
                 into.AddRange(inner);
                 return;
             }
@@ -189,7 +190,7 @@ namespace Phone
             {
                 case Label label:
                     var text = label.FormattedText?.ToString() ?? label.Text;
-                    return string.IsNullOrEmpty(text) && !tappable ? null : type + " " + Quote(text);
+                    return string.IsNullOrEmpty(text) && !tappable ? null : type + " " + Quote(text) + (tappable ? Background(label) : "");
                 case Button button:
                     return type + " " + Quote(button.Text) + state;
                 case Entry entry:
@@ -229,6 +230,29 @@ namespace Phone
                 default:
                     return type + state;
             }
+        }
+
+        /// <summary>
+        /// The background the app paints as a mark: a layout's brush (a themed bar; a gradient as
+        /// its colours in order) or a tappable label's colour (a selected tab); "" for none.
+        /// </summary>
+        static string Background(VisualElement element)
+        {
+            var colors = new List<Color>();
+            if (element.Background is GradientBrush gradient)
+            {
+                colors.AddRange(gradient.GradientStops.Select(s => s.Color));
+            }
+            else if (element.Background is SolidColorBrush solid && !solid.Color.IsDefault)
+            {
+                colors.Add(solid.Color);
+            }
+            else if (element is Label && !element.BackgroundColor.IsDefault)
+            {
+                colors.Add(element.BackgroundColor);
+            }
+            var hex = colors.Select(c => "#" + string.Concat(new[] { c.R, c.G, c.B }.Select(v => ((int)Math.Round(v * 255)).ToString("X2"))));
+            return colors.Count == 0 ? "" : " background " + string.Join(" > ", hex);
         }
 
         /// <summary>
