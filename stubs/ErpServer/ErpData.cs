@@ -130,9 +130,10 @@ namespace ErpServer
     }
 
     /// <summary>
-    /// A URL acting on one row (delete links, Submit links): its "{Key}" segments pick the row;
-    /// it deletes the row, sets values, or prints the row on a label from the print job named by
-    /// Print, then replies with Reply (row values and {PrintJob} filled in).
+    /// A URL acting on one row (delete links, Submit links, forms): its "{Key}" segments pick the
+    /// row; it deletes the row, sets values (posted values filled in), or prints the row on a label
+    /// from the print job named by Print, then replies with Reply (row values and {PrintJob} filled
+    /// in).
     /// </summary>
     public class RowActionData
     {

@@ -222,7 +222,7 @@ namespace ErpServer
                     }
                 }
             }
-            IResult action = RowAction(session, path);
+            IResult action = RowAction(session, path, posted);
             if (action != null)
             {
                 return action;
@@ -347,10 +347,10 @@ namespace ErpServer
         }
 
         /// <summary>
-        /// A row action whose URL matches: finds the row by the URL's values, sets, deletes or
-        /// prints it, and replies; null when no action matches.
+        /// A row action whose URL matches: finds the row by the URL's values, sets (the posted
+        /// values filled in), deletes or prints it, and replies; null when no action matches.
         /// </summary>
-        IResult RowAction(Session session, string path)
+        IResult RowAction(Session session, string path, Dictionary<string, string> posted)
         {
             foreach (ListData list in Lists.Values)
             {
@@ -368,7 +368,7 @@ namespace ErpServer
                     }
                     foreach (KeyValuePair<string, string> set in action.Set ?? new Dictionary<string, string>())
                     {
-                        row[set.Key] = set.Value;
+                        row[set.Key] = FillText(set.Value, posted);
                     }
                     Dictionary<string, string> vars = RowVars(row);
                     if (action.Delete)
