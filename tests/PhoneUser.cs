@@ -35,7 +35,7 @@ public sealed class PhoneUser : IDisposable
     /// </summary>
     public int Line(string text)
     {
-        string line = Screen.Split('\n').FirstOrDefault(l => l.Contains(text) && l.Length > 4 && char.IsDigit(l[3]));
+        string line = Screen.Split('\n').FirstOrDefault(l => l.Contains(text) && l.Length > 4 && char.IsDigit(l[2]));
         Assert.True(line != null, "No line holds " + text + " on\n" + Screen);
         return int.Parse(line.Substring(0, 4));
     }
