@@ -20,6 +20,8 @@ namespace Android.App
         public string Label { get; set; }
 
         public bool MainLauncher { get; set; }
+
+        public LaunchMode LaunchMode { get; set; }
     }
 
     /// <summary>
@@ -76,6 +78,13 @@ namespace Android.App
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        /// <summary>
+        /// A single-top activity that is running gets a new intent here (a tapped notification).
+        /// </summary>
+        protected virtual void OnNewIntent(Intent intent)
         {
         }
     }

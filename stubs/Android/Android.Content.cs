@@ -1,5 +1,5 @@
-// Stands in for Mono.Android's Android.Content (Context, Intent), Android.Content.PM
-// (PackageManager reading 003's AndroidManifest.xml) and Android.Content.Res (Resources, ids from
+// Stands in for Mono.Android's Android.Content (Context, Intent), Android.Content.PM (LaunchMode,
+// PackageManager reading 003's AndroidManifest.xml) and Android.Content.Res (Resources, ids from
 // the app's Resource class).
 using System;
 using Android.Content.PM;
@@ -27,11 +27,17 @@ namespace Android.Content
     }
 
     /// <summary>
-    /// A request to do something, such as viewing an address.
+    /// A request to do something, such as viewing an address, with extras (a tapped notification's).
     /// </summary>
     public class Intent : Java.Lang.Object
     {
         public const string ActionView = "android.intent.action.VIEW";
+
+        private readonly System.Collections.Generic.Dictionary<string, string> extras = new System.Collections.Generic.Dictionary<string, string>();
+
+        public Intent()
+        {
+        }
 
         public Intent(string action, Android.Net.Uri uri)
         {
@@ -42,6 +48,17 @@ namespace Android.Content
         public string Action { get; }
 
         public Android.Net.Uri Data { get; }
+
+        public Intent PutExtra(string name, string value)
+        {
+            extras[name] = value;
+            return this;
+        }
+
+        public string GetStringExtra(string name)
+        {
+            return extras.TryGetValue(name, out var value) ? value : null;
+        }
     }
 }
 
@@ -50,6 +67,15 @@ namespace Android.Content.PM
     /// <summary>
     /// What to include in a package's information.
     /// </summary>
+    /// <summary>
+    /// How an activity is started; a single-top activity gets later intents through OnNewIntent.
+    /// </summary>
+    public enum LaunchMode
+    {
+        Multiple = 0,
+        SingleTop = 1
+    }
+
     [Flags]
     public enum PackageInfoFlags
     {

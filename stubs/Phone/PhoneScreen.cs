@@ -65,6 +65,11 @@ namespace Phone
                 activity = (Activity)Activator.CreateInstance(launcher);
                 PhoneDevice.Phone.AppVersion = activity.PackageManager.GetPackageInfo(activity.PackageName, PackageInfoFlags.None).VersionName;
                 typeof(Activity).GetMethod("OnCreate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(activity, new object[] { null });
+                // The push service gives the app's messaging service the device's token at start.
+                foreach (var service in launcher.Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Firebase.Messaging.FirebaseMessagingService))))
+                {
+                    ((Firebase.Messaging.FirebaseMessagingService)Activator.CreateInstance(service)).OnNewToken("push-" + PhoneDevice.Phone.DeviceId);
+                }
                 Settle();
             }
             finally
@@ -162,7 +167,7 @@ namespace Phone
                     Js(rest);
                     break;
                 case "push":
-                    Note("push " + rest + ": nothing in the app's Android head receives push notifications yet");
+                    Push(rest);
                     break;
                 case "wait":
                     mainThread.Pump(TimeSpan.FromSeconds(Number(rest)));
@@ -571,6 +576,17 @@ namespace Phone
             }
             position = parts[0] + " " + parts[1];
             Reply("location", position);
+        }
+
+        /// <summary>
+        /// The user taps a push notification: Android hands the running single-top activity an
+        /// intent with the notification's page and target as extras.
+        /// </summary>
+        void Push(string text)
+        {
+            var url = First(ref text);
+            var intent = new Android.Content.Intent().PutExtra("PageUrl", url).PutExtra("Target", Unquote(text));
+            mainThread.Run(() => typeof(Activity).GetMethod("OnNewIntent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(activity, new object[] { intent }));
         }
 
         /// <summary>

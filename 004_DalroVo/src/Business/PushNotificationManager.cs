@@ -70,13 +70,15 @@ namespace DalroVo.Business
                 MainPage mPage = Application.Current.MainPage as MainPage;
                 if (mPage != null && mPage.HomePage != null && mPage.HomePage.BindingContext is BaseViewModel)
                 {
+                    // The notification opens over the page on screen: the home page leaves the
+                    // screen once another page opens in the Detail.
                     if (App.PushNotificationOpenTarget == "ModalWebBrowser")
                     {
-                        UIObjectModelHelper.OpenModalWebBrowser(App.PushNotificationOpenPageUrl, (Application.Current.MainPage as MainPage).HomePage.BindingContext as BaseViewModel);
+                        UIObjectModelHelper.OpenModalWebBrowser(App.PushNotificationOpenPageUrl, (mPage.Detail as NavigationPage).CurrentPage.BindingContext as BaseViewModel);
                     }
                     else if (App.PushNotificationOpenTarget == "ModalPage")
                     {
-                        UIObjectModelHelper.OpenModal(App.PushNotificationOpenPageUrl, (Application.Current.MainPage as MainPage).HomePage.BindingContext as BaseViewModel);
+                        UIObjectModelHelper.OpenModal(App.PushNotificationOpenPageUrl, (mPage.Detail as NavigationPage).CurrentPage.BindingContext as BaseViewModel);
                     }
                     App.PushNotificationOpenPageUrl = null;
                 }

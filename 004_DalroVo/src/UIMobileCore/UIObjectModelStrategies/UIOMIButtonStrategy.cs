@@ -223,6 +223,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
                                             var response = await RequestManager.SendRequest<UIMobileRenderingResponse>(this.ViewModel.View, uibtn.ActionController, new RequestEntityBase(), false, null, null, resizedContent, imageFile);
                                             if (response.ResultDict.ContainsKey("CoreFileUploadID")) this.UploadedCoreFileUploadID = response.ResultDict["CoreFileUploadID"].ToString();
+                                            this.ViewModel.View.IsBusy = false;
                                         }
 
 
@@ -299,6 +300,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                             {
                                 var response = await RequestManager.SendRequest<UIMobileRenderingResponse>(this.ViewModel.View, uibtn.ActionController, new RequestEntityBase(), false, null, null, fileContent, imageFileName);
                                 if (response.ResultDict.ContainsKey("CoreFileUploadID")) this.UploadedCoreFileUploadID = response.ResultDict["CoreFileUploadID"].ToString();
+                                this.ViewModel.View.IsBusy = false;
                             }
                         }
 
