@@ -1,0 +1,65 @@
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// The list jobs (issue 10), each done on a phone on the stock list that the bottom tab bar's
+/// "Stok" opens.
+/// </summary>
+public class ListJobTests : IClassFixture<ErpServerFixture>
+{
+    readonly ErpServerFixture server;
+
+    public ListJobTests(ErpServerFixture server)
+    {
+        this.server = server;
+    }
+
+    /// <summary>
+    /// Logs in and opens the stock list from the bottom tab bar.
+    /// </summary>
+    PhoneUser OpenList()
+    {
+        var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Label \"\\uf1b3\"");
+        for (int i = 0; i < 30 && !user.Screen.Contains("Label \"Kayıt\""); i++)
+        {
+            Thread.Sleep(100);
+            user.Do("screen");
+        }
+        return user;
+    }
+
+    [Fact]
+    public void AListLoadsItsRowsAndSummaryWhenItOpens()
+    {
+        using var user = OpenList();
+        Assert.Contains("Label \"Toplam Miktar\"", user.Screen);
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
+        Assert.Contains("Label \"200 Adet\"", user.Screen);
+        Assert.Contains("StackLayout \"\\uf111 Ana Depo\"", user.Screen);
+    }
+
+    [Fact]
+    public void TheFilterPanelPostsItsFieldsAndTheListShowsTheMatchesOrTheEmptyText()
+    {
+        using var user = OpenList();
+        user.Tap("Button \"\\uf0b0\"");
+        Assert.Contains("SlideMenu FilterPage", user.Screen);
+        user.Type("placeholder \"Ürün adı veya kodu\"", "Cıvata");
+        user.Tap("TORSATRAButton \"Filtrele\"");
+        Assert.Contains("Label \"Stok kaydı bulunamadı.\"", user.Screen);
+        Assert.DoesNotContain("Label \"Somun M8\"", user.Screen);
+    }
+
+    [Fact]
+    public void ASavedFilterChipFillsTheFieldsAndFilters()
+    {
+        using var user = OpenList();
+        user.Tap("StackLayout \"\\uf111 Vidalar\"");
+        Assert.Contains("Label \"Vida M8\"", user.Screen);
+        Assert.DoesNotContain("Label \"Somun M8\"", user.Screen);
+        user.Tap("Button \"\\uf0b0\"");
+        Assert.Contains("TORSATRAEntry \"Vida\"", user.Screen);
+    }
+}
