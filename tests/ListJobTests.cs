@@ -61,5 +61,25 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.DoesNotContain("Label \"Somun M8\"", user.Screen);
         user.Tap("Button \"\\uf0b0\"");
         Assert.Contains("TORSATRAEntry \"Vida\"", user.Screen);
+        user.Tap("StackLayout \"\\uf0c9 Tümü\"");
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
+    }
+
+    [Fact]
+    public void ADeleteLinkAsksDeletesOnTheServerAndReloadsTheList()
+    {
+        using var user = OpenList();
+        user.Do("tap " + (user.Line("Label \"16 Adet\"") + 2));
+        user.Answer("Evet");
+        Assert.Contains("! toast: Rulman 6204 (Yedek Parça Deposu) silindi.", user.Screen);
+        Assert.DoesNotContain("Label \"16 Adet\"", user.Screen);
+    }
+
+    [Fact]
+    public void AButtonCellWithTheSubmitTargetPostsToItsLink()
+    {
+        using var user = OpenList();
+        user.Do("tap " + (user.Line("Label \"200 Adet\"") + 1));
+        Assert.Contains("! printed: BT Printer: ^XA^CI28^FO40,30^A0N,36,36^FDSomun M8^FS", user.Screen);
     }
 }
