@@ -82,4 +82,22 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         user.Do("tap " + (user.Line("Label \"200 Adet\"") + 1));
         Assert.Contains("! printed: BT Printer: ^XA^CI28^FO40,30^A0N,36,36^FDSomun M8^FS", user.Screen);
     }
+
+    [Fact]
+    public void ARowTapALinkCellAndAModalButtonCellOpenTheRecord()
+    {
+        using var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Talepler");
+        user.Do("tap " + (user.Line("Label \"Rulman siparişi\"") - 3));
+        Assert.Contains("Label \"Talep kaydı 8\"", user.Screen);
+        user.Tap("Button \"\\uf053\"");
+        user.Tap("TORSATRAHyperLink \"Aç\"");
+        Assert.Contains("Label \"Talep kaydı 7\"", user.Screen);
+        user.Tap("Button \"\\uf053\"");
+        user.Tap("TORSATRAButton \"Pencerede aç\"");
+        Assert.Contains("== Dashboard, modal ==", user.Screen);
+        Assert.Contains("Label \"Talep kaydı 7\"", user.Screen);
+    }
 }
