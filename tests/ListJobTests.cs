@@ -100,4 +100,21 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("== Dashboard, modal ==", user.Screen);
         Assert.Contains("Label \"Talep kaydı 7\"", user.Screen);
     }
+
+    [Fact]
+    public void AFieldsListButtonOpensTheServersListAndTheChosenRowFillsTheField()
+    {
+        using var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Talepler");
+        user.Tap("Button \"\\uf0b0\"");
+        user.Tap("TORSATRAButton \"\\uf03a\"");
+        Assert.Contains("== Dashboard, modal ==", user.Screen);
+        user.Do("tap " + (user.Line("Label \"Yedek Parça Deposu\"") + 1));
+        Assert.Contains("TORSATRAEntry \"2\"", user.Screen);
+        user.Tap("TORSATRAButton \"Filtrele\"");
+        Assert.DoesNotContain("Label \"Vida siparişi\"", user.Screen);
+        Assert.Contains("Label \"Rulman siparişi\"", user.Screen);
+    }
 }
