@@ -117,4 +117,15 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.DoesNotContain("Label \"Vida siparişi\"", user.Screen);
         Assert.Contains("Label \"Rulman siparişi\"", user.Screen);
     }
+
+    [Fact]
+    public void AnAutocompleteInTheFilterReloadsTheListWhenASuggestionIsChosen()
+    {
+        using var user = OpenList();
+        user.Tap("Button \"\\uf0b0\"");
+        user.Type("placeholder \"Ürün seçin\"", "Som");
+        user.Tap("Suggestion \"SM-M8 Somun M8\"");
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
+        Assert.DoesNotContain("Label \"Vida M8\"", user.Screen);
+    }
 }
