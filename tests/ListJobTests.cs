@@ -128,4 +128,38 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("Label \"Somun M8\"", user.Screen);
         Assert.DoesNotContain("Label \"Vida M8\"", user.Screen);
     }
+
+    /// <summary>
+    /// Logs in and opens the request list from the side menu.
+    /// </summary>
+    PhoneUser OpenRequests()
+    {
+        var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Talepler");
+        return user;
+    }
+
+    [Fact]
+    public void DeleteConfirmAsksAndShowsTheServersReply()
+    {
+        using var user = OpenRequests();
+        user.Do("tap " + (user.Line("Label \"Pul siparişi\"") + 5));
+        user.Answer("Evet");
+        Assert.Contains("! toast: Pul siparişi silindi.", user.Screen);
+        Assert.DoesNotContain("Label \"Pul siparişi\"", user.Screen);
+    }
+
+    [Fact]
+    public void DeleteDetailItemAsksDeletesAndGoesBackToTheList()
+    {
+        using var user = OpenRequests();
+        user.Do("tap " + (user.Line("Label \"Somun siparişi\"") - 3));
+        user.Tap("TORSATRAHyperLink \"Talebi sil\"");
+        user.Answer("Evet");
+        Assert.Contains("! toast: Somun siparişi silindi.", user.Screen);
+        Assert.Contains("Label \"Vida siparişi\"", user.Screen);
+        Assert.DoesNotContain("Label \"Somun siparişi\"", user.Screen);
+    }
 }

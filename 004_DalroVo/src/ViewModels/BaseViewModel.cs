@@ -188,7 +188,7 @@ namespace DalroVo.ViewModels
                         if(await View.DisplayAlert("", confirmationMessage, ML.GetText("Evet", false), ML.GetText("Iptal", false)))
                         {
                             
-                            var resp = await RequestManager.SendRequest<UIMobileRenderingResponse>(View, strUrl, null, true, null, null, null, null, true, null);
+                            var resp = await RequestManager.SendRequest<UIMobileRenderingResponse>(View, strUrl, new RequestEntityBase(), true, null, null, null, null, true, null);
                             await RenderMobileResponseAsync(resp, false);
                         }
                         else
