@@ -1,0 +1,165 @@
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// The list jobs (issue 10), each done on a phone on the stock list that the bottom tab bar's
+/// "Stok" opens.
+/// </summary>
+public class ListJobTests : IClassFixture<ErpServerFixture>
+{
+    readonly ErpServerFixture server;
+
+    public ListJobTests(ErpServerFixture server)
+    {
+        this.server = server;
+    }
+
+    /// <summary>
+    /// Logs in and opens the stock list from the bottom tab bar.
+    /// </summary>
+    PhoneUser OpenList()
+    {
+        var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Label \"\\uf1b3\"");
+        for (int i = 0; i < 30 && !user.Screen.Contains("Label \"Kayıt\""); i++)
+        {
+            Thread.Sleep(100);
+            user.Do("screen");
+        }
+        return user;
+    }
+
+    [Fact]
+    public void AListLoadsItsRowsAndSummaryWhenItOpens()
+    {
+        using var user = OpenList();
+        Assert.Contains("Label \"Toplam Miktar\"", user.Screen);
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
+        Assert.Contains("Label \"200 Adet\"", user.Screen);
+        Assert.Contains("StackLayout \"\\uf111 Ana Depo\"", user.Screen);
+    }
+
+    [Fact]
+    public void TheFilterPanelPostsItsFieldsAndTheListShowsTheMatchesOrTheEmptyText()
+    {
+        using var user = OpenList();
+        user.Tap("Button \"\\uf0b0\"");
+        Assert.Contains("SlideMenu FilterPage", user.Screen);
+        user.Type("placeholder \"Ürün adı veya kodu\"", "Cıvata");
+        user.Tap("TORSATRAButton \"Filtrele\"");
+        Assert.Contains("Label \"Stok kaydı bulunamadı.\"", user.Screen);
+        Assert.DoesNotContain("Label \"Somun M8\"", user.Screen);
+    }
+
+    [Fact]
+    public void ASavedFilterChipFillsTheFieldsAndFilters()
+    {
+        using var user = OpenList();
+        user.Tap("StackLayout \"\\uf111 Vidalar\"");
+        Assert.Contains("Label \"Vida M8\"", user.Screen);
+        Assert.DoesNotContain("Label \"Somun M8\"", user.Screen);
+        user.Tap("Button \"\\uf0b0\"");
+        Assert.Contains("TORSATRAEntry \"Vida\"", user.Screen);
+        user.Tap("StackLayout \"\\uf0c9 Tümü\"");
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
+    }
+
+    [Fact]
+    public void ADeleteLinkAsksDeletesOnTheServerAndReloadsTheList()
+    {
+        using var user = OpenList();
+        user.Do("tap " + (user.Line("Label \"16 Adet\"") + 2));
+        user.Answer("Evet");
+        Assert.Contains("! toast: Rulman 6204 (Yedek Parça Deposu) silindi.", user.Screen);
+        Assert.DoesNotContain("Label \"16 Adet\"", user.Screen);
+    }
+
+    [Fact]
+    public void AButtonCellWithTheSubmitTargetPostsToItsLink()
+    {
+        using var user = OpenList();
+        user.Do("tap " + (user.Line("Label \"200 Adet\"") + 1));
+        Assert.Contains("! printed: BT Printer: ^XA^CI28^FO40,30^A0N,36,36^FDSomun M8^FS", user.Screen);
+    }
+
+    [Fact]
+    public void ARowTapALinkCellAndAModalButtonCellOpenTheRecord()
+    {
+        using var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Talepler");
+        user.Do("tap " + (user.Line("Label \"Rulman siparişi\"") - 3));
+        Assert.Contains("Label \"Talep kaydı 8\"", user.Screen);
+        user.Tap("Button \"\\uf053\"");
+        user.Tap("TORSATRAHyperLink \"Aç\"");
+        Assert.Contains("Label \"Talep kaydı 7\"", user.Screen);
+        user.Tap("Button \"\\uf053\"");
+        user.Tap("TORSATRAButton \"Pencerede aç\"");
+        Assert.Contains("== Dashboard, modal ==", user.Screen);
+        Assert.Contains("Label \"Talep kaydı 7\"", user.Screen);
+    }
+
+    [Fact]
+    public void AFieldsListButtonOpensTheServersListAndTheChosenRowFillsTheField()
+    {
+        using var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Talepler");
+        user.Tap("Button \"\\uf0b0\"");
+        user.Tap("TORSATRAButton \"\\uf03a\"");
+        Assert.Contains("== Dashboard, modal ==", user.Screen);
+        user.Do("tap " + (user.Line("Label \"Yedek Parça Deposu\"") + 1));
+        Assert.Contains("TORSATRAEntry \"2\"", user.Screen);
+        user.Tap("TORSATRAButton \"Filtrele\"");
+        Assert.DoesNotContain("Label \"Vida siparişi\"", user.Screen);
+        Assert.Contains("Label \"Rulman siparişi\"", user.Screen);
+    }
+
+    [Fact]
+    public void AnAutocompleteInTheFilterReloadsTheListWhenASuggestionIsChosen()
+    {
+        using var user = OpenList();
+        user.Tap("Button \"\\uf0b0\"");
+        user.Type("placeholder \"Ürün seçin\"", "Som");
+        user.Tap("Suggestion \"SM-M8 Somun M8\"");
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
+        Assert.DoesNotContain("Label \"Vida M8\"", user.Screen);
+    }
+
+    /// <summary>
+    /// Logs in and opens the request list from the side menu.
+    /// </summary>
+    PhoneUser OpenRequests()
+    {
+        var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Talepler");
+        return user;
+    }
+
+    [Fact]
+    public void DeleteConfirmAsksAndShowsTheServersReply()
+    {
+        using var user = OpenRequests();
+        user.Do("tap " + (user.Line("Label \"Pul siparişi\"") + 5));
+        user.Answer("Evet");
+        Assert.Contains("! toast: Pul siparişi silindi.", user.Screen);
+        Assert.DoesNotContain("Label \"Pul siparişi\"", user.Screen);
+    }
+
+    [Fact]
+    public void DeleteDetailItemAsksDeletesAndGoesBackToTheList()
+    {
+        using var user = OpenRequests();
+        user.Do("tap " + (user.Line("Label \"Somun siparişi\"") - 3));
+        user.Tap("TORSATRAHyperLink \"Talebi sil\"");
+        user.Answer("Evet");
+        Assert.Contains("! toast: Somun siparişi silindi.", user.Screen);
+        Assert.Contains("Label \"Vida siparişi\"", user.Screen);
+        Assert.DoesNotContain("Label \"Somun siparişi\"", user.Screen);
+    }
+}
