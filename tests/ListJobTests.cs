@@ -86,10 +86,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void ARowTapALinkCellAndAModalButtonCellOpenTheRecord()
     {
-        using var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap("Button \"\\uf0c9\"");
-        user.Tap("Talepler");
+        using var user = OpenRequests();
         user.Do("tap " + (user.Line("Label \"Rulman siparişi\"") - 3));
         Assert.Contains("Label \"Talep kaydı 8\"", user.Screen);
         user.Tap("Button \"\\uf053\"");
@@ -104,10 +101,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void AFieldsListButtonOpensTheServersListAndTheChosenRowFillsTheField()
     {
-        using var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap("Button \"\\uf0c9\"");
-        user.Tap("Talepler");
+        using var user = OpenRequests();
         user.Tap("Button \"\\uf0b0\"");
         user.Tap("TORSATRAButton \"\\uf03a\"");
         Assert.Contains("== Dashboard, modal ==", user.Screen);
