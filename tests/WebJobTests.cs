@@ -43,6 +43,10 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("Label \"Rulman 6204\"", user.Screen);
 
         user.Tap(Close);
+        user.Do("js {\"Command\":\"OpenUrl\",\"Url\":\"/stok-listesi\"}");
+        Assert.StartsWith("== Dashboard ==", user.Screen);
+        Assert.Contains("Label \"Rulman 6204\"", user.Screen);
+
         user.Tap(Menu);
         user.Tap("Belgeler");
         user.Tap("TORSATRAHyperLink \"İletişim\"");
@@ -51,6 +55,19 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
         Assert.DoesNotContain("Alert", user.Screen);
 
         Assert.StartsWith("== Dashboard ==", user.Do("js {\"Command\":\"CloseModal\"}"));
+    }
+
+    [Fact]
+    public void AnInAppWebViewLinkOpensTheWebPageOverItsPageAndItsBackButtonReturns()
+    {
+        using var user = OpenFromMenu("Belgeler");
+        user.Tap("TORSATRAHyperLink \"Duyurular\"");
+        Assert.StartsWith("== WebViewPage ==", user.Screen);
+        Assert.Contains("TORSATRAWebView \"OneScreen Intranet | Duyurular\"", user.Screen);
+
+        user.Tap("Button \"\\uf053\"");
+        Assert.StartsWith("== Dashboard ==", user.Screen);
+        Assert.Contains("Kullanım Kılavuzu (PDF)", user.Screen);
     }
 
     [Fact]

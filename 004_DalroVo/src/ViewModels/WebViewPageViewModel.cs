@@ -1,4 +1,5 @@
 using DalroVo.Views;
+using Xamarin.Forms;
 
 namespace DalroVo.ViewModels
 {
@@ -15,6 +16,22 @@ namespace DalroVo.ViewModels
         public void Init(WebViewPage View)
         {
             this.View = View;
+        }
+
+        /// <summary>
+        /// The web page has no native page to draw a server page into, so a relative link opened
+        /// in the same view replaces it with the server page.
+        /// </summary>
+        public override void PageUrlChanged(string NewPageUrl, bool DoNotPushToNavigationStack = false)
+        {
+            if (NewPageUrl.StartsWith("/") && Application.Current.MainPage is MainPage mainPage)
+            {
+                mainPage.OpenPageWithUrl(NewPageUrl);
+            }
+            else
+            {
+                base.PageUrlChanged(NewPageUrl, DoNotPushToNavigationStack);
+            }
         }
     }
 }

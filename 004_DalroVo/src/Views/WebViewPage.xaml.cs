@@ -51,6 +51,7 @@ namespace DalroVo.Views
             if (!IsModal)
             {
                 ShowRightButton();
+                ShowBackButton();
             }
 
             BackCommand = new Command(() =>
