@@ -965,6 +965,7 @@ namespace DalroVo.UIMobileCore
                             param.Add("ListItem", li);
                             param.Add("UIOMIGridViewRowResponse", RowResp);
                             param.Add("ListViewItem", ListItem);
+                            param.Add("GridViewModel", gridViewModel);
 
                             AutoCompTFAC.ResponsibleStrategy.CallDynamicMethod(OnSelectedChangedMobile, param);
                             // Re-renders so changes made by the dynamic method to the row or list

@@ -73,6 +73,9 @@ namespace OneScreenERPMobileApp.ViewModels.PageViewModels
                     // figure.
                     gvrr.CellList.FirstOrDefault(o => o.Code == "StokMiktari").Value = response.StokMiktari;
                     lvi.ItemRowList.FirstOrDefault(o => o.Code == "StokMiktari").Value = response.StokMiktari;
+                    // The caller drew the grid again when this method returned at the await, before
+                    // the reply, so it is drawn once more to show the figure.
+                    new DalroVo.UIMobileCore.UIRenderingEngine(viewModel).RenderGridView(dictParam["GridViewModel"] as GridViewModel);
                 }
 
             }
