@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -155,5 +156,51 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("! toast: Somun siparişi silindi.", user.Screen);
         Assert.Contains("Label \"Vida siparişi\"", user.Screen);
         Assert.DoesNotContain("Label \"Somun siparişi\"", user.Screen);
+    }
+
+    /// <summary>
+    /// Waits for the server stand-in to print a line holding the text.
+    /// </summary>
+    void AssertPrinted(string text)
+    {
+        for (int i = 0; i < 50 && !server.Output.Any(l => l != null && l.Contains(text)); i++)
+        {
+            Thread.Sleep(100);
+        }
+        Assert.Contains(server.Output, l => l != null && l.Contains(text));
+    }
+
+    [Fact]
+    public void GridLinesEditedAddedAndRemovedArePostedAsOneList()
+    {
+        using var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Sipariş Satırları");
+        user.Type("TORSATRAEntry \"100\"", "120");
+        user.Do("type " + (user.Line("TORSATRAEntry \"120\"") + 2) + " Rafa koy");
+        user.Do("date " + user.Line("TORSATRADatePicker \"20.12.2026\"") + " 2026-12-22");
+        user.Do("time " + user.Line("TORSATRATimePicker \"09:00\"") + " 10:15");
+        user.Do("tap " + (user.Line("TORSATRATimePicker \"10:15\"") + 2));
+        user.Do("tap " + (user.Line("TORSATRAAutoSuggestBox \"VD-M8 Vida M8\"") + 1));
+        user.Do("type " + (user.Line("TORSATRAEntry \"120\"") - 2) + " Pul");
+        user.Tap("Suggestion \"PL-08 Pul 8 mm\"");
+        user.Do("tap " + (user.Line("TORSATRATimePicker \"14:30\"") + 3));
+        Assert.DoesNotContain("Kutulu", user.Screen);
+
+        user.Type("placeholder \"Ürün adı veya kodu\"", "Rul");
+        user.Tap("Suggestion \"RL-6204 Rulman 6204\"");
+        user.Type("placeholder \"0\"", "16");
+        user.Type("placeholder \"Satır notu\"", "Yedek");
+        user.Do("date " + (user.Line("Label \"Teslim Tarihi\"") + 1) + " 2026-12-28");
+        user.Do("time " + (user.Line("Label \"Saat\"") + 1) + " 08:30");
+        user.Tap("Switch off");
+        user.Tap("Satır Ekle");
+        Assert.Contains("TORSATRAEntry \"Yedek\"", user.Screen);
+
+        Assert.Contains("! toast: Sipariş satırları kaydedildi.", user.Tap("TORSATRAButton \"Kaydet\""));
+        AssertPrinted("Form post /siparis-satirlari/kaydet: hfSatirlar={\"ItemList\":["
+            + "{\"UrunID\":\"44\",\"ID\":\"1\",\"Miktar\":\"120\",\"Aciklama\":\"Rafa koy\",\"Tarih\":\"22.12.2026\",\"Saat\":\"10:15\",\"Acil\":\"1\"},"
+            + "{\"UrunID\":\"45\",\"Miktar\":\"16\",\"Aciklama\":\"Yedek\",\"Tarih\":\"28.12.2026\",\"Saat\":\"08:30\",\"Acil\":\"1\"}]}");
     }
 }

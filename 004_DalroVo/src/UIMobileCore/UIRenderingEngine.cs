@@ -342,6 +342,13 @@ namespace DalroVo.UIMobileCore
                         lviRow.IsFormField = true;
                     }
 
+                    // A date cell without "data-format" shows and posts its date the way dates are
+                    // read (dd.MM.yyyy).
+                    if (gvResp.HeaderList[n].CellType == "GridViewTextFieldDateColumn")
+                    {
+                        lviRow.Format = "dd.MM.yyyy";
+                    }
+
                     lviRow.HorizontalOptions = LayoutOptions.Start;
                     var RowClass = gvResp.RowList[c].CellList[n].CssClass;
                     if (!string.IsNullOrEmpty(RowClass))
@@ -1024,6 +1031,7 @@ namespace DalroVo.UIMobileCore
         /// </summary>
         public void GridViewAddNewRow(GridViewModel gvm, FormDataModel fdm)
         {
+            KeepGridEdits(gvm);
             UIOMIGridViewRowResponse newRow = new UIOMIGridViewRowResponse();
             newRow.RowGUID = Guid.NewGuid().ToString();
             newRow.CellList = new List<UIOMIGridViewCellResponse>();
@@ -1039,7 +1047,8 @@ namespace DalroVo.UIMobileCore
                     if (col != null)
                     {
                         var val = col.GetValue();
-                        colResp.Value = val;
+                        // A switch field gives "on", a switch cell reads "1".
+                        colResp.Value = col is UIOMISwitchStrategy && val == "on" ? "1" : val;
                         col.ClearValue();
                     }
                 }
@@ -1065,6 +1074,7 @@ namespace DalroVo.UIMobileCore
 
         public void GridViewDeleteRow(GridViewModel gvm, string RowGUID)
         {
+            KeepGridEdits(gvm);
             // Rows are found by GUID rather than index because the index shifts after each add or
             // delete.
             var RowResp = gvm.GridViewResponse.RowList.FirstOrDefault(o => o.RowGUID == RowGUID);
@@ -1077,6 +1087,21 @@ namespace DalroVo.UIMobileCore
                 gvm.ItemList.RemoveAt(RowIndex);
                 var rgEngine = new UIRenderingEngine(this.ViewModel);
                 rgEngine.RenderGridView(gvm);
+            }
+        }
+
+        /// <summary>
+        /// Writes the cards' date, time and switch values back into the grid's rows: these cells
+        /// change only their card, and a re-render builds the cards from the rows.
+        /// </summary>
+        void KeepGridEdits(GridViewModel gvm)
+        {
+            for (int r = 0; r < gvm.ItemList.Count; r++)
+            {
+                foreach (var cell in gvm.ItemList[r].ItemRowList.Where(o => o.ValueDateTime != null || o.ValueTimeSpan != null || o.ValueBool != null))
+                {
+                    gvm.GridViewResponse.RowList[r].CellList.First(o => o.Code == cell.Code).Value = cell.GetValueAsString();
+                }
             }
         }
 
