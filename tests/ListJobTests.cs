@@ -85,7 +85,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     }
 
     [Fact]
-    public void ARowTapALinkCellAndAModalButtonCellOpenTheRecord()
+    public void ARowTapALinkCellAndAModalButtonCellOpenTheRecordAndAParentCellLeavesTheModal()
     {
         using var user = OpenRequests();
         user.Do("tap " + (user.Line("Label \"Rulman siparişi\"") - 3));
@@ -97,6 +97,9 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         user.Tap("TORSATRAButton \"Pencerede aç\"");
         Assert.Contains("== Dashboard, modal ==", user.Screen);
         Assert.Contains("Label \"Talep kaydı 7\"", user.Screen);
+        user.Tap("TORSATRAHyperLink \"Stoğu gör\"");
+        Assert.Contains("== Dashboard ==", user.Screen);
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
     }
 
     [Fact]
