@@ -206,4 +206,27 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
             + "{\"UrunID\":\"44\",\"ID\":\"1\",\"Miktar\":\"120\",\"Aciklama\":\"Rafa koy\",\"Tarih\":\"22.12.2026\",\"Saat\":\"10:15\",\"Acil\":\"1\"},"
             + "{\"UrunID\":\"45\",\"Miktar\":\"16\",\"Aciklama\":\"Yedek\",\"Tarih\":\"28.12.2026\",\"Saat\":\"08:30\",\"Acil\":\"1\"}]}");
     }
+
+    [Fact]
+    public void AJavascriptLinksQuotedArgumentsMayHoldCommasAndParentheses()
+    {
+        using var user = new PhoneUser();
+        user.LogIn(server.Address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Duyurular");
+        user.Do("js {\"Command\":\"OpenUrl\",\"Url\":\"javascript:DeleteConfirm(\\\"/talep/sil/9\\\",\\\"Pul siparişi, Ana Depo (20 kutu) silinsin mi?\\\")\"}");
+        Assert.Contains("Alert \"Pul siparişi, Ana Depo (20 kutu) silinsin mi?\"", user.Screen);
+        Assert.StartsWith("== WebViewPage ==", user.Answer("İptal"));
+    }
+
+    [Fact]
+    public void ASavedFilterWithAnAutocompleteValuePostsTheValue()
+    {
+        using var user = OpenList();
+        user.Tap("StackLayout \"\\uf111 Somun M8\"");
+        Assert.Contains("Label \"Somun M8\"", user.Screen);
+        Assert.DoesNotContain("Label \"Vida M8\"", user.Screen);
+        user.Tap("Button \"\\uf0b0\"");
+        Assert.Contains("TORSATRAAutoSuggestBox \"SM-M8 Somun M8\"", user.Screen);
+    }
 }

@@ -162,15 +162,14 @@ namespace DalroVo.ViewModels
                 string methodPattern = "method";
                 string paramatersPattern = "parameters";
                 // A link such as javascript:DeleteConfirm("url","message") yields the method name
-                // and the raw text inside the parentheses. Arguments are split on every comma, and
-                // quotes are then stripped from each piece, so a comma inside a quoted argument
-                // also splits it.
-                var rx = new Regex(string.Format("^(?<{0}>\\w+)(\\((?<{1}>[^)]*)\\))?$", methodPattern, paramatersPattern), RegexOptions.Compiled);
+                // and the raw text inside the outer parentheses. Arguments are split on the commas
+                // outside quotes, and quotes are then stripped from each piece.
+                var rx = new Regex(string.Format("^(?<{0}>\\w+)(\\((?<{1}>.*)\\))?$", methodPattern, paramatersPattern), RegexOptions.Compiled | RegexOptions.Singleline);
                 var m = rx.Match(NewPageUrl);
                 if (m.Success)
                 {
                     var methodName = m.Groups[methodPattern].Value;
-                    string[] parameters = m.Groups[paramatersPattern].Value.Split(',');
+                    string[] parameters = Regex.Split(m.Groups[paramatersPattern].Value, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                     string confirmationMessage = ML.GetText("SilmeUyari", false);
 
                     if (methodName.Trim()== "DeleteConfirm")

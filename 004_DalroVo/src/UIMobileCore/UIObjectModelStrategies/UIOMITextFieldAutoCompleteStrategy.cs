@@ -363,7 +363,9 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             if (NewValue != null && !string.IsNullOrEmpty(NewValue.ToString()))
             {
                 // The value is resolved asynchronously, so the displayed text updates after
-                // SetValue returns.
+                // SetValue returns; the value itself is set at once, so a form or filter posted
+                // right after (a saved filter chip) sends it.
+                tfac.Value = NewValue.ToString();
                 FillSelected(NewValue.ToString());
             }
             else
