@@ -27,10 +27,7 @@ public class DeviceJobTests : IClassFixture<ErpServerFixture>
     /// </summary>
     PhoneUser Open()
     {
-        var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap("Button \"\\uf0c9\"");
-        user.Tap("Örnekler");
+        var user = PhoneUser.OpenFromMenu(server.Address, "Örnekler");
         user.Do("pick " + user.Screen.Split('\n').Last(l => l.Contains("TORSATRAPicker \"Örnek Sayfa\"")).Substring(0, 4).Trim() + " \"Cihaz\"");
         return user;
     }
@@ -41,15 +38,6 @@ public class DeviceJobTests : IClassFixture<ErpServerFixture>
     static string TypeUnder(PhoneUser user, string label, string text)
     {
         return user.Do("type " + (user.Line("Label \"" + label + "\"") + 1) + " " + text);
-    }
-
-    void AssertLogged(string line)
-    {
-        for (int i = 0; i < 50 && !server.Output.Any(l => l != null && l.Contains(line)); i++)
-        {
-            Thread.Sleep(100);
-        }
-        Assert.Contains(server.Output, l => l != null && l.Contains(line));
     }
 
     [Fact]
@@ -64,7 +52,7 @@ public class DeviceJobTests : IClassFixture<ErpServerFixture>
         TypeUnder(user, "Not", "Hasar");
         user.Tap("Fotoğrafla Gönder");
         Assert.Contains("toast: Not ve fotoğraf alındı: Hasar", user.Do("photo " + photo));
-        AssertLogged("Form post /ornek-cihaz/fotolu-form: Not=Hasar, hfResponseType=Json, StreamContent=" + Convert.ToBase64String(File.ReadAllBytes(photo)));
+        server.AssertLogged("Form post /ornek-cihaz/fotolu-form: Not=Hasar, hfResponseType=Json, StreamContent=" + Convert.ToBase64String(File.ReadAllBytes(photo)));
 
         TypeUnder(user, "Fotoğraf Açıklaması", "Raf 3");
         user.Tap("Fotoğraf Yükle");
@@ -77,7 +65,7 @@ public class DeviceJobTests : IClassFixture<ErpServerFixture>
         var file = Regex.Match(user.Screen, @"file://(\S+cropped-photo\.png)").Groups[1].Value;
         using var uploaded = Image.Load(file);
         Assert.Equal((64, 48), (uploaded.Width, uploaded.Height));
-        AssertLogged("Form post /ornek-cihaz/foto: hfFileUpload=" + id);
+        server.AssertLogged("Form post /ornek-cihaz/foto: hfFileUpload=" + id);
     }
 
     [Fact]

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Xunit;
 
 /// <summary>
 /// The ERP server stand-in (stubs/ErpServer, copied into the tests' output by its project
@@ -55,6 +57,18 @@ public class ErpServerFixture : IDisposable
     /// What the server wrote, e.g. the mails it sends.
     /// </summary>
     public readonly ConcurrentQueue<string> Output = new ConcurrentQueue<string>();
+
+    /// <summary>
+    /// Waits for the server to print a line holding the text, e.g. a form post.
+    /// </summary>
+    public void AssertLogged(string text)
+    {
+        for (int i = 0; i < 50 && !Output.Any(l => l != null && l.Contains(text)); i++)
+        {
+            Thread.Sleep(100);
+        }
+        Assert.Contains(Output, l => l != null && l.Contains(text));
+    }
 
     /// <summary>
     /// The server's address, as a user types it into the app's settings.

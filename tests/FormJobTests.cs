@@ -25,10 +25,7 @@ public class FormJobTests : IClassFixture<ErpServerFixture>
     /// </summary>
     PhoneUser Open(string top = null, string left = null)
     {
-        var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap("Button \"\\uf0c9\"");
-        user.Tap("Örnekler");
+        var user = PhoneUser.OpenFromMenu(server.Address, "Örnekler");
         if (top != null || left != null)
         {
             user.Do("pick " + Last(user, "TORSATRAPicker \"Örnek Sayfa\"", top != null) + " \"" + (top ?? left) + "\"");

@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Threading;
 using Xunit;
 
 /// <summary>
@@ -23,11 +21,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         var user = new PhoneUser();
         user.LogIn(server.Address);
         user.Tap("Label \"\\uf1b3\"");
-        for (int i = 0; i < 30 && !user.Screen.Contains("Label \"Kayıt\""); i++)
-        {
-            Thread.Sleep(100);
-            user.Do("screen");
-        }
+        user.WaitFor("Label \"Kayıt\"");
         return user;
     }
 
@@ -87,7 +81,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void ARowTapALinkCellAndAModalButtonCellOpenTheRecordAndAParentCellLeavesTheModal()
     {
-        using var user = OpenRequests();
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Talepler");
         user.Do("tap " + (user.Line("Label \"Rulman siparişi\"") - 3));
         Assert.Contains("Label \"Talep kaydı 8\"", user.Screen);
         user.Tap("Button \"\\uf053\"");
@@ -105,7 +99,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void AFieldsListButtonOpensTheServersListAndTheChosenRowFillsTheField()
     {
-        using var user = OpenRequests();
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Talepler");
         user.Tap("Button \"\\uf0b0\"");
         user.Tap("TORSATRAButton \"\\uf03a\"");
         Assert.Contains("== Dashboard, modal ==", user.Screen);
@@ -127,22 +121,10 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.DoesNotContain("Label \"Vida M8\"", user.Screen);
     }
 
-    /// <summary>
-    /// Logs in and opens the request list from the side menu.
-    /// </summary>
-    PhoneUser OpenRequests()
-    {
-        var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap("Button \"\\uf0c9\"");
-        user.Tap("Talepler");
-        return user;
-    }
-
     [Fact]
     public void DeleteConfirmAsksAndShowsTheServersReply()
     {
-        using var user = OpenRequests();
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Talepler");
         user.Do("tap " + (user.Line("Label \"Pul siparişi\"") + 5));
         user.Answer("Evet");
         Assert.Contains("! toast: Pul siparişi silindi.", user.Screen);
@@ -152,7 +134,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void DeleteDetailItemAsksDeletesAndGoesBackToTheList()
     {
-        using var user = OpenRequests();
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Talepler");
         user.Do("tap " + (user.Line("Label \"Somun siparişi\"") - 3));
         user.Tap("TORSATRAHyperLink \"Talebi sil\"");
         user.Answer("Evet");
@@ -161,25 +143,10 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.DoesNotContain("Label \"Somun siparişi\"", user.Screen);
     }
 
-    /// <summary>
-    /// Waits for the server stand-in to print a line holding the text.
-    /// </summary>
-    void AssertPrinted(string text)
-    {
-        for (int i = 0; i < 50 && !server.Output.Any(l => l != null && l.Contains(text)); i++)
-        {
-            Thread.Sleep(100);
-        }
-        Assert.Contains(server.Output, l => l != null && l.Contains(text));
-    }
-
     [Fact]
     public void GridLinesEditedAddedAndRemovedArePostedAsOneList()
     {
-        using var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap("Button \"\\uf0c9\"");
-        user.Tap("Sipariş Satırları");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Sipariş Satırları");
         user.Type("TORSATRAEntry \"100\"", "120");
         user.Do("type " + (user.Line("TORSATRAEntry \"120\"") + 2) + " Rafa koy");
         user.Do("date " + user.Line("TORSATRADatePicker \"20.12.2026\"") + " 2026-12-22");
@@ -202,7 +169,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("TORSATRAEntry \"Yedek\"", user.Screen);
 
         Assert.Contains("! toast: Sipariş satırları kaydedildi.", user.Tap("TORSATRAButton \"Kaydet\""));
-        AssertPrinted("Form post /siparis-satirlari/kaydet: hfSatirlar={\"ItemList\":["
+        server.AssertLogged("Form post /siparis-satirlari/kaydet: hfSatirlar={\"ItemList\":["
             + "{\"UrunID\":\"44\",\"ID\":\"1\",\"Miktar\":\"120\",\"Aciklama\":\"Rafa koy\",\"Tarih\":\"22.12.2026\",\"Saat\":\"10:15\",\"Acil\":\"1\"},"
             + "{\"UrunID\":\"45\",\"Miktar\":\"16\",\"Aciklama\":\"Yedek\",\"Tarih\":\"28.12.2026\",\"Saat\":\"08:30\",\"Acil\":\"1\"}]}");
     }
@@ -210,10 +177,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void AJavascriptLinksQuotedArgumentsMayHoldCommasAndParentheses()
     {
-        using var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap("Button \"\\uf0c9\"");
-        user.Tap("Duyurular");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Duyurular");
         user.Do("js {\"Command\":\"OpenUrl\",\"Url\":\"javascript:DeleteConfirm(\\\"/talep/sil/9\\\",\\\"Pul siparişi, Ana Depo (20 kutu) silinsin mi?\\\")\"}");
         Assert.Contains("Alert \"Pul siparişi, Ana Depo (20 kutu) silinsin mi?\"", user.Screen);
         Assert.StartsWith("== WebViewPage ==", user.Answer("İptal"));

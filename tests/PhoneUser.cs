@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Phone;
 using Xunit;
 
@@ -84,6 +85,31 @@ public sealed class PhoneUser : IDisposable
             Tap("Button \"\\uf00d\"");
         }
         return Screen;
+    }
+
+    /// <summary>
+    /// A new user who logs in and opens the side menu's page of that title.
+    /// </summary>
+    public static PhoneUser OpenFromMenu(string address, string title)
+    {
+        var user = new PhoneUser();
+        user.LogIn(address);
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap(title);
+        return user;
+    }
+
+    /// <summary>
+    /// Reads the screen again until it holds the text (a reply the app waits for without a page).
+    /// </summary>
+    public void WaitFor(string text)
+    {
+        for (int i = 0; i < 50 && !Screen.Contains(text); i++)
+        {
+            Thread.Sleep(100);
+            Do("screen");
+        }
+        Assert.Contains(text, Screen);
     }
 
     public void Dispose()

@@ -19,22 +19,10 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
         this.server = server;
     }
 
-    /// <summary>
-    /// Logs in and opens a page of the side menu.
-    /// </summary>
-    PhoneUser OpenFromMenu(string item)
-    {
-        var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap(Menu);
-        user.Tap(item);
-        return user;
-    }
-
     [Fact]
     public void AWebPageOfTheMenuLoadsWithItsTitleAndItsScriptOpensAndClosesPagesThroughTheBridge()
     {
-        using var user = OpenFromMenu("Duyurular");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Duyurular");
         Assert.Contains("TORSATRAWebView \"OneScreen Intranet | Duyurular\" " + server.Address + "/intranet/duyurular", user.Screen);
         Assert.Contains("! opened: https://www.example.com/sayim", user.Tap("Link \"Sayım rehberi\""));
 
@@ -60,7 +48,7 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void AnInAppWebViewLinkOpensTheWebPageOverItsPageAndItsBackButtonReturns()
     {
-        using var user = OpenFromMenu("Belgeler");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Belgeler");
         user.Tap("TORSATRAHyperLink \"Duyurular\"");
         Assert.StartsWith("== WebViewPage ==", user.Screen);
         Assert.Contains("TORSATRAWebView \"OneScreen Intranet | Duyurular\"", user.Screen);
@@ -73,7 +61,7 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void HttpMailtoAndTelLinksOpenOutsideTheApp()
     {
-        using var user = OpenFromMenu("Belgeler");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Belgeler");
         Assert.Contains("! opened: https://www.example.com/", user.Tap("Web Sitemiz"));
         Assert.StartsWith("== Dashboard ==", user.Screen);
 
@@ -86,14 +74,14 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void DirectionsOpenTheMapAppAtTheRowsDepotInDrivingMode()
     {
-        using var user = OpenFromMenu("Belgeler");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Belgeler");
         Assert.Contains("! opened: map 41.0082 28.9784 navigation Driving", user.Tap("Yol tarifi"));
     }
 
     [Fact]
     public void ADownloadIsSavedUnderTheServersNameAndViewedInTheApp()
     {
-        using var user = OpenFromMenu("Belgeler");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Belgeler");
         user.Tap("Kullanım Kılavuzu (PDF)");
         Assert.StartsWith("== WebViewPage, modal ==", user.Screen);
         var pdf = Regex.Match(user.Screen, @"file:///android_asset/pdfjs/web/viewer\.html\?file=file://(\S+)").Groups[1].Value;
