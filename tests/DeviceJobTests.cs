@@ -28,7 +28,7 @@ public class DeviceJobTests : IClassFixture<ErpServerFixture>
     PhoneUser Open()
     {
         var user = PhoneUser.OpenFromMenu(server.Address, "Örnekler");
-        user.Do("pick " + user.Screen.Split('\n').Last(l => l.Contains("TORSATRAPicker \"Örnek Sayfa\"")).Substring(0, 4).Trim() + " \"Cihaz\"");
+        user.Do("pick " + user.Line("TORSATRAPicker \"Örnek Sayfa\"", true) + " \"Cihaz\"");
         return user;
     }
 

@@ -28,18 +28,9 @@ public class FormJobTests : IClassFixture<ErpServerFixture>
         var user = PhoneUser.OpenFromMenu(server.Address, "Örnekler");
         if (top != null || left != null)
         {
-            user.Do("pick " + Last(user, "TORSATRAPicker \"Örnek Sayfa\"", top != null) + " \"" + (top ?? left) + "\"");
+            user.Do("pick " + user.Line("TORSATRAPicker \"Örnek Sayfa\"", top == null) + " \"" + (top ?? left) + "\"");
         }
         return user;
-    }
-
-    /// <summary>
-    /// The number of the first (or last) screen line holding the text.
-    /// </summary>
-    static int Last(PhoneUser user, string text, bool first = false)
-    {
-        var numbers = user.Screen.Split('\n').Where(l => l.Contains(text) && l.Length > 4 && char.IsDigit(l[2])).Select(l => int.Parse(l.Substring(0, 4)));
-        return first ? numbers.First() : numbers.Last();
     }
 
     /// <summary>
@@ -72,7 +63,7 @@ public class FormJobTests : IClassFixture<ErpServerFixture>
     {
         using var user = Open();
         var lines = new[] { "Label \"Örnek Sayfa\"", "Label \"Bu sayfa", "Image \"" + server.Address + "/assets/img/logo.png\"", "Label \"Formlar\"", "TORSATRAHyperLink \"Tüm Alanlar Formu\"", "Label \"Diğer\"", "TORSATRAHyperLink \"Görünürlük\"" };
-        var numbers = lines.Select(l => Last(user, l)).ToList();
+        var numbers = lines.Select(l => user.Line(l, true)).ToList();
         Assert.Equal(numbers.OrderBy(n => n), numbers);
     }
 
@@ -83,7 +74,7 @@ public class FormJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("Label \"Raf Gözü\"", user.Screen);
         user.Tap("Button \"\\uf0c9\"");
         user.Tap("Örnekler");
-        Assert.Contains("Label \"Teslim Türü\"", user.Do("pick " + Last(user, "TORSATRAPicker \"Örnek Sayfa\"") + " \"Görünürlük\""));
+        Assert.Contains("Label \"Teslim Türü\"", user.Do("pick " + user.Line("TORSATRAPicker \"Örnek Sayfa\"", true) + " \"Görünürlük\""));
     }
 
     [Fact]

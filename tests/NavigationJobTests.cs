@@ -45,10 +45,8 @@ public class NavigationJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void J8_AMenuItemOpensItsServerPageOrItsWebPage()
     {
-        using var user = new PhoneUser();
-        user.LogIn(server.Address);
-        user.Tap(MenuButton);
-        var screen = user.Tap("Stok Listesi");
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Stok Listesi");
+        var screen = user.Screen;
         Assert.StartsWith("== Dashboard ==", screen);
         Assert.Contains("Label \"Rulman 6204\"", screen);
         user.Tap(MenuButton);
@@ -121,8 +119,7 @@ public class NavigationJobTests : IClassFixture<ErpServerFixture>
     [Fact]
     public void J13_ARefreshRedirectAClosedModalAndAPullReloadThePage()
     {
-        using var user = new PhoneUser();
-        OpenStockCount(user);
+        using var user = PhoneUser.OpenFromMenu(server.Address, "Stok Sayımı");
         Assert.StartsWith("== Dashboard, modal ==", user.Tap("TORSATRAButton \"Say\""));
         user.Type("placeholder \"0\"", "118");
         var screen = user.Tap("TORSATRAButton \"Kaydet\"");
@@ -134,9 +131,8 @@ public class NavigationJobTests : IClassFixture<ErpServerFixture>
         screen = user.Tap("TORSATRAButton \"Onayla\"");
         Assert.Contains("Label \"Onaylandı\"", screen);
 
-        using (var other = new PhoneUser())
+        using (var other = PhoneUser.OpenFromMenu(server.Address, "Stok Sayımı"))
         {
-            OpenStockCount(other);
             other.Tap("TORSATRAButton \"Say\"");
             other.Type("placeholder \"0\"", "119");
             Assert.Contains("Label \"119\"", other.Tap("TORSATRAButton \"Kaydet\""));
@@ -191,16 +187,6 @@ public class NavigationJobTests : IClassFixture<ErpServerFixture>
         var leaf = new MenuItem { Selected = true };
         Assert.False(leaf.IsSubMenuVisible);
         Assert.Equal(Xamarin.Forms.Color.FromHex("727cf5"), leaf.TextColor);
-    }
-
-    /// <summary>
-    /// A One Screen user logs in and opens the stock count from the side menu.
-    /// </summary>
-    void OpenStockCount(PhoneUser user)
-    {
-        user.LogIn(server.Address);
-        user.Tap(MenuButton);
-        user.Tap("Stok Sayımı");
     }
 
     /// <summary>

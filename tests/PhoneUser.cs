@@ -32,11 +32,12 @@ public sealed class PhoneUser : IDisposable
     }
 
     /// <summary>
-    /// The number of the last screen's first line that holds the text.
+    /// The number of the last screen's first (or last) line that holds the text.
     /// </summary>
-    public int Line(string text)
+    public int Line(string text, bool last = false)
     {
-        string line = Screen.Split('\n').FirstOrDefault(l => l.Contains(text) && l.Length > 4 && char.IsDigit(l[2]));
+        var lines = Screen.Split('\n').Where(l => l.Contains(text) && l.Length > 4 && char.IsDigit(l[2]));
+        string line = last ? lines.LastOrDefault() : lines.FirstOrDefault();
         Assert.True(line != null, "No line holds " + text + " on\n" + Screen);
         return int.Parse(line.Substring(0, 4));
     }
