@@ -121,8 +121,7 @@ namespace ErpServer
     }
 
     /// <summary>
-    /// A list filter field and the row values it is matched against: Equals (default), Contains,
-    /// or DateRange ("dd.MM.yyyy|dd.MM.yyyy", either side may be empty).
+    /// A list filter field and the row values it is matched against: Equals (default) or Contains.
     /// </summary>
     public class FilterData
     {
