@@ -64,10 +64,15 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     public void ADeleteLinkAsksDeletesOnTheServerAndReloadsTheList()
     {
         using var user = OpenList();
+        using var other = OpenList();
         user.Do("tap " + (user.Line("Label \"16 Adet\"") + 2));
         user.Answer("Evet");
         Assert.Contains("! toast: Rulman 6204 (Yedek Parça Deposu) silindi.", user.Screen);
         Assert.DoesNotContain("Label \"16 Adet\"", user.Screen);
+
+        other.Do("tap " + (other.Line("Label \"16 Adet\"") + 2));
+        Assert.Contains("Alert \"Kayıt bulunamadı.\"", other.Answer("Evet"));
+        Assert.StartsWith("== Dashboard ==", other.Answer("Ok"));
     }
 
     [Fact]
@@ -90,6 +95,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         user.Tap("Button \"\\uf053\"");
         user.Tap("TORSATRAButton \"Pencerede aç\"");
         Assert.Contains("== Dashboard, modal ==", user.Screen);
+        Assert.DoesNotContain("Label \"\\uf1b3\"", user.Screen);
         Assert.Contains("Label \"Talep kaydı 7\"", user.Screen);
         user.Tap("TORSATRAHyperLink \"Stoğu gör\"");
         Assert.Contains("== Dashboard ==", user.Screen);
@@ -135,12 +141,18 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
     public void DeleteDetailItemAsksDeletesAndGoesBackToTheList()
     {
         using var user = PhoneUser.OpenFromMenu(server.Address, "Talepler");
+        using var other = PhoneUser.OpenFromMenu(server.Address, "Talepler");
         user.Do("tap " + (user.Line("Label \"Somun siparişi\"") - 3));
+        other.Do("tap " + (other.Line("Label \"Somun siparişi\"") - 3));
         user.Tap("TORSATRAHyperLink \"Talebi sil\"");
         user.Answer("Evet");
         Assert.Contains("! toast: Somun siparişi silindi.", user.Screen);
         Assert.Contains("Label \"Vida siparişi\"", user.Screen);
         Assert.DoesNotContain("Label \"Somun siparişi\"", user.Screen);
+
+        other.Tap("TORSATRAHyperLink \"Talebi sil\"");
+        Assert.Contains("Alert \"Kayıt bulunamadı.\"", other.Answer("Evet"));
+        Assert.StartsWith("== Dashboard ==", other.Answer("Ok"));
     }
 
     [Fact]
@@ -167,11 +179,19 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         user.Tap("Switch off");
         user.Tap("Satır Ekle");
         Assert.Contains("TORSATRAEntry \"Yedek\"", user.Screen);
+        Assert.Contains("TORSATRADatePicker \"\"", user.Screen);
+        Assert.Contains("TORSATRATimePicker \"\"", user.Screen);
+        user.Type("placeholder \"0\"", "3");
+        user.Do("date " + (user.Line("Label \"Teslim Tarihi\"") + 1) + " 2026-12-28");
+        user.Do("time " + (user.Line("Label \"Saat\"") + 1) + " 08:30");
+        user.Tap("Switch on");
+        user.Tap("Satır Ekle");
 
         Assert.Contains("! toast: Sipariş satırları kaydedildi.", user.Tap("TORSATRAButton \"Kaydet\""));
         server.AssertLogged("Form post /siparis-satirlari/kaydet: hfSatirlar={\"ItemList\":["
             + "{\"UrunID\":\"44\",\"ID\":\"1\",\"Miktar\":\"120\",\"Aciklama\":\"Rafa koy\",\"Tarih\":\"22.12.2026\",\"Saat\":\"10:15\",\"Acil\":\"1\"},"
-            + "{\"UrunID\":\"45\",\"Miktar\":\"16\",\"Aciklama\":\"Yedek\",\"Tarih\":\"28.12.2026\",\"Saat\":\"08:30\",\"Acil\":\"1\"}]}");
+            + "{\"UrunID\":\"45\",\"Miktar\":\"16\",\"Aciklama\":\"Yedek\",\"Tarih\":\"28.12.2026\",\"Saat\":\"08:30\",\"Acil\":\"1\"},"
+            + "{\"UrunID\":null,\"Miktar\":\"3\",\"Aciklama\":null,\"Tarih\":\"28.12.2026\",\"Saat\":\"08:30\",\"Acil\":\"0\"}]}");
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Linq;
+using Phone;
 using Xunit;
 
 /// <summary>
@@ -29,6 +30,13 @@ public class LoginJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("Label \"Terminal\"", screen);
         Assert.Contains("placeholder \"Kod\"", screen);
         Assert.Contains("Button \"Şifremi Unuttum\"", screen);
+
+        user.Do("quit");
+        var restarted = PhoneHost.Start(user.DataFolder);
+        screen = restarted("screen");
+        restarted("quit");
+        Assert.Contains("Label \"Terminal\"", screen);
+        Assert.Contains("placeholder \"Kod\"", screen);
     }
 
     [Fact]
@@ -41,7 +49,7 @@ public class LoginJobTests : IClassFixture<ErpServerFixture>
         user.Type("placeholder \"E-posta Adresi veya Telefon\"", "ayse.demir@example.com");
         user.Type("placeholder \"Şifre\"", "yanlis");
         Assert.Contains("Alert \"E-posta/telefon veya şifre hatalı.\"", user.Tap("Button \"GİRİŞ\""));
-        user.Answer("Tamam");
+        Assert.StartsWith("== Login ==", user.Answer("Tamam"));
 
         var screen = user.LogIn(server.Address);
         Assert.StartsWith("== Dashboard", screen);
@@ -165,6 +173,12 @@ public class ServerSettingJobTests : IClassFixture<ShortTokenServer>, IClassFixt
         user.Tap("Button \"\\uf0c9\"");
         var screen = user.Tap("Stok Listesi\"");
         Assert.Contains("\"Etiket\"", screen);
+        Assert.DoesNotContain("Alert", screen);
+
+        user.Do("wait 3");
+        screen = user.Tap("StackLayout \"\\uf111 Vidalar\"");
+        Assert.Contains("Label \"Vida M8\"", screen);
+        Assert.DoesNotContain("Label \"Somun M8\"", screen);
         Assert.DoesNotContain("Alert", screen);
     }
 

@@ -26,6 +26,12 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("TORSATRAWebView \"OneScreen Intranet | Duyurular\" " + server.Address + "/intranet/duyurular", user.Screen);
         Assert.Contains("! opened: https://www.example.com/sayim", user.Tap("Link \"Sayım rehberi\""));
 
+        user.Do("js {\"Command\":\"OpenUrl\",\"Url\":\"/ornek-pencere/not\",\"Target\":\"Modal\"}");
+        user.Type("Editor \"\"", "Deneme");
+        var screen = user.Tap("TORSATRAButton \"Kaydet\"");
+        Assert.Contains("! toast: Not eklendi.", screen);
+        Assert.StartsWith("== WebViewPage ==", screen);
+
         user.Do("js {\"Command\":\"OpenUrl\",\"Url\":\"/stok-listesi\",\"Target\":\"Modal\"}");
         Assert.StartsWith("== Dashboard, modal ==", user.Screen);
         Assert.Contains("Label \"Rulman 6204\"", user.Screen);

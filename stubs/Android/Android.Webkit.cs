@@ -143,6 +143,7 @@ namespace Android.Webkit
         private WebViewClient client = new WebViewClient();
         private CancellationTokenSource loading;
         private int loads;
+        private IDictionary<string, string> headers;
 
         public WebView(Context context) : base(context)
         {
@@ -201,9 +202,18 @@ namespace Android.Webkit
                 return;
             }
             Url = url;
+            headers = additionalHttpHeaders;
             loading?.Cancel();
             loading = new CancellationTokenSource();
             Load(url, additionalHttpHeaders, ++loads, loading.Token);
+        }
+
+        /// <summary>
+        /// Loads the page shown again, with the headers it was loaded with.
+        /// </summary>
+        public virtual void Reload()
+        {
+            LoadUrl(Url, headers);
         }
 
         /// <summary>

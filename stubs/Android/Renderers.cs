@@ -180,6 +180,7 @@ namespace Xamarin.Forms.Platform.Android
                     webView.SetWebViewClient(new FormsWebViewClient(this));
                     SetNativeControl(webView);
                 }
+                ((IWebViewController)e.NewElement).ReloadRequested += (sender, args) => Control.Reload();
                 Load();
             }
         }

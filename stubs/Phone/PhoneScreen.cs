@@ -396,8 +396,8 @@ namespace Phone
         }
 
         /// <summary>
-        /// Sets a date picker's date as its dialog does; choosing the date it already has still
-        /// counts as a choice (DateSelected).
+        /// Sets a date picker's date as its dialog does: the picker has the focus while the dialog
+        /// is open, and choosing the date it already has changes nothing.
         /// </summary>
         void Date(Line line, string text)
         {
@@ -411,18 +411,15 @@ namespace Phone
             }
             mainThread.Run(() =>
             {
-                if (picker.Date == date)
-                {
-                    var selected = typeof(DatePicker).GetField(nameof(DatePicker.DateSelected), BindingFlags.NonPublic | BindingFlags.Instance);
-                    ((EventHandler<DateChangedEventArgs>)selected.GetValue(picker))?.Invoke(picker, new DateChangedEventArgs(date, date));
-                }
+                Focus(picker);
                 picker.Date = date;
+                Focus(null);
             });
         }
 
         /// <summary>
-        /// Sets a time picker's time as its dialog does; choosing the time it already has still
-        /// counts as a choice (a change of Time).
+        /// Sets a time picker's time as its dialog does: the picker has the focus while the dialog
+        /// is open, and choosing the time it already has changes nothing.
         /// </summary>
         void Time(Line line, string text)
         {
@@ -436,12 +433,9 @@ namespace Phone
             }
             mainThread.Run(() =>
             {
-                if (picker.Time == time)
-                {
-                    var changed = typeof(BindableObject).GetMethod("OnPropertyChanged", BindingFlags.NonPublic | BindingFlags.Instance);
-                    changed.Invoke(picker, new object[] { TimePicker.TimeProperty.PropertyName });
-                }
+                Focus(picker);
                 picker.Time = time;
+                Focus(null);
             });
         }
 

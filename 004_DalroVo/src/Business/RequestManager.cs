@@ -369,11 +369,10 @@ namespace DalroVo.Business
                         {
                             string password = UserManagement.GetPasswordFromAccountStore();
                             // Logs in again with the stored credentials and TokenRefresh set, then
-                            // retries once. The retry drops Get, form and file arguments and the
-                            // custom base URL and timeout, so it always posts JSON.
+                            // retries the same call.
                             var loginResult = await UserManagement.LoginAsync(userName, password, cp, true, true);
                             if (loginResult == true)
-                                return await SendRequest<T>(cp, path, req, false, null, null, null, null, true, null, null);
+                                return await SendRequest<T>(cp, path, req, Get, FormVariables, File, FileContent, FileName, ShowLoadingIndicator, ServerBaseUrlParam, TimeoutSeconds);
                         }
                     }
 

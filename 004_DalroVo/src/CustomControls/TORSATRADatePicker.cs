@@ -5,7 +5,7 @@ namespace DalroVo.CustomControls
 {
     /// <summary>
     /// A DatePicker whose value may be empty: NullableDate stays null until a date is chosen or
-    /// assigned.
+    /// assigned. A cleared picker shows no date.
     /// </summary>
     public class TORSATRADatePicker : DatePicker
     {
@@ -17,16 +17,28 @@ namespace DalroVo.CustomControls
             set => SetValue(NullableDateProperty, value);
         }
 
+        // The Format to show again once a cleared picker has a date; null while it shows one.
+        string shownFormat;
+
         public TORSATRADatePicker()
         {
             DateSelected += (sender, e) => NullableDate = e.NewDate;
+            // The date a cleared picker still holds, chosen again, is no change of Date; the
+            // dialog closing takes it.
+            Unfocused += (sender, e) => NullableDate = Date;
         }
 
         private static void NullableDatePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            var picker = (TORSATRADatePicker)bindable;
+            if (newValue != null && picker.shownFormat != null)
+            {
+                picker.Format = picker.shownFormat;
+                picker.shownFormat = null;
+            }
             if (newValue != null)
             {
-                ((TORSATRADatePicker)bindable).Date = (DateTime)newValue;
+                picker.Date = (DateTime)newValue;
             }
         }
 
@@ -41,6 +53,11 @@ namespace DalroVo.CustomControls
         public void CleanDate()
         {
             NullableDate = null;
+            if (shownFormat == null)
+            {
+                shownFormat = Format;
+                Format = "''";
+            }
         }
     }
 }

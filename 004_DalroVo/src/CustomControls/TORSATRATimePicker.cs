@@ -5,10 +5,14 @@ namespace DalroVo.CustomControls
 {
     /// <summary>
     /// A TimePicker whose value may be empty: NullableTime stays null until a time is chosen or set.
+    /// A cleared picker shows no time.
     /// </summary>
     public class TORSATRATimePicker : TimePicker
     {
         TimeSpan? nullableTime;
+
+        // The Format to show again once a cleared picker has a time; null while it shows one.
+        string shownFormat;
 
         public TimeSpan? NullableTime
         {
@@ -16,6 +20,11 @@ namespace DalroVo.CustomControls
             set
             {
                 nullableTime = value;
+                if (value.HasValue && shownFormat != null)
+                {
+                    Format = shownFormat;
+                    shownFormat = null;
+                }
                 if (value.HasValue)
                 {
                     Time = value.Value;
@@ -29,14 +38,22 @@ namespace DalroVo.CustomControls
             {
                 if (e.PropertyName == TimeProperty.PropertyName)
                 {
-                    nullableTime = Time;
+                    NullableTime = Time;
                 }
             };
+            // The time a cleared picker still holds, chosen again, is no change of Time; the
+            // dialog closing takes it.
+            Unfocused += (sender, e) => NullableTime = Time;
         }
 
         public void ClearTime()
         {
             NullableTime = null;
+            if (shownFormat == null)
+            {
+                shownFormat = Format;
+                Format = "''";
+            }
         }
     }
 }

@@ -1048,8 +1048,8 @@ namespace DalroVo.UIMobileCore
                     if (col != null)
                     {
                         var val = col.GetValue();
-                        // A switch field gives "on", a switch cell reads "1".
-                        colResp.Value = col is UIOMISwitchStrategy && val == "on" ? "1" : val;
+                        // A switch field gives "on" or "", a switch cell reads "1" or "0".
+                        colResp.Value = col is UIOMISwitchStrategy ? (val == "on" ? "1" : "0") : val;
                         col.ClearValue();
                     }
                 }

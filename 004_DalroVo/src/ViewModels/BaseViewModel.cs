@@ -220,6 +220,7 @@ namespace DalroVo.ViewModels
                             else if (res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Error && !string.IsNullOrEmpty(res.AlertMessage.Message))
                             {
                                 await View.DisplayAlert("", res.AlertMessage.Message, "Ok");
+                                View.IsBusy = false;
                             }
                         }
                         else
@@ -328,6 +329,7 @@ namespace DalroVo.ViewModels
                 {
                     await View.DisplayAlert("", res.AlertMessage.Message, "Ok");
                 }
+                View.IsBusy = false;
             }
             else if (res.AlertMessage.IsSet && res.AlertMessage.Type == AlertMessage.EnmAlertMessageTypes.Confirm)
             {

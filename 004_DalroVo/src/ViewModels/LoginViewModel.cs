@@ -127,8 +127,9 @@ namespace DalroVo.ViewModels
 
             lblVersiyon.Text = ML.GetText("Login", "Versiyon") + ": " + DependencyService.Get<IAppVersion>().GetVersionNumber();
 
-            // Placeholders follow the app type stored before this screen opened; the picker is
-            // filled only afterwards.
+            // Placeholders follow the app type stored before this screen opened, so it is read
+            // first; the picker is filled only afterwards.
+            Util.GetAppType();
             InitAppType();
             ResetVisibilities();
 
@@ -141,7 +142,6 @@ namespace DalroVo.ViewModels
             lblBaseUrl.Text = url;
 
             // These calls ignore their return values, so stored settings are only read here.
-            Util.GetAppType();
             Util.GetLogoSource();
             Util.GetForgotPasswordVisible();
 

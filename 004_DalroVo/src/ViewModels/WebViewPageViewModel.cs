@@ -33,5 +33,13 @@ namespace DalroVo.ViewModels
                 base.PageUrlChanged(NewPageUrl, DoNotPushToNavigationStack);
             }
         }
+
+        /// <summary>
+        /// A web page under a closed modal reloads its own page.
+        /// </summary>
+        public override void RefreshPage(bool ForceRefresh = false)
+        {
+            (View as WebViewPage).Reload();
+        }
     }
 }

@@ -67,6 +67,7 @@ namespace DalroVo.Views
             if (this.IsModalPage)
             {
                 ShowModalCloseButton();
+                SetBottomBarApperance();
             }
         }
 

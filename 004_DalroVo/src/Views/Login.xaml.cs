@@ -65,10 +65,12 @@ namespace DalroVo.Views
         }
 
         /// <summary>
-        /// Shows the settings when no server is set, else the login panel.
+        /// Shows the settings when no server is set, else the login panel; the page is no longer
+        /// busy.
         /// </summary>
         public void ShowLoginView()
         {
+            IsBusy = false;
             viewModel.ShowLoginView();
         }
 

@@ -268,6 +268,11 @@ namespace DalroVo.Views
             BindTerminalCommands();
         }
 
+        public void Reload()
+        {
+            webView.Reload();
+        }
+
         private void ExecuteJSAction(string data)
         {
             // The JavaScript callback can arrive on another thread, so parsing and the navigation
