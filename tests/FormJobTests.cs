@@ -62,7 +62,7 @@ public class FormJobTests : IClassFixture<ErpServerFixture>
     public void APageDrawsItsHeaderLabelsImageLinksAndSectionsInOrder()
     {
         using var user = Open();
-        var lines = new[] { "Label \"Örnek Sayfa\"", "Label \"Bu sayfa", "Image \"" + server.Address + "/assets/img/logo.png\"", "Label \"Formlar\"", "TORSATRAHyperLink \"Tüm Alanlar Formu\"", "Label \"Diğer\"", "TORSATRAHyperLink \"Görünürlük\"" };
+        var lines = new[] { "Label \"Örnek Sayfa\"", "Label \"Bu sayfa", "Label \"  Yıl sonu sayımı: Cuma 14:00  \" framed background #FBBC06", "Image \"" + server.Address + "/assets/img/logo.png\"", "Label \"Formlar\"", "TORSATRAHyperLink \"Tüm Alanlar Formu\"", "Label \"Diğer\"", "TORSATRAHyperLink \"Görünürlük\"" };
         var numbers = lines.Select(l => user.Line(l, true)).ToList();
         Assert.Equal(numbers.OrderBy(n => n), numbers);
     }

@@ -1,8 +1,8 @@
 // Stand-in plumbing of the phone (stubs/Phone): the screen as text. The first line is the page
 // in view; then each visible element on a numbered line, indented by depth, with its type and
-// its text, placeholder, value or state, and the background painted on a bar or a tab; then what
-// lies on top (popups, the slide menu, dialogs, alerts, device requests); then what the phone was
-// told since the last screen.
+// its text, placeholder, value or state, and the background painted on a bar, a tab or a badge (a
+// label framed); then what lies on top (popups, the slide menu, dialogs, alerts, device
+// requests); then what the phone was told since the last screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -195,7 +195,7 @@ namespace Phone
             {
                 case Label label:
                     var text = label.FormattedText?.ToString() ?? label.Text;
-                    return string.IsNullOrEmpty(text) && !tappable ? null : type + " " + Quote(text) + (tappable ? Background(label) : "");
+                    return string.IsNullOrEmpty(text) && !tappable ? null : type + " " + Quote(text) + (label.Parent is Frame ? " framed" : "") + Background(label);
                 case Button button:
                     return type + " " + Quote(button.Text) + state;
                 case Entry entry:
@@ -239,7 +239,7 @@ namespace Phone
 
         /// <summary>
         /// The background the app paints as a mark: a layout's brush (a themed bar; a gradient as
-        /// its colours in order) or a tappable label's colour (a selected tab); "" for none.
+        /// its colours in order) or a label's colour (a selected tab, a badge); "" for none.
         /// </summary>
         static string Background(VisualElement element)
         {
