@@ -64,6 +64,10 @@ public class NavigationJobTests : IClassFixture<ErpServerFixture>
         screen = user.Tap(StokTab);
         Assert.Contains("Label \"Rulman 6204\"", screen);
         Assert.Contains(StokTab + " background #EEEEEE", screen);
+        screen = user.Tap("Label \"\\uf0ae\"");
+        Assert.Contains("Label \"Vida siparişi\"", screen);
+        Assert.Contains("Label \"\\uf0ae\" background #EEEEEE", screen);
+        Assert.Contains(StokTab + "\n", screen);
     }
 
     [Fact]
