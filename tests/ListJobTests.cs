@@ -172,6 +172,12 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         server.AssertLogged("Form post /siparis-satirlari/kaydet: hfSatirlar={\"ItemList\":["
             + "{\"UrunID\":\"44\",\"ID\":\"1\",\"Miktar\":\"120\",\"Aciklama\":\"Rafa koy\",\"Tarih\":\"22.12.2026\",\"Saat\":\"10:15\",\"Acil\":\"1\"},"
             + "{\"UrunID\":\"45\",\"Miktar\":\"16\",\"Aciklama\":\"Yedek\",\"Tarih\":\"28.12.2026\",\"Saat\":\"08:30\",\"Acil\":\"1\"}]}");
+
+        user.Tap("Button \"\\uf0c9\"");
+        user.Tap("Sipariş Satırları");
+        user.WaitFor("TORSATRAEntry \"Rafa koy\"");
+        Assert.Contains("TORSATRAAutoSuggestBox \"RL-6204 Rulman 6204\"", user.Screen);
+        Assert.DoesNotContain("Kutulu", user.Screen);
     }
 
     [Fact]

@@ -220,7 +220,7 @@ namespace ErpServer
                     string gridCode = page.Lists.FirstOrDefault(l => MatchUrl(l.Key, path) != null).Value;
                     if (gridCode != null)
                     {
-                        return Json(new UIMobileRenderingResponse { GridViewResponse = FilterList(gridCode, posted) });
+                        return Json(new UIMobileRenderingResponse { GridViewResponse = FilterList(gridCode, posted, SavedLines(session, page, gridCode) ?? Lists[gridCode].Rows) });
                     }
                 }
             }
@@ -298,13 +298,37 @@ namespace ErpServer
         }
 
         /// <summary>
+        /// The grid lines this user last saved on the page: the value kept for the hidden field the
+        /// page's form collects that grid into (CollectInputsSource, CollectInputsTarget), each
+        /// line with its product's name and a new line numbered; null when none were saved.
+        /// </summary>
+        List<JObject> SavedLines(Session session, PageData page, string gridCode)
+        {
+            string field = page.ObjectModel.Descendants().OfType<JProperty>().Where(p => p.Name == "isp").Select(p => JObject.Parse((string)p.Value))
+                .Where(p => (string)p["CollectInputsSource"] == gridCode).Select(p => (string)p["CollectInputsTarget"]).FirstOrDefault();
+            string saved = field == null ? null : State(session.User).PageValues.GetValueOrDefault(page.Url)?.GetValueOrDefault(field);
+            if (saved == null)
+            {
+                return null;
+            }
+            List<JObject> lines = JObject.Parse(saved)["ItemList"].Cast<JObject>().ToList();
+            foreach (JObject line in lines)
+            {
+                ProductData product = Products.FirstOrDefault(p => p.ID.ToString() == (string)line["UrunID"]);
+                line["UrunAdi"] = product == null ? "" : product.Kodu + " " + product.Adi;
+                line["ID"] = line["ID"] ?? (lines.Max(l => (int?)l["ID"]) ?? 0) + 1;
+            }
+            return lines;
+        }
+
+        /// <summary>
         /// The rows of a list that every filter with a posted value lets through, as the grid reply
         /// (jobs.md B.7) for the grid of that code.
         /// </summary>
-        UIOMIGridViewResponse FilterList(string gridCode, Dictionary<string, string> posted)
+        UIOMIGridViewResponse FilterList(string gridCode, Dictionary<string, string> posted, List<JObject> all)
         {
             ListData list = Lists[gridCode];
-            List<JObject> rows = list.Rows.Where(row => list.Filters.All(f => Matches(f, row, posted.GetValueOrDefault(f.Field)))).ToList();
+            List<JObject> rows = all.Where(row => list.Filters.All(f => Matches(f, row, posted.GetValueOrDefault(f.Field)))).ToList();
             UIOMIGridViewResponse grid = new UIOMIGridViewResponse
             {
                 GridViewContainerCode = gridCode,
