@@ -77,8 +77,15 @@ public class DeviceJobTests : IClassFixture<ErpServerFixture>
     }
 
     [Fact]
-    public void TheLocationTimerAsksConsentOnceAndSendsThePhonesPosition()
+    public void TheLocationTimerAsksConsentOnceAndSendsThePhonesPositionOnlyWhenAllowed()
     {
+        using (var denied = Open())
+        {
+            denied.Tap("Konum Takibini Başlat");
+            denied.Answer("Deny");
+            denied.Do("location 41.0082 28.9784");
+            Assert.Contains("Label \"Son konum: \"", denied.Tap("Yenile"));
+        }
         using var user = Open();
         Assert.Contains("Permission \"LocationAlways\"", user.Tap("Konum Takibini Başlat"));
         user.Answer("Allow");

@@ -2,6 +2,7 @@
 // Xamarin.Essentials and Android ask the phone (stubs/Phone) for what a device gives, and tell it
 // what a device shows or does.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 
@@ -29,6 +30,12 @@ namespace PhoneDevice
         public static string DeviceModel = "Console Phone";
         public static string OsName = "Android";
         public static string OsVersion = "13";
+
+        /// <summary>
+        /// The permissions the user has granted the app (e.g. "LocationAlways"); a new start of the
+        /// phone has none.
+        /// </summary>
+        public static readonly HashSet<string> Granted = new HashSet<string>();
 
         /// <summary>
         /// Answers a device request ("photo", "file", "scan", "location", "permission") with its

@@ -1,5 +1,6 @@
 // Stand-in for Plugin.Geolocator (Xam.Plugin.Geolocator): the device position, asked of the phone
-// as a "location" request answered with "lat lon".
+// as a "location" request answered with "lat lon"; without the location permission it throws, as
+// the plug-in does, instead of giving the position.
 using System;
 using System.Globalization;
 using System.Threading;
@@ -49,6 +50,10 @@ namespace Plugin.Geolocator
                     }
                 }
                 string text = await answer;
+                if (!Phone.Granted.Contains("LocationAlways"))
+                {
+                    throw new UnauthorizedAccessException("A geolocation error occurred: Unauthorized");
+                }
                 if (text == null)
                 {
                     return null;
@@ -85,7 +90,8 @@ namespace Plugin.Geolocator.Abstractions
         bool IsGeolocationEnabled { get; }
 
         /// <summary>
-        /// The current position; throws TaskCanceledException when none comes within the timeout.
+        /// The current position; throws TaskCanceledException when none comes within the timeout,
+        /// UnauthorizedAccessException without the location permission.
         /// </summary>
         Task<Position> GetPositionAsync(TimeSpan? timeout = null, CancellationToken? token = null, bool includeHeading = false);
     }

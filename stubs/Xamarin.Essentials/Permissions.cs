@@ -13,6 +13,7 @@ namespace Xamarin.Essentials
     {
         /// <summary>
         /// Asks for the permission TPermission names; Unknown when the phone gives no known answer.
+        /// The phone keeps a granted one.
         /// </summary>
         public static async Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : BasePermission, new()
         {
@@ -20,6 +21,10 @@ namespace Xamarin.Essentials
             PermissionStatus status;
             if (answer != null && Enum.TryParse(answer.Trim(), true, out status) && Enum.IsDefined(typeof(PermissionStatus), status))
             {
+                if (status == PermissionStatus.Granted)
+                {
+                    Phone.Granted.Add(typeof(TPermission).Name);
+                }
                 return status;
             }
             return PermissionStatus.Unknown;
