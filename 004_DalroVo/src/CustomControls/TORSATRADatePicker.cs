@@ -31,13 +31,13 @@ namespace DalroVo.CustomControls
         private static void NullableDatePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var picker = (TORSATRADatePicker)bindable;
-            if (newValue != null && picker.shownFormat != null)
-            {
-                picker.Format = picker.shownFormat;
-                picker.shownFormat = null;
-            }
             if (newValue != null)
             {
+                if (picker.shownFormat != null)
+                {
+                    picker.Format = picker.shownFormat;
+                    picker.shownFormat = null;
+                }
                 picker.Date = (DateTime)newValue;
             }
         }

@@ -20,13 +20,13 @@ namespace DalroVo.CustomControls
             set
             {
                 nullableTime = value;
-                if (value.HasValue && shownFormat != null)
-                {
-                    Format = shownFormat;
-                    shownFormat = null;
-                }
                 if (value.HasValue)
                 {
+                    if (shownFormat != null)
+                    {
+                        Format = shownFormat;
+                        shownFormat = null;
+                    }
                     Time = value.Value;
                 }
             }
