@@ -65,9 +65,6 @@ namespace Android.Content
 namespace Android.Content.PM
 {
     /// <summary>
-    /// What to include in a package's information.
-    /// </summary>
-    /// <summary>
     /// How an activity is started; a single-top activity gets later intents through OnNewIntent.
     /// </summary>
     public enum LaunchMode
@@ -76,6 +73,9 @@ namespace Android.Content.PM
         SingleTop = 1
     }
 
+    /// <summary>
+    /// What to include in a package's information.
+    /// </summary>
     [Flags]
     public enum PackageInfoFlags
     {
