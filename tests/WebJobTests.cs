@@ -11,6 +11,7 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
 {
     const string Menu = "Button \"\\uf0c9\"";
     const string Close = "Button \"\\uf00d\"";
+    const string StokTab = "Label \"\\uf1b3\"";
 
     readonly ErpServerFixture server;
 
@@ -24,6 +25,7 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
     {
         using var user = PhoneUser.OpenFromMenu(server.Address, "Duyurular");
         Assert.Contains("TORSATRAWebView \"OneScreen Intranet | Duyurular\" " + server.Address + "/intranet/duyurular", user.Screen);
+        Assert.Contains(StokTab, user.Screen);
         Assert.Contains("! opened: https://www.example.com/sayim", user.Tap("Link \"Sayım rehberi\""));
 
         user.Do("js {\"Command\":\"OpenUrl\",\"Url\":\"/ornek-pencere/not\",\"Target\":\"Modal\"}");
@@ -46,6 +48,7 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
         user.Tap("TORSATRAHyperLink \"İletişim\"");
         Assert.StartsWith("== WebViewPage, modal ==", user.Screen);
         Assert.Contains("TORSATRAWebView \"OneScreen Intranet | İletişim\"", user.Screen);
+        Assert.DoesNotContain(StokTab, user.Screen);
         Assert.DoesNotContain("Alert", user.Screen);
 
         Assert.StartsWith("== Dashboard ==", user.Do("js {\"Command\":\"CloseModal\"}"));

@@ -592,6 +592,7 @@ namespace DalroVo.ViewModels
 
             p.HeaderTitle = HeaderTitle;
             p.IsModal = IsModal;
+            p.IsModalPage = IsModal;
             p.Init();
             p.OpenUrl(FileUrl, IsInternalFile, FileType, IsMobileRequest, IsMobileWebViewRequest, IsOpenedFromNavigation, IsModal);
             // The web view binds to this view model. Because of that, the ParentViewModel
