@@ -6,6 +6,7 @@ using DalroVo.Models;
 using DalroVo.UIMobileCore;
 using DalroVo.UIMobileCore.UIObjectModelStrategies;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 /// <summary>
@@ -44,6 +45,14 @@ public class AppRuleTests
         Assert.Equal("Evet", ML.GetText("Global", "Evet", "EN"));
         Assert.Equal("", ML.GetText("Login", "btnLogin", "EN"));
         ML.Init();
+    }
+
+    [Fact]
+    public void ItemParametersAreReadAsTheTypeAsked()
+    {
+        Assert.Equal(5, UIObjectModelHelper.GetItemSpecificJSONValue<int?>("n", "{\"n\":5}"));
+        Assert.Equal("x", (string)UIObjectModelHelper.GetItemSpecificJSONValue<JObject>("o", "{\"o\":{\"a\":\"x\"}}")["a"]);
+        Assert.Null(UIObjectModelHelper.GetItemSpecificJSONValue<bool?>("b", "{\"n\":5}"));
     }
 
     [Fact]

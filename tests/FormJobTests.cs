@@ -184,6 +184,15 @@ public class FormJobTests : IClassFixture<ErpServerFixture>
         Assert.Contains("TORSATRAEntry \"37\"\n", user.Do("wait 2"));
         user.Do("wait 2");
         Assert.Equal(before + 1, Gets("/ornek-yenileme"));
+
+        // The same page opened over it posts too: each page's timer reloads its page once.
+        user.Type("TORSATRAEntry", "38");
+        user.Tap("TORSATRAButton \"Kaydet\"");
+        user.Do("push /ornek-yenileme ModalPage");
+        user.Type("TORSATRAEntry", "39");
+        Assert.Contains("toast: Sayım kaydedildi: 39", user.Tap("TORSATRAButton \"Kaydet\""));
+        user.Do("wait 6");
+        Assert.Equal(before + 4, Gets("/ornek-yenileme"));
     }
 
     [Fact]

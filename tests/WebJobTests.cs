@@ -51,6 +51,10 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
         Assert.DoesNotContain(StokTab, user.Screen);
         Assert.DoesNotContain("Alert", user.Screen);
 
+        // A link the page keeps to itself is canceled; the page after it still gets a back button.
+        user.Tap("Link \"Uygulamada kal\"");
+        Assert.Contains("Button \"\\uf053\"", user.Tap("Link \"Duyurular\""));
+
         Assert.StartsWith("== Dashboard ==", user.Do("js {\"Command\":\"CloseModal\"}"));
     }
 
@@ -97,7 +101,7 @@ public class WebJobTests : IClassFixture<ErpServerFixture>
         Assert.EndsWith("/sdcard/OneScreenERP/kullanim-kilavuzu.pdf", pdf);
         Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Data", "files", "kullanim-kilavuzu.pdf")), File.ReadAllBytes(pdf));
 
-        user.Tap(Close);
+        Assert.StartsWith("== Dashboard ==", user.Tap(Close));
         user.Tap("Sayım Talimatı (TXT)");
         Assert.Matches(@"TORSATRAWebView ""file://\S+/OneScreenERP/sayim-talimati\.txt""", user.Screen);
 

@@ -144,6 +144,7 @@ namespace Android.Webkit
         private CancellationTokenSource loading;
         private int loads;
         private IDictionary<string, string> headers;
+        private string shownUrl;
 
         public WebView(Context context) : base(context)
         {
@@ -217,7 +218,8 @@ namespace Android.Webkit
         }
 
         /// <summary>
-        /// Ends the running load: its page is not fetched, and the client still hears it finish.
+        /// Ends the running load: its page is not fetched, the page shown stays, and the client
+        /// still hears the load finish.
         /// </summary>
         public virtual void StopLoading()
         {
@@ -262,6 +264,14 @@ namespace Android.Webkit
             {
                 return;
             }
+            if (page == null && stop.IsCancellationRequested)
+            {
+                // A stopped load leaves the page that was shown.
+                Url = shownUrl;
+                client.OnPageFinished(this, url);
+                return;
+            }
+            shownUrl = url;
             var title = page == null ? null : Regex.Match(page, "<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             Title = title != null && title.Success ? WebUtility.HtmlDecode(title.Groups[1].Value).Trim() : url;
             Links = page == null ? new List<KeyValuePair<string, string>>() : Regex.Matches(page, "<a\\s[^>]*href=[\"']([^\"'#][^\"']*)[\"'][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline)

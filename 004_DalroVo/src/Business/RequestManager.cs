@@ -102,6 +102,7 @@ namespace DalroVo.Business
                         response.StatusMessage = filePath + "|" + fileType;
 
                     response.Status = CYSANOR.PortableCore.Types.EnmResponseStatus.OK;
+                    SetViewBusy(cp, false);
                     return response;
                 }
 
@@ -111,6 +112,7 @@ namespace DalroVo.Business
             }
             catch (Exception ex)
             {
+                SetViewBusy(cp, false);
                 response.Status = CYSANOR.PortableCore.Types.EnmResponseStatus.Error;
                 response.StatusCode = "InternalError";
                 if (cp != null)

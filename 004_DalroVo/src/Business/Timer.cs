@@ -12,10 +12,9 @@ namespace DalroVo.Business
         private readonly TimeSpan _timeSpan;
         private readonly Action _callback;
         /// <summary>
-        /// The token source is static, so Stop on any instance, or constructing a new Timer,
-        /// affects every instance.
+        /// Each instance has its own token source, so Stop ends only this timer's loops.
         /// </summary>
-        private static CancellationTokenSource _cancellationTokenSource;
+        private CancellationTokenSource _cancellationTokenSource;
 
         public Timer(TimeSpan timeSpan, Action callback)
         {

@@ -40,17 +40,20 @@ namespace DalroVo.CustomControls
         public string Text
         {
             get => (string)GetValue(TextProperty);
-            set { SetValue(TextProperty, value); lblText.Text = value; }
+            set { SetValue(TextProperty, value); if (lblText != null) lblText.Text = value; }
         }
         static void TextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var control = (TORSATRAButton)bindable;
             // lblText is only created when the constructor got a non-empty text; a button built
-            // icon-only has no text label, so binding Text later throws here.
-            control.lblText.Text = (string)newValue;
+            // icon-only has no text label, so its caption is kept but not shown.
             control.Text = (string)newValue;
-            // An empty or null caption hides the label, leaving the icon alone in the frame.
-            control.lblText.IsVisible = !string.IsNullOrEmpty(control.Text);
+            if (control.lblText != null)
+            {
+                control.lblText.Text = (string)newValue;
+                // An empty or null caption hides the label, leaving the icon alone in the frame.
+                control.lblText.IsVisible = !string.IsNullOrEmpty(control.Text);
+            }
         }
         public static readonly BindableProperty GridRowIndexProperty =
         BindableProperty.Create(nameof(GridRowIndex), typeof(int?), typeof(TORSATRAButton), null, BindingMode.OneWay, null, GridRowIndexPropertyChanged);
@@ -71,16 +74,19 @@ namespace DalroVo.CustomControls
         public string Icon
         {
             get => (string)GetValue(IconProperty);
-            set { SetValue(IconProperty, value); lblIcon.Text = value; }
+            set { SetValue(IconProperty, value); if (lblIcon != null) lblIcon.Text = value; }
         }
         static void IconPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var control = (TORSATRAButton)bindable;
-            // lblIcon exists only when the constructor got a non-empty icon; binding Icon on a
-            // text-only button throws in the setter.
+            // lblIcon exists only when the constructor got a non-empty icon; a text-only button
+            // keeps the bound icon but does not show it.
             control.Icon = (string)newValue;
-            control.lblIcon.Text = (string)newValue;
-            control.lblIcon.IsVisible = !string.IsNullOrEmpty(control.Icon);
+            if (control.lblIcon != null)
+            {
+                control.lblIcon.Text = (string)newValue;
+                control.lblIcon.IsVisible = !string.IsNullOrEmpty(control.Icon);
+            }
         }
         public static readonly BindableProperty CommandParameterProperty =
         BindableProperty.Create(nameof(CommandParameter), typeof(string), typeof(TORSATRAButton), "", BindingMode.TwoWay, null, null);

@@ -14,11 +14,11 @@ namespace DalroVo.CustomControls
             set => SetValue(IsEnabledProperty, value);
         }
         /// <summary>
-        /// Casts to TORSATRAButton, so setting this property on any other TORSATRAButtonBase subclass throws.
+        /// Dims any TORSATRAButtonBase subclass, the plain button and the button with an image alike.
         /// </summary>
         static void IsEnabledPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var control = (TORSATRAButton)bindable;
+            var control = (TORSATRAButtonBase)bindable;
             // Disabled buttons are shown at half opacity and still receive taps.
             control.Opacity = ((bool)newValue) ? 1.0 : 0.5;
             control.IsEnabled = ((bool)newValue);

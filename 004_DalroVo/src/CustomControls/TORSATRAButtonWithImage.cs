@@ -23,7 +23,7 @@ namespace DalroVo.CustomControls
 
         public event EventHandler OnClick;
 
-        public static readonly BindableProperty StyleNameProperty = BindableProperty.Create(nameof(StyleName), typeof(string), typeof(TORSATRAButtonWithImage), "");
+        public static readonly BindableProperty StyleNameProperty = BindableProperty.Create(nameof(StyleName), typeof(string), typeof(TORSATRAButtonWithImage), "", propertyChanged: (bindable, oldValue, newValue) => ((TORSATRAButtonWithImage)bindable).SetStyle(Models.Util.GetStyle((string)newValue), (string)newValue));
         public string StyleName
         {
             get
@@ -33,8 +33,8 @@ namespace DalroVo.CustomControls
             set
             {
                 SetValue(StyleNameProperty, value);
-                // Applies the style as soon as the name is set; a value set through a binding
-                // calls SetValue directly and skips this.
+                // Applies the style as soon as the name is set, even an unchanged one; a value set
+                // through a binding is applied by the property-changed callback.
                 SetStyle(Models.Util.GetStyle(value), value);
             }
         }
@@ -50,8 +50,11 @@ namespace DalroVo.CustomControls
             {
                 SetValue(TextProperty, value);
                 // lblText exists only when the constructor received non-empty text, so an
-                // icon-only button needs text given at construction.
-                lblText.Text = value;
+                // icon-only button keeps the text but does not show it.
+                if (lblText != null)
+                {
+                    lblText.Text = value;
+                }
             }
         }
 

@@ -79,7 +79,8 @@ namespace DalroVo.CustomControls
             SetButtonText();
 
 
-            // Adds a handler on every call, so calling Fill twice makes one tap open two popups.
+            // The handler is taken off before it is added, so a refill keeps one popup per tap.
+            OnClick -= TORSATRAMultiSelect_OnClick;
             OnClick += TORSATRAMultiSelect_OnClick;
 
             this.IsEnabled = lir.Enabled != false;

@@ -64,6 +64,7 @@ namespace DalroVo.CustomControls
 		private static void ValuePropertyChanged(BindableObject bindable, object oldValue, object newValue)
 		{
 			var control = (TORSATRATextFieldAutoComplete)bindable;
+			control._value = (string)newValue;
 			control.CheckSelected();
 		}
 

@@ -14,5 +14,10 @@ namespace DalroVo.Models
         public Layout<View> GridViewContainer { get; set; }
         public UIOMIGridViewResponse GridViewResponse { get; set; }
         public List<ListViewItem> ItemList { get; set; }
+        /// <summary>
+        /// The row list that has been put in reverse order, so drawing the same rows again does
+        /// not turn them back.
+        /// </summary>
+        public List<UIOMIGridViewRowResponse> ReversedRowList { get; set; }
     }
 }

@@ -67,8 +67,8 @@ namespace DalroVo.Models
 
         /// <summary>
         /// Reads numbers written with "." for thousands and "," for decimals: "1.234,5" gives
-        /// 1234.5. Any "." is dropped, so "1.5" gives 15. The final Parse uses the current culture,
-        /// so the result depends on the device locale. Null input throws.
+        /// 1234.5. Any "." is dropped, so "1.5" gives 15. The final Parse uses the Turkish culture,
+        /// so the result does not depend on the device locale. Null input throws.
         /// </summary>
         public static decimal StringToDecimal(string deger)
         {
@@ -76,7 +76,7 @@ namespace DalroVo.Models
                 return 0;
             else
                 return decimal.Parse(deger.Replace(",", CultureInfo.GetCultureInfo("tr-TR")
-                    .NumberFormat.NumberDecimalSeparator).Replace(".", ""));
+                    .NumberFormat.NumberDecimalSeparator).Replace(".", ""), CultureInfo.GetCultureInfo("tr-TR"));
         }
 
         public static Style GetStyle(string key)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using DalroVo.CustomControls;
 using DalroVo.ViewModels;
 using DalroVo.Views;
@@ -24,10 +25,10 @@ namespace DalroVo.UIMobileCore
         {
             if (!string.IsNullOrEmpty(ItemSpecificParamsJSON))
             {
-                var ItemSpecificParams = JsonConvert.DeserializeObject<Dictionary<string, object>>(ItemSpecificParamsJSON);
+                var ItemSpecificParams = JsonConvert.DeserializeObject<Dictionary<string, JToken>>(ItemSpecificParamsJSON);
                 if (ItemSpecificParams.ContainsKey(Key))
                 {
-                    return (T)ItemSpecificParams[Key];
+                    return ItemSpecificParams[Key].ToObject<T>();
                 }
             }
             return default(T);
@@ -140,17 +141,17 @@ namespace DalroVo.UIMobileCore
             // GET Request
             else
             {
-                // This branch uses the full href, not the split url, so it is reached only when
-                // the target is empty or unrecognised.
-                if (href.StartsWith("/"))
+                // Reached only when the target is empty or unrecognised. A relative link opens its
+                // url without the target; a javascript link keeps the full href.
+                if (url.StartsWith("/"))
                 {
                     if (Target == "Modal")
                     {
-                        OpenModal(href, ViewModel);
+                        OpenModal(url, ViewModel);
                         return;
 
                     }
-                    ViewModel.PageUrlChanged(href);
+                    ViewModel.PageUrlChanged(url);
                     return;
                 }
 

@@ -247,11 +247,12 @@ namespace DalroVo.UIMobileCore
 
             List<ListViewItem> lvItems = new List<ListViewItem>();
 
-            // Reverses RowList in place; each re-render of the same response reverses it again, so
-            // order alternates between renders.
-            if (GridViewModel.GridViewResponse.RenderInReverseOrder)
+            // Reverses RowList in place once; a re-render of the same rows, after a row is added or
+            // deleted or an autocomplete is chosen, keeps that order.
+            if (GridViewModel.GridViewResponse.RenderInReverseOrder && GridViewModel.ReversedRowList != gvResp.RowList)
             {
                 gvResp.RowList.Reverse();
+                GridViewModel.ReversedRowList = gvResp.RowList;
             }
 
             var labelColWidth = 5;
@@ -575,9 +576,9 @@ namespace DalroVo.UIMobileCore
                     }
                 }
 
-                // Starts at 0 and is incremented before use, so the first card row is 1 and row 0,
-                // which the first pass did create, stays empty.
-                int RowIndex = 0;
+                // Starts at -1 and is incremented before use, so the first card row is 0, the first
+                // row the first pass created.
+                int RowIndex = -1;
                 // Second pass must advance RowIndex exactly as the first pass added rows; a group
                 // advances it only on its first member, later members go to the next sub-grid
                 // column.

@@ -562,7 +562,6 @@ namespace DalroVo.ViewModels
         public async void DownloadFile(ContentPage cp, string FileUrl)
         {
             ResponseEntityBase resp = await RequestManager.DownloadFile(View, FileUrl);
-            View.IsBusy = false;
             if (resp.Status == EnmResponseStatus.OK)
             {
                 var fileUrl = resp.StatusMessage;
@@ -1327,9 +1326,9 @@ namespace DalroVo.ViewModels
                     {
                         try
                         {
-                            await Task.Run(() =>
+                            await Task.Run(async () =>
                             {
-                                Task.Delay(TimeSpan.FromMilliseconds(300));
+                                await Task.Delay(TimeSpan.FromMilliseconds(300));
                                 Device.BeginInvokeOnMainThread(async () =>
                                  {
                                      txt.Focus();
@@ -1356,9 +1355,9 @@ namespace DalroVo.ViewModels
                     {
                         try
                         {
-                            await Task.Run(() =>
+                            await Task.Run(async () =>
                             {
-                                Task.Delay(TimeSpan.FromMilliseconds(300));
+                                await Task.Delay(TimeSpan.FromMilliseconds(300));
                                 Device.BeginInvokeOnMainThread(async () =>
                                 {
                                     txt.Focus();

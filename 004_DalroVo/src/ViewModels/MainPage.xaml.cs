@@ -32,6 +32,8 @@ namespace DalroVo.ViewModels
 
         public bool MobileAppSplashNotificationPageIsActive { get; set; }
 
+        bool MobileAppSplashNotificationRequestIsActive;
+
         public MainPage()
         {
             menuPage = new MenuPage();
@@ -307,11 +309,14 @@ namespace DalroVo.ViewModels
             // The check needs a logged-in user with a non-zero UserID. The flag blocks a second
             // modal from stacking on top of an open one. Nothing in this class resets it, so it
             // must be cleared elsewhere when the view closes.
-            if (UserManagement.UserInfo != null && UserManagement.UserInfo.UserID != 0 && !MobileAppSplashNotificationPageIsActive)
+            // A tick while an earlier request is still waiting for its answer asks nothing.
+            if (UserManagement.UserInfo != null && UserManagement.UserInfo.UserID != 0 && !MobileAppSplashNotificationPageIsActive && !MobileAppSplashNotificationRequestIsActive)
             {
                 RequestEntityBase request = new RequestEntityBase();
 
+                MobileAppSplashNotificationRequestIsActive = true;
                 OSMobileAppSplashNotificationResponse response = await RequestManager.SendRequest<OSMobileAppSplashNotificationResponse>(null, "get-next-mobile-app-splash-notification", request, true);
+                MobileAppSplashNotificationRequestIsActive = false;
                 if (response.Status == EnmResponseStatus.OK && response.NotificationData != null)
                 {
                     MobileAppSplashNotificationView view = new MobileAppSplashNotificationView(response.NotificationData);
@@ -616,7 +621,7 @@ namespace DalroVo.ViewModels
                     item.Children.Add(arrowHolder, 2, 0);
                 }
 
-                var stack = new StackLayout { VerticalOptions = LayoutOptions.Start };
+                var stack = new StackLayout { VerticalOptions = LayoutOptions.Start, Spacing = 0 };
 
                 stack.Children.Add(item);
 

@@ -32,7 +32,7 @@ namespace DalroVo.ViewModels
             Button btnLogout = new Button
             {
                 Text = ML.GetText("Cikis"),
-                TextColor = Color.FromHex("#66666"),
+                TextColor = Color.FromHex("#666666"),
                 BackgroundColor = Color.Transparent,
                 Margin = new Thickness(5,5,5,5),
             };

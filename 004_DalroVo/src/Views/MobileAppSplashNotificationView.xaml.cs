@@ -7,6 +7,7 @@ using BrimeVex.SolvaNor.BusinessEntities.Response;
 using Plugin.DeviceInfo;
 using Plugin.SimpleAudioPlayer;
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -17,6 +18,7 @@ namespace DalroVo.Views
     public partial class MobileAppSplashNotificationView : BaseContentPage
     {
         OSMobileAppSplashNotificationData NotificationData;
+        CancellationTokenSource AnimationCancellation;
         public MobileAppSplashNotificationView(OSMobileAppSplashNotificationData masnd)
         {
             InitializeComponent();
@@ -51,17 +53,29 @@ namespace DalroVo.Views
                 CrossSimpleAudioPlayer.Current.Play();
             }
 
-            // Both loops never end and keep running after the page closes; each is started once
-            // per construction, so every new instance adds two more loops.
-            Task.Run(AnimateIcon);
-            Task.Run(AnimateBackground);
-
+            Appearing += MobileAppSplashNotificationView_Appearing;
             Disappearing += MobileAppSplashNotificationView_Disappearing;
+        }
+
+        /// <summary>
+        /// Both animation loops run while the page is shown: they end when it disappears and start
+        /// again when it appears again.
+        /// </summary>
+        private void MobileAppSplashNotificationView_Appearing(object sender, EventArgs e)
+        {
+            if (AnimationCancellation == null || AnimationCancellation.IsCancellationRequested)
+            {
+                AnimationCancellation = new CancellationTokenSource();
+                var token = AnimationCancellation.Token;
+                Task.Run(() => AnimateIcon(token));
+                Task.Run(() => AnimateBackground(token));
+            }
         }
 
         private void MobileAppSplashNotificationView_Disappearing(object sender, EventArgs e)
         {
             CrossSimpleAudioPlayer.Current.Stop();
+            AnimationCancellation?.Cancel();
         }
 
         private async void BtnLink_Clicked(object sender, EventArgs e)
@@ -77,9 +91,9 @@ namespace DalroVo.Views
 
         }
 
-        private async void AnimateIcon()
+        private async void AnimateIcon(CancellationToken token)
         {
-            while (true)
+            while (!token.IsCancellationRequested)
             {
                 // One pulse cycle is 1000 ms: 250 ms fade out, 250 ms hidden, 250 ms fade in, 250
                 // ms shown.
@@ -90,12 +104,12 @@ namespace DalroVo.Views
             }
         }
 
-        private async void AnimateBackground()
+        private async void AnimateBackground(CancellationToken token)
         {
             Action<double> forward = input => bdGradient.AnchorY = input;
             Action<double> backward = input => bdGradient.AnchorY = input;
 
-            while (true)
+            while (!token.IsCancellationRequested)
             {
                 // Animate and Task.Delay both use 5000 ms, so each sweep of AnchorY (0.2 to 0.8,
                 // then back) finishes before the next starts, at a 16 ms frame rate.

@@ -230,8 +230,9 @@ namespace DalroVo.Views
             string baseUrl = Util.GetBaseUrl(true);
 
             // Token and device headers are attached only for requests to the app's own server.
-            // Other hosts and local files never receive them.
-            if (!IsInternalFile && Url.StartsWith(baseUrl))
+            // Other hosts and local files never receive them, nor does any page while the base
+            // URL is empty, since StartsWith("") is true for every URL.
+            if (!IsInternalFile && !string.IsNullOrEmpty(baseUrl) && Url.StartsWith(baseUrl))
             {
                 AddHeaders();
             }
@@ -353,7 +354,7 @@ namespace DalroVo.Views
             // Fragments are stripped from both sides and the MobileWebViewRequest=1 flag is
             // ignored, so only a real move to another page shows the back button. If the navigated
             // URL differs only by that flag or a fragment, it still counts as the start page.
-            if (Url != newUrl.Replace("?MobileWebViewRequest=1","").Replace("&MobileWebViewRequest=1",""))
+            if (Url != (newUrl ?? "").Replace("?MobileWebViewRequest=1","").Replace("&MobileWebViewRequest=1",""))
             {
                 ShowBackButton();
             }

@@ -57,6 +57,8 @@ namespace OneScreenERPMobileApp.Droid
         {
             base.OnPageStarted(view, url, favicon);
             var result = webViewRenderer.element.OnPageStarted(url);
+            // Set for each page, so a page the element canceled does not skip the pages after it.
+            StoppedLoading = false;
             if (result)
             {
                 view.StopLoading();
@@ -98,7 +100,7 @@ namespace OneScreenERPMobileApp.Droid
             if (e.OldElement != null)
             {
                 Control.RemoveJavascriptInterface("jsBridge");
-                ((TORSATRAWebView)Element).Cleanup();
+                ((TORSATRAWebView)e.OldElement).Cleanup();
             }
 
             if (e.NewElement != null)

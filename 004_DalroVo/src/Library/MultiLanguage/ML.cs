@@ -103,20 +103,28 @@ namespace DalroVo.Library.MultiLanguage
             // Lookup key, for example page "Login" and code "btnLogin" give "Login_btnLogin".
             string key = Page + "_" + Code;
             string language = Lang;
-            if (dictML.ContainsKey(key))
+            // Read under the lock that UpdateML and RemoveKey take, so a lookup never meets a
+            // half-cleared set.
+            lock (LockVar)
             {
-                MLKontrolRowResponse mLKontrolRowResponse = dictML[key];
-                if (mLKontrolRowResponse != null)
+                if (dictML.ContainsKey(key))
                 {
-                    string TextMLResult = GetObjText(mLKontrolRowResponse, "Yazi", language);
-                    if (string.IsNullOrEmpty(TextMLResult))
+                    MLKontrolRowResponse mLKontrolRowResponse = dictML[key];
+                    if (mLKontrolRowResponse != null)
                     {
-                        // An entry whose lookup yields no text in the requested language, English
-                        // or Turkish is dropped, so later calls for it go straight to the
-                        // not-found path below.
-                        RemoveKey(key);
+                        string TextMLResult = GetObjText(mLKontrolRowResponse, "Yazi", language);
+                        if (string.IsNullOrEmpty(TextMLResult))
+                        {
+                            // An entry whose lookup yields no text in the requested language,
+                            // English or Turkish is dropped, and this call and later ones go on to
+                            // the not-found path below.
+                            RemoveKey(key);
+                        }
+                        else
+                        {
+                            return TextMLResult;
+                        }
                     }
-                    return TextMLResult;
                 }
             }
 

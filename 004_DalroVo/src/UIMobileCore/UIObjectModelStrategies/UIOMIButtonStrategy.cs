@@ -51,7 +51,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             this.AddToFormControlsDict(uiomib, btn, Container);
             // This runs after the button is registered in the form controls dictionary. The
             // override below reads this.uibtn, so it also relies on uibtn being set above.
-            base.EvaluateViewOptions(cssClasses, btn, this.uibtn, false);
+            EvaluateViewOptions(cssClasses, btn, this.uibtn, false);
             btn.UIOMIButton = this.uibtn;
             OnClick = UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnClickMobile", this.uibtn.ItemSpecificParamsJSON) ?? "";
             OnLoad = UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnLoadMobile", this.uibtn.ItemSpecificParamsJSON) ?? "";

@@ -105,10 +105,9 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                                 UIOMIListFilterPredefinedFilterItem fpfi = listFilterFormDataModel.ListFilter.PredefinedFilterItemList[i];
                                 StackLayout frmPredefinedFilterItem = GetPredefinedFilterItem(fpfi.Name, fpfi.ID, fpfi.IsUserBased);
                                 slForPredefinedFilterItems.Children.Add(frmPredefinedFilterItem);
-                                // If several items are flagged default, the last one is kept here.
-                                // EndRender, however, applies the fields of the first flagged
-                                // item.
-                                if (fpfi.IsDefault) { frmPredefinedFilterItemDefault = frmPredefinedFilterItem; }
+                                // If several items are flagged default, the first one is kept here,
+                                // the one whose fields EndRender applies.
+                                if (fpfi.IsDefault && frmPredefinedFilterItemDefault == null) { frmPredefinedFilterItemDefault = frmPredefinedFilterItem; }
                             }
                         }
                         svForPredefinedFilterItems.Content = slForPredefinedFilterItems;

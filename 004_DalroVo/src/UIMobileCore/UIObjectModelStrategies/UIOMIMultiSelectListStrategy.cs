@@ -110,7 +110,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                 ParentValue = ParentValue
             };
             List<ListItem> res = await RequestManager.SendRequest<List<ListItem>>(null, "/common/fill-list-field", request, false, null, null, null, null, true, null, null);
-            this.sl.ListItems = res;
+            this.sl.ListItems = res ?? new List<ListItem>();
             // The list is replaced, not appended to, so options from an earlier load do not
             // remain. Unlike the initial render, "AllSelected" is not applied here.
             this.ddl.DataSource.ItemListe = new List<ListItem>();

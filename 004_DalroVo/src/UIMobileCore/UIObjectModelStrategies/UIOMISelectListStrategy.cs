@@ -147,7 +147,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             List<ListItem> lstLI = await Business.RequestManager.SendRequest<List<ListItem>>(null, "/common/fill-list-field", request, false, null, null, null, null, true);
             // The fetched list replaces ListItems, and the preselection is worked out again
             // against the field's stored Value.
-            sl.ListItems = lstLI;
+            sl.ListItems = lstLI ?? new List<ListItem>();
             ddl.DataSource.ItemListe = new List<ListItem>();
             for (int i = 0; i < sl.ListItems.Count; i++)
             {

@@ -32,12 +32,11 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             txt = new Editor();
             
             txt.HorizontalOptions = LayoutOptions.FillAndExpand;
-            // Only heights given in "px" are applied, e.g. "120px" becomes HeightRequest 120. A
-            // fractional value such as "12.5px" makes int.Parse throw, and a null Height throws on
-            // Contains.
-            if (UITA.Height.Contains("px"))
+            // Only heights given in "px" are applied, e.g. "120px" becomes HeightRequest 120 and
+            // "12.5px" becomes 12.5. A text area with no Height keeps the editor's own height.
+            if ((UITA.Height ?? "").Contains("px"))
             {
-                int iHeight = int.Parse(UITA.Height.Replace("px", ""));
+                double iHeight = double.Parse(UITA.Height.Replace("px", ""), System.Globalization.CultureInfo.InvariantCulture);
                 txt.HeightRequest = iHeight;
             }
 

@@ -130,10 +130,16 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
                 // Programmatic text changes only get the short-text clearing, never a server
                 // query, so setting Text in code does not trigger a lookup.
+                // An answer that comes after the text has changed again is dropped, so the
+                // suggestions always belong to the text in the field.
                 if (e.Reason == AutoSuggestionBoxTextChangeReason.UserInput)
                 {
-                    var v = await GetAutoCompleteItems(txt.Text);
-                    txt.ItemsSource = v.ToList();
+                    var query = txt.Text;
+                    var v = await GetAutoCompleteItems(query);
+                    if (txt.Text == query)
+                    {
+                        txt.ItemsSource = v.ToList();
+                    }
                 }
                          
             }

@@ -41,8 +41,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             base.EvaluateViewOptions(td.CssClassInner, dpEnd, td);
             
             Grid g = new Grid();
-            // Grid rows and columns start at 0, so placing both pickers at row and column 1 and 2
-            // leaves an empty first row and column.
+            // Both pickers sit on the grid's one row, in its two columns.
             g.MinimumWidthRequest = 300;
             g.HorizontalOptions = LayoutOptions.FillAndExpand;
             g.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
@@ -51,8 +50,8 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
             g.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
             g.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-            g.Children.Add(dpStart, 1, 1);
-            g.Children.Add(dpEnd, 2, 1);
+            g.Children.Add(dpStart, 0, 0);
+            g.Children.Add(dpEnd, 1, 0);
 
             // The grid, not the individual pickers, is what gets registered as the form control.
             this.AddToFormControlsDict(uiomib, g, Container);

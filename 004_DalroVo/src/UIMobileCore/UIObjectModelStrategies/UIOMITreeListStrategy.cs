@@ -137,9 +137,9 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             FillListFieldRequest fFFReq = new FillListFieldRequest() { ObjectModelItemID = ObjectModelItemID, ParentValue = ParentValue };
             var response = await DalroVo.Business.RequestManager.SendRequest<List<ListItem>>(null, "/common/fill-list-field", fFFReq);
 
-            // Overwrites the items with the server response; the loop below throws if the response
-            // is null.
-            sl.ListItems = response;
+            // Overwrites the items with the server response; a response with no list leaves the
+            // list empty.
+            sl.ListItems = response ?? new List<ListItem>();
             ddl.DataSource.ItemListe = new List<ListItem>();
             for (int i = 0; i < sl.ListItems.Count; i++)
             {

@@ -109,10 +109,11 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                 {
                     var lbl = Control as Label;
                     // The icon name is written only into empty labels, so existing text is never
-                    // replaced. "fa-file-o" gives the text "file".
+                    // replaced. "fa-file-o" gives the text "file"; only that outline suffix is
+                    // dropped, so "fa-folder-open" gives "folder-open".
                     if (string.IsNullOrEmpty(lbl.Text))
                     {
-                        lbl.Text = SpecificIcon.Replace("fa-", "").Replace("-o", "");
+                        lbl.Text = System.Text.RegularExpressions.Regex.Replace(SpecificIcon.Replace("fa-", ""), "-o$", "");
                         SetControlStyle(Control, "FALabel");
 
                         var SpecificIconFontSize = cssClasses.FirstOrDefault(o => o.StartsWith("fa-mbl-font-size-"));

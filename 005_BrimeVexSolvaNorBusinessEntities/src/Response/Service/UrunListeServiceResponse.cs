@@ -388,7 +388,7 @@ namespace BrimeVex.SolvaNor.BusinessEntities.Response.Service
 
     /// <summary>
     /// One node of the category tree. Children live in UrunKategoriListe, and PGUID with PAdi refer
-    /// to the parent. Flatten depends on the child list being present on every node.
+    /// to the parent. Flatten takes a node without a child list as a leaf.
     /// </summary>
     public class UrunKategoriListeRowServiceResponse
     {
@@ -509,14 +509,11 @@ namespace BrimeVex.SolvaNor.BusinessEntities.Response.Service
 
             // Iterate over all child nodes and recursively flatten and
             // return all of them
-            foreach (var child in UrunKategoriListe.Select(x => x.Flatten()).SelectMany(x => x))
+            foreach (var child in (UrunKategoriListe ?? new List<UrunKategoriListeRowServiceResponse>()).Select(x => x.Flatten()).SelectMany(x => x))
             {
-                // UrunKategoriListe must be non-null on every node reached, including leaves; a
-                // null list throws ArgumentNullException from Select when enumeration reaches that
-                // node. The NullValueHandling.Ignore setting on that property lets a payload omit
-                // the key, which leaves the list null after deserialization, so leaves should
-                // carry an empty list. A category that lists itself among its descendants makes
-                // the enumeration endless.
+                // A leaf whose payload omitted the child list (NullValueHandling.Ignore leaves it
+                // null) has no children to walk. A category that lists itself among its
+                // descendants makes the enumeration endless.
                 yield return child;
             }
         }

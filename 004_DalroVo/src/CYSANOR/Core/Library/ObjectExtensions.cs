@@ -57,10 +57,10 @@ namespace CYSANOR.Core.Library
                 }
                 else
                 {
-                    // The value is converted to the underlying type so that an int? property
-                    // accepts an int. Convert.ChangeType throws when the value cannot be
-                    // converted.
-                    prop.SetValue(propOwner, Convert.ChangeType(propertyValue, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType), null);
+                    // A value the property can hold is set as it is. Any other value is converted to
+                    // the underlying type so that an int? property accepts an int.
+                    // Convert.ChangeType throws when the value cannot be converted.
+                    prop.SetValue(propOwner, prop.PropertyType.IsInstanceOfType(propertyValue) ? propertyValue : Convert.ChangeType(propertyValue, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType), null);
                 }
             }
         }
@@ -93,7 +93,7 @@ namespace CYSANOR.Core.Library
             if (propertyName.Contains("."))
             {
                 var temp = propertyName.Split(new char[] { '.' }, 2);
-                return (T)GetValue(GetValue(obj, temp[0]), temp[1]);
+                return GetValue<T>(GetValue(obj, temp[0]), temp[1]);
             }
             else
             {
@@ -137,7 +137,8 @@ namespace CYSANOR.Core.Library
         /// <summary>
         /// Copies properties with the same name from SourceObject. A same-typed value is copied
         /// unless it is null. A string is parsed into the destination type. An int is used only for
-        /// a bool or bool? destination. Every other type pair is skipped.
+        /// a bool or bool? destination. Every other type pair is skipped, and so is a destination
+        /// property without a setter.
         /// </summary>
         public static void FillFrom(this object obj, object SourceObject, Dictionary<string, string> FormatDict = null, bool SetNullIfEmpty = false)
         {
@@ -150,7 +151,7 @@ namespace CYSANOR.Core.Library
 
                 PropertyInfo sourceProp = SourceObject.GetType().GetProperty(destPropName);
 
-                if (sourceProp != null)
+                if (sourceProp != null && destPropList[i].CanWrite)
                 {
                     Type sourceType = sourceProp.PropertyType;
 
