@@ -178,6 +178,7 @@ public class ListJobTests : IClassFixture<ErpServerFixture>
         user.Do("time " + (user.Line("Label \"Saat\"") + 1) + " 08:30");
         user.Tap("Switch off");
         user.Tap("Satır Ekle");
+        Assert.Contains("TORSATRAAutoSuggestBox \"\" disabled", user.Screen);
         Assert.Contains("TORSATRAEntry \"Yedek\"", user.Screen);
         Assert.Contains("TORSATRADatePicker \"\"", user.Screen);
         Assert.Contains("TORSATRATimePicker \"\"", user.Screen);
