@@ -1,4 +1,4 @@
-// Stand-in for the ERP server that the mobile client (004_DalroVo) talks to, which cannot be had
+// Stand-in for the ERP server that the mobile client (DalroVo) talks to, which cannot be had
 // here. It answers every endpoint the app calls (shared/gaps/jobs.md, B.3) from the JSON files
 // under Data/, building each reply with the classes of 001, 002 and 005 and writing it with
 // Newtonsoft.Json and UIObjectModelItemBase.StandartJsonConverter, as the client reads it.
