@@ -17,7 +17,7 @@ namespace BrimeVex.SolvaNor.BusinessEntities.Request.Service
         public string Konu { get; set; }
         public string Mesaj { get; set; }
         /// <summary>
-        /// KaynakURL and KaydakKodu travel as plain strings.
+        /// KaynakURL and KaynakKodu travel as plain strings.
         /// </summary>
         public string KaynakURL { get; set; }
         public string KaynakKodu { get; set; }

@@ -23,8 +23,8 @@ namespace BrimeVex.SolvaNor.BusinessEntities.Response.Service
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string Aciklama { get; set; }
         /// <summary>
-        /// Day and month are ints and always written, as 0 when unset; the shown code does not
-        /// check their ranges.
+        /// Day and month are ints and always written, as 0 when unset; nothing here checks their
+        /// ranges.
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public int Gun { get; set; }
