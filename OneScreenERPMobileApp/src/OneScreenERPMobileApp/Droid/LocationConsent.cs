@@ -11,7 +11,7 @@ namespace OneScreenERPMobileApp.Droid
     {
         public async Task GetLocationConsent()
         {
-            PermissionStatus status = await Permissions.RequestAsync<Permissions.LocationAlways>();
+            await Permissions.RequestAsync<Permissions.LocationAlways>();
         }
     }
 }

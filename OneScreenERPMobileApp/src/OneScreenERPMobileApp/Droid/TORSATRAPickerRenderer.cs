@@ -51,7 +51,6 @@ namespace OneScreenERPMobileApp.Droid
 
             if (e.OldElement != null || e.NewElement != null)
             {
-                TORSATRAPicker view = e.NewElement as TORSATRAPicker;
                 Control.Click += Control_Click1;
             }
         }

@@ -32,8 +32,7 @@ namespace OneScreenERPMobileApp.Droid.Services
 		public static Android.Views.View ConvertFormsToNative(Xamarin.Forms.View view)
         {
 			var renderer = Platform.CreateRendererWithContext(view, Android.App.Application.Context);
-			var nativeView = renderer.View;
-			return nativeView;
+			return renderer.View;
         }
 
 		public void ShowKeyboard()

@@ -14,7 +14,6 @@ namespace OneScreenERPMobileApp.Droid.Services
 
         public PushNotificationService()
         {
-            var context = Android.App.Application.Context;
         }
 
         public string GetToken()
