@@ -51,7 +51,7 @@ namespace OneScreenERPMobileApp.Droid
 
             if (e.OldElement != null || e.NewElement != null)
             {
-                Control.Click += Control_Click1;
+                Control.Click += Control_Click;
             }
         }
 
@@ -93,7 +93,7 @@ namespace OneScreenERPMobileApp.Droid
             return scaled;
         }
 
-        private void Control_Click1(object sender, System.EventArgs e)
+        private void Control_Click(object sender, System.EventArgs e)
         {
             dialog = new Android.App.Dialog(Forms.Context);
             dialog.SetContentView(Resource.Layout.CustomPicker);

@@ -11,11 +11,11 @@ namespace OneScreenERPMobileApp.Droid.Services
         /// The renderer is held weakly so the bridge does not keep it alive. Once it is collected,
         /// calls are ignored.
         /// </summary>
-        readonly WeakReference<TORSATRAWebViewRenderer> _hybridWebViewRenderer;
+        readonly WeakReference<TORSATRAWebViewRenderer> _webViewRenderer;
 
-        public JSBridge(TORSATRAWebViewRenderer hybridRenderer)
+        public JSBridge(TORSATRAWebViewRenderer webViewRenderer)
         {
-            _hybridWebViewRenderer = new WeakReference<TORSATRAWebViewRenderer>(hybridRenderer);
+            _webViewRenderer = new WeakReference<TORSATRAWebViewRenderer>(webViewRenderer);
         }
 
         /// <summary>
@@ -25,11 +25,11 @@ namespace OneScreenERPMobileApp.Droid.Services
         [Export]
         public void InvokeExecuteJSAction(string data)
         {
-            TORSATRAWebViewRenderer hybridRenderer;
+            TORSATRAWebViewRenderer webViewRenderer;
 
-            if (_hybridWebViewRenderer != null && _hybridWebViewRenderer.TryGetTarget(out hybridRenderer))
+            if (_webViewRenderer != null && _webViewRenderer.TryGetTarget(out webViewRenderer))
             {
-                ((TORSATRAWebView)hybridRenderer.Element).InvokeExecuteJSAction(data);
+                ((TORSATRAWebView)webViewRenderer.Element).InvokeExecuteJSAction(data);
             }
         }
     }
