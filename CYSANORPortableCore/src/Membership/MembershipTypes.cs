@@ -49,7 +49,7 @@ namespace CYSANOR.PortableCore.Membership
             /// </summary>
             ServicesApp,
             /// <summary>
-            /// Has no comment and no explicit value; it takes the next number after ServicesApp.
+            /// Has no explicit value; it takes the next number after ServicesApp.
             /// </summary>
             API
         }
@@ -77,8 +77,8 @@ namespace CYSANOR.PortableCore.Membership
 
 
         /// <summary>
-        /// Hides object.GetType by name and resolves a type from an assembly-qualified or namespace
-        /// name; returns null when none is found.
+        /// A static overload beside object.GetType, not hiding it: resolves a type from an
+        /// assembly-qualified or namespace name; returns null when none is found.
         /// </summary>
         public static Type GetType(string NamespaceStr)
         {

@@ -5,7 +5,7 @@ namespace CYSANOR.PortableCore.ResponseEntities
     public class TimerResponse : ResponseEntityBase
     {
         /// <summary>
-        /// Timer state for an object; the shown code does not fix the units of these values.
+        /// Timer state for an object; nothing here fixes the units of these values.
         /// </summary>
         public int TimerValue { get; set; }
 
