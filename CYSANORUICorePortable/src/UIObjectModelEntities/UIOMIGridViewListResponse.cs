@@ -10,8 +10,6 @@ namespace CYSANOR.UICorePortable.UIObjectModelEntities
     /// </summary>
     public class UIOMIGridViewListResponse : UIObjectModelResponseBase
     {
-        private string _ResponseType;
-
         [JsonProperty(PropertyName = "gvl", NullValueHandling = NullValueHandling.Ignore)]
         public List<UIOMIGridViewListRowResponse> GridViewList { get; set; }
 
