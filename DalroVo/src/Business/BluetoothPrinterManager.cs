@@ -20,16 +20,16 @@ namespace DalroVo.Business
             {
                 cp.IsBusy = true;
             });
-            var getRawPrintContentRequest = new BrimeVex.SolvaNor.BusinessEntities.Request.Service.RawPrintContentRequest();
-            getRawPrintContentRequest.CoreBufferParameterGUID = CoreBufferParameterGUID;
-            var response = await RequestManager.SendRequest<RawPrintContentResponse>(cp, "/mobile-get-raw-print-content", getRawPrintContentRequest);
+            var request = new BrimeVex.SolvaNor.BusinessEntities.Request.Service.RawPrintContentRequest();
+            request.CoreBufferParameterGUID = CoreBufferParameterGUID;
+            var response = await RequestManager.SendRequest<RawPrintContentResponse>(cp, "/mobile-get-raw-print-content", request);
             if (response != null)
             {
                 try
                 {
                     // Invalid base64 throws here and is shown in the alert, and nothing is
                     // printed.
-                    byte[] uSbytes = Convert.FromBase64String(response.RawContent);
+                    byte[] rawContent = Convert.FromBase64String(response.RawContent);
                     // Printing happens only when the response has no printer name, and the printer
                     // is found by its address. If no service or matching device exists, nothing is
                     // printed and no alert is shown.
@@ -42,7 +42,7 @@ namespace DalroVo.Business
                             if (device != null)
                             {
                                 service.SetCurrentDevice(device.DeviceName);
-                                service.PrintByteContent(uSbytes);
+                                service.PrintByteContent(rawContent);
                             }
                         }
                     }

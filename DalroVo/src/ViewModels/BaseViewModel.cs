@@ -160,16 +160,16 @@ namespace DalroVo.ViewModels
             {
                 NewPageUrl = NewPageUrl.Replace("javascript:", "");
                 string methodPattern = "method";
-                string paramatersPattern = "parameters";
+                string parametersPattern = "parameters";
                 // A link such as javascript:DeleteConfirm("url","message") yields the method name
                 // and the raw text inside the outer parentheses. Arguments are split on the commas
                 // outside quotes, and quotes are then stripped from each piece.
-                var rx = new Regex(string.Format("^(?<{0}>\\w+)(\\((?<{1}>.*)\\))?$", methodPattern, paramatersPattern), RegexOptions.Compiled | RegexOptions.Singleline);
+                var rx = new Regex(string.Format("^(?<{0}>\\w+)(\\((?<{1}>.*)\\))?$", methodPattern, parametersPattern), RegexOptions.Compiled | RegexOptions.Singleline);
                 var m = rx.Match(NewPageUrl);
                 if (m.Success)
                 {
                     var methodName = m.Groups[methodPattern].Value;
-                    string[] parameters = Regex.Split(m.Groups[paramatersPattern].Value, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
+                    string[] parameters = Regex.Split(m.Groups[parametersPattern].Value, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                     string confirmationMessage = ML.GetText("SilmeUyari", false);
 
                     if (methodName.Trim()== "DeleteConfirm")
@@ -1411,10 +1411,10 @@ namespace DalroVo.ViewModels
             foreach (var frmData in FormItemsDict)
             {
                 var frmDataKey = frmData.Key;
-                var UommItemBase = frmData.Value;
-                if (!string.IsNullOrEmpty(UommItemBase.ItemSpecificParamsJSON))
+                var objectModelItem = frmData.Value;
+                if (!string.IsNullOrEmpty(objectModelItem.ItemSpecificParamsJSON))
                 {
-                    var vcJSON = UIObjectModelHelper.GetItemSpecificJSONValue<JObject>("VisibilityConditionMobile", UommItemBase.ItemSpecificParamsJSON);
+                    var vcJSON = UIObjectModelHelper.GetItemSpecificJSONValue<JObject>("VisibilityConditionMobile", objectModelItem.ItemSpecificParamsJSON);
                     if (vcJSON != null)
                     {
 

@@ -148,7 +148,7 @@ namespace DalroVo.ViewModels
             // The old state is kept because the top-level loop below clears every top-level
             // Selected, including this item's. For a parent it is the only record of whether the
             // entry was open, so the toggle can work.
-            bool tempSelected = menu.Selected;
+            bool wasSelected = menu.Selected;
             for (int i = 0; i < menuPage.Menu.ItemList.Count; i++)
             {
                 menuPage.Menu.ItemList[i].Selected = false;
@@ -169,7 +169,7 @@ namespace DalroVo.ViewModels
             // state drives IsSubMenuVisible, HeightRequest and ArrowText.
             if (menu.HasChildren)
             {
-                menu.Selected = !tempSelected;
+                menu.Selected = !wasSelected;
             }
             else
             {

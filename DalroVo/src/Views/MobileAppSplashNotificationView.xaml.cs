@@ -80,13 +80,13 @@ namespace DalroVo.Views
 
         private async void BtnLink_Clicked(object sender, EventArgs e)
         {
-            var dawfa = new Dashboard(new string[] { NotificationData.PageLink });
-            dawfa.IsModalPage = true;
+            var dashboard = new Dashboard(new string[] { NotificationData.PageLink });
+            dashboard.IsModalPage = true;
 
             ((Xamarin.Forms.Application.Current.MainPage as MainPage)).MobileAppSplashNotificationPageIsActive = false;
             // Popping without animation removes this page before the dashboard modal is pushed.
             await Xamarin.Forms.Application.Current.MainPage.Navigation.PopModalAsync(false);
-            await Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(dawfa);
+            await Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(dashboard);
 
 
         }
