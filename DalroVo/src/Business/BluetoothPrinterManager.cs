@@ -20,7 +20,7 @@ namespace DalroVo.Business
             {
                 cp.IsBusy = true;
             });
-            var request = new BrimeVex.SolvaNor.BusinessEntities.Request.Service.RawPrintContentRequest();
+            var request = new RawPrintContentRequest();
             request.CoreBufferParameterGUID = CoreBufferParameterGUID;
             var response = await RequestManager.SendRequest<RawPrintContentResponse>(cp, "/mobile-get-raw-print-content", request);
             if (response != null)
@@ -51,7 +51,7 @@ namespace DalroVo.Business
                 {
                     await cp.DisplayAlert("Error", ex.Message, "OK");
                 }
-                cp.IsBusy = false; ;
+                cp.IsBusy = false;
             }
         }
     }

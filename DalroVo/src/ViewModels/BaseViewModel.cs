@@ -509,14 +509,14 @@ namespace DalroVo.ViewModels
                 var link = MenuItemList[i].Link;
                 bool mobileOpenInWebView = MenuItemList[i].MobileOpenInWebView;
 
-                mItm.IconCssClass = iconParams[0].ToString();
-                mItm.CssClassInner = (iconParams.Length > 1 ? iconParams[1].ToString() : "") + " h-50 mt-20 ml-40 mr-40";
+                mItm.IconCssClass = iconParams[0];
+                mItm.CssClassInner = (iconParams.Length > 1 ? iconParams[1] : "") + " h-50 mt-20 ml-40 mr-40";
                 mItm.ActionController = link;
                 mItm.DefaultText = title;
 
                 if (!isMainMenu)
                 {
-                    MenuItem mi = new MenuItem { Title = title, Code = code, IconSource = iconParams[0].ToString() };
+                    MenuItem mi = new MenuItem { Title = title, Code = code, IconSource = iconParams[0] };
                     if (mobileOpenInWebView)
                     {
                         mi.TargetType = typeof(WebViewPage);
@@ -1229,15 +1229,15 @@ namespace DalroVo.ViewModels
                 {
                     if ((Application.Current.MainPage as MainPage).Detail is NavigationPage)
                     {
-                        if ((((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage) is BaseContentPage)
+                        if (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is BaseContentPage)
                         {
                             if (RefreshList)
                             {
-                                ((((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage) as BaseContentPage).RefreshList();
+                                (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage).RefreshList();
                             }
                             else
                             {
-                                ((((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage) as BaseContentPage).RefreshPage(ForceRefresh);
+                                (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage).RefreshPage(ForceRefresh);
                             }
                         }
                     }

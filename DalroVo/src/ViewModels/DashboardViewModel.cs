@@ -63,17 +63,17 @@ namespace DalroVo.ViewModels
                 // Popups go to the page on top of the flyout's navigation stack; if the detail is
                 // not a NavigationPage or the top page is not a BaseContentPage, the tap does
                 // nothing.
-                if (((FlyoutPage)Application.Current.MainPage as MainPage).Detail is NavigationPage && (((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
+                if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
                 {
-                    ((((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).ShowPopup("AppsPopOver");
+                    (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).ShowPopup("AppsPopOver");
                 }
             });
 
             this.View.ProfileCommand = new Command(() =>
             {
-                if (((FlyoutPage)Application.Current.MainPage as MainPage).Detail is NavigationPage && (((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
+                if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
                 {
-                    ((((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).ShowPopup("ProfilePopOver");
+                    (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).ShowPopup("ProfilePopOver");
                 }
             });
 
@@ -81,17 +81,17 @@ namespace DalroVo.ViewModels
             {
                 // Same top-page lookup as the popups; false is passed through to TerminalLogout
                 // unchanged.
-                if (((FlyoutPage)Application.Current.MainPage as MainPage).Detail is NavigationPage && (((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
+                if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
                 {
-                    ((((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).TerminalLogout(false);
+                    (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).TerminalLogout(false);
                 }
             });
 
             this.View.TerminalChangeUserCommand = new Command(() =>
             {
-                if (((FlyoutPage)Application.Current.MainPage as MainPage).Detail is NavigationPage && (((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
+                if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is CustomControls.BaseContentPage)
                 {
-                    ((((FlyoutPage)Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).TerminalChangeUser(false);
+                    (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as CustomControls.BaseContentPage).TerminalChangeUser(false);
                 }
             });
 

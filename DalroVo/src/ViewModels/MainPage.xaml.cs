@@ -299,8 +299,7 @@ namespace DalroVo.ViewModels
             // Application.Current.MainPage is this page, and mainPage is null otherwise.
             if (Device.RuntimePlatform == "iOS")
             {
-                var mainPage1 = Xamarin.Forms.Application.Current.MainPage;
-                var mainPage = mainPage1 as DalroVo.ViewModels.MainPage;
+                var mainPage = Xamarin.Forms.Application.Current.MainPage as DalroVo.ViewModels.MainPage;
                 mainPage.IsGestureEnabled = false;
             }
         }
@@ -533,12 +532,12 @@ namespace DalroVo.ViewModels
         {
             if (ClassId.Contains("-"))
             {
-                this.ParentItemIndex = (int.Parse(ClassId.Split('-')[0]));
-                this.ItemIndex = (int.Parse(ClassId.Split('-')[1]));
+                this.ParentItemIndex = int.Parse(ClassId.Split('-')[0]);
+                this.ItemIndex = int.Parse(ClassId.Split('-')[1]);
             }
             else
             {
-                this.ItemIndex = (int.Parse(ClassId));
+                this.ItemIndex = int.Parse(ClassId);
             }
         }
     }

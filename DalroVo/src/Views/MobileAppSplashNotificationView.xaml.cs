@@ -31,7 +31,7 @@ namespace DalroVo.Views
             // current root page.
             this.ModalCloseCommand = new Command(() =>
             {
-                ((Xamarin.Forms.Application.Current.MainPage as MainPage)).MobileAppSplashNotificationPageIsActive = false;
+                (Xamarin.Forms.Application.Current.MainPage as MainPage).MobileAppSplashNotificationPageIsActive = false;
                 this.Navigation.PopModalAsync();
             });
 
@@ -83,7 +83,7 @@ namespace DalroVo.Views
             var dashboard = new Dashboard(new string[] { NotificationData.PageLink });
             dashboard.IsModalPage = true;
 
-            ((Xamarin.Forms.Application.Current.MainPage as MainPage)).MobileAppSplashNotificationPageIsActive = false;
+            (Xamarin.Forms.Application.Current.MainPage as MainPage).MobileAppSplashNotificationPageIsActive = false;
             // Popping without animation removes this page before the dashboard modal is pushed.
             await Xamarin.Forms.Application.Current.MainPage.Navigation.PopModalAsync(false);
             await Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(dashboard);

@@ -120,7 +120,7 @@ namespace DalroVo.Views
 
                 MenuCommand = new Command(() =>
                 {
-                    ((Application.Current.MainPage as MainPage).IsPresented) = true;
+                    (Application.Current.MainPage as MainPage).IsPresented = true;
                 });
 
 
@@ -142,7 +142,7 @@ namespace DalroVo.Views
                 {
                     if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is BaseContentPage)
                     {
-                        ((((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage)).ShowPopup("AppsPopOver");
+                        (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage).ShowPopup("AppsPopOver");
                     }
                 });
 
@@ -150,7 +150,7 @@ namespace DalroVo.Views
                 {
                     if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is BaseContentPage)
                     {
-                        ((((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage)).ShowPopup("ProfilePopOver");
+                        (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage).ShowPopup("ProfilePopOver");
                     }
                 });
 
@@ -164,7 +164,7 @@ namespace DalroVo.Views
             {
                 if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is BaseContentPage)
                 {
-                    ((((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage)).TerminalLogout(true);
+                    (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage).TerminalLogout(true);
 
                     // After logout or user change, a modal copy of this page is also closed, so
                     // the user does not stay on it.
@@ -179,7 +179,7 @@ namespace DalroVo.Views
             {
                 if ((Application.Current.MainPage as MainPage).Detail is NavigationPage && ((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage is BaseContentPage)
                 {
-                    ((((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage)).TerminalChangeUser(true);
+                    (((Application.Current.MainPage as MainPage).Detail as NavigationPage).CurrentPage as BaseContentPage).TerminalChangeUser(true);
 
                     if (this.IsModal)
                     {
