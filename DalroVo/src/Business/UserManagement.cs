@@ -71,8 +71,7 @@ namespace DalroVo.Business
 
                         if (!TokenRefresh)
                         {
-                            // A RedirectPanelType of 1 matches PanelTypes.Intranet.
-                            if (response.RedirectPanelType.HasValue && response.RedirectPanelType.Value == 1)
+                            if (response.RedirectPanelType.HasValue && response.RedirectPanelType.Value == (int)PanelTypes.Intranet)
                             {
                                 App.SetPanelType(PanelTypes.Intranet);
                                 Application.Current.MainPage = new MainPage();
