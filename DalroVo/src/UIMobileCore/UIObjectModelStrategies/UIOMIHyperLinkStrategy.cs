@@ -27,35 +27,31 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
         {
             this.uilnk = (uiomib as UIOMIHyperLink);
             Container = base.BeginRender(uiomib, Container);
-            string text = "";
+            string cssClass = "";
             // Button items get a "btn" class plus their inner class, or "btn-primary" when no
             // inner class is set. For example, an inner class of "btn-success" gives "btn
             // btn-success". Plain links keep an empty class string.
-            bool flag = this.uilnk is UIOMIHyperLinkButton;
-            if (flag)
+            if (this.uilnk is UIOMIHyperLinkButton)
             {
-                string text2 = "btn-primary";
-                bool flag2 = !string.IsNullOrEmpty(this.uilnk.CssClassInner);
-                if (flag2)
+                string buttonCss = "btn-primary";
+                if (!string.IsNullOrEmpty(this.uilnk.CssClassInner))
                 {
-                    text2 = this.uilnk.CssClassInner;
+                    buttonCss = this.uilnk.CssClassInner;
                 }
-                text = "btn " + text2;
+                cssClass = "btn " + buttonCss;
             }
-            bool flag3 = this.uilnk is UIOMIHyperLinkButton;
-            if (flag3)
+            if (this.uilnk is UIOMIHyperLinkButton)
             {
-                string text3 = this.uilnk.CssClassInner ?? "";
+                string innerCss = this.uilnk.CssClassInner ?? "";
                 // An inner class containing "btn-with-image" selects the image button, which is
                 // wired to its own click handler.
-                bool flag4 = text3.Contains("btn-with-image");
-                if (flag4)
+                if (innerCss.Contains("btn-with-image"))
                 {
                     // EvaluateViewOptions runs after uilnk is assigned because the override reads
                     // uilnk.CssClassInner for the "h-" height class.
                     TORSATRAButtonWithImage bmsbuttonWithImage = new TORSATRAButtonWithImage(this.uilnk.IconCssClass, this.uilnk.DefaultText);
                     (bmsbuttonWithImage as View).IsEnabled = this.uilnk.Enabled;
-                    this.EvaluateViewOptions(text, bmsbuttonWithImage, uiomib, false);
+                    this.EvaluateViewOptions(cssClass, bmsbuttonWithImage, uiomib, false);
                     (bmsbuttonWithImage as TORSATRAButtonWithImage).UIOMIHyperLink = this.uilnk;
                     (bmsbuttonWithImage as TORSATRAButtonWithImage).OnClick += new EventHandler(this.BtnWImage_OnClick);
                     UIRenderingEngine.AddItemToContainer(Container, bmsbuttonWithImage as View);
@@ -67,17 +63,15 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                     // A "btn-success" button is centred only when the server sent no
                     // MobileLayoutOption, so an explicit layout option always overrides this
                     // default.
-                    bool flag5 = string.IsNullOrEmpty(this.uilnk.MobileLayoutOption);
-                    if (flag5)
+                    if (string.IsNullOrEmpty(this.uilnk.MobileLayoutOption))
                     {
-                        bool flag6 = (text ?? "").Contains("btn-success");
-                        if (flag6)
+                        if ((cssClass ?? "").Contains("btn-success"))
                         {
                             (bmsbutton as View).HorizontalOptions = LayoutOptions.CenterAndExpand;
                         }
                     }
                     (bmsbutton as View).IsEnabled = this.uilnk.Enabled;
-                    this.EvaluateViewOptions(text, bmsbutton, uiomib, false);
+                    this.EvaluateViewOptions(cssClass, bmsbutton, uiomib, false);
                     ((TORSATRAButton)bmsbutton).UIOMIHyperLink = this.uilnk;
                     bmsbutton.OnClick += new EventHandler(this.Btn_OnClick);
                     UIRenderingEngine.AddItemToContainer(Container, bmsbutton as View);
@@ -89,8 +83,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             {
                 // A plain link shows Value when it is non-empty and DefaultText otherwise.
                 TORSATRAHyperLink bmshyperLink = new TORSATRAHyperLink();
-                bool flag7 = !string.IsNullOrEmpty(this.uilnk.Value);
-                if (flag7)
+                if (!string.IsNullOrEmpty(this.uilnk.Value))
                 {
                     bmshyperLink.Text = this.uilnk.Value;
                 }
@@ -99,7 +92,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                     bmshyperLink.Text = this.uilnk.DefaultText;
                 }
                 (bmshyperLink as View).IsEnabled = this.uilnk.Enabled;
-                base.EvaluateViewOptions(text, bmshyperLink, uiomib, false);
+                base.EvaluateViewOptions(cssClass, bmshyperLink, uiomib, false);
                 bmshyperLink.UIOMIHyperLink = this.uilnk;
                 bmshyperLink.OnClick += new EventHandler(this.Lnk_OnClick);
                 UIRenderingEngine.AddItemToContainer(Container, bmshyperLink as View);
@@ -115,15 +108,13 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
         /// </summary>
         public override void EvaluateViewOptions(string CssClass, View Control, UIObjectModelItemBase uiomib, bool TargetIsFrame = false)
         {
-            TORSATRAButtonBase bmsbuttonBase = Control as TORSATRAButtonBase;
-            bool flag = (this.uilnk.CssClassInner ?? "").Contains("h-");
-            if (flag)
+            TORSATRAButtonBase button = Control as TORSATRAButtonBase;
+            if ((this.uilnk.CssClassInner ?? "").Contains("h-"))
             {
-                string text = this.uilnk.CssClassInner.Split(' ').FirstOrDefault(o => o.StartsWith("h-"));
-                bool flag2 = !string.IsNullOrEmpty(text);
-                if (flag2)
+                string heightString = this.uilnk.CssClassInner.Split(' ').FirstOrDefault(o => o.StartsWith("h-"));
+                if (!string.IsNullOrEmpty(heightString))
                 {
-                    bmsbuttonBase.SetHeight(int.Parse(text.Replace("h-", "")));
+                    button.SetHeight(int.Parse(heightString.Replace("h-", "")));
                 }
             }
             base.EvaluateViewOptions(CssClass, Control, uiomib, false);
@@ -153,38 +144,32 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
         /// </summary>
         private void OnClickEvent(UIOMIHyperLink uilnk, object sender)
         {
-            bool flag = !string.IsNullOrEmpty(this.OnClick);
-            if (flag)
+            if (!string.IsNullOrEmpty(this.OnClick))
             {
                 base.CallDynamicMethod(this.OnClick, sender);
             }
-            bool flag2 = !string.IsNullOrEmpty(uilnk.ActionController);
-            if (flag2)
+            if (!string.IsNullOrEmpty(uilnk.ActionController))
             {
                 // "data-mobile-target" selects how ActionController is opened. "Browser" opens a
                 // modal web page, "Modal" opens a modal, "InAppWebView" and "InAppWebViewModal"
                 // open an in-app web view, and other values fall through to PageUrlChanged.
-                string itemSpecificJSONValue = UIObjectModelHelper.GetItemSpecificJSONValue<string>("data-mobile-target", uilnk.ItemSpecificHTMLParamsJSON);
-                bool flag3 = !string.IsNullOrEmpty(itemSpecificJSONValue) && itemSpecificJSONValue == "Browser";
-                if (flag3)
+                string mobileTarget = UIObjectModelHelper.GetItemSpecificJSONValue<string>("data-mobile-target", uilnk.ItemSpecificHTMLParamsJSON);
+                if (!string.IsNullOrEmpty(mobileTarget) && mobileTarget == "Browser")
                 {
                     this.ViewModel.OpenBrowser(this.ViewModel.View, uilnk.ActionController, false, null, true, false, "", true, false, null);
                     return;
                 }
-                bool flag4 = !string.IsNullOrEmpty(itemSpecificJSONValue) && itemSpecificJSONValue == "Modal";
-                if (flag4)
+                if (!string.IsNullOrEmpty(mobileTarget) && mobileTarget == "Modal")
                 {
                     UIObjectModelHelper.OpenModal(uilnk.ActionController, this.ViewModel);
                 }
                 else
                 {
-                    bool flag5 = !string.IsNullOrEmpty(itemSpecificJSONValue);
-                    if (flag5)
+                    if (!string.IsNullOrEmpty(mobileTarget))
                     {
-                        bool flag6 = itemSpecificJSONValue == "InAppWebView" || itemSpecificJSONValue == "InAppWebViewModal";
-                        if (flag6)
+                        if (mobileTarget == "InAppWebView" || mobileTarget == "InAppWebViewModal")
                         {
-                            this.ViewModel.OpenBrowser(this.ViewModel.View, uilnk.ActionController, false, null, false, true, "", itemSpecificJSONValue == "InAppWebViewModal", true, this.ViewModel);
+                            this.ViewModel.OpenBrowser(this.ViewModel.View, uilnk.ActionController, false, null, false, true, "", mobileTarget == "InAppWebViewModal", true, this.ViewModel);
                             // Returns here so the in-app web view does not also trigger a page URL
                             // change.
                             return;
@@ -197,9 +182,9 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             {
                 // Without an action controller, the click only acts inside a form in edit mode.
                 // Any other container makes the click a no-op beyond OnClick.
-                if (this.ViewModel.GetContainerForm(uilnk) is UIOMIFormEditMode uiomifromEditMode)
+                if (this.ViewModel.GetContainerForm(uilnk) is UIOMIFormEditMode formEditMode)
                 {
-                    this.EvaluateFormEvent(uiomifromEditMode);
+                    this.EvaluateFormEvent(formEditMode);
                 }
             }
         }
