@@ -5,7 +5,6 @@ using DalroVo.CustomControls;
 using DalroVo.Models;
 using System;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
 namespace DalroVo.UIMobileCore.UIObjectModelStrategies
@@ -25,7 +24,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
         public override Layout<View> BeginRender(UIObjectModelItemBase uiomib, Layout<View> Container)
         {
-            this.uilnk = (uiomib as UIOMIHyperLink);
+            this.uilnk = uiomib as UIOMIHyperLink;
             Container = base.BeginRender(uiomib, Container);
             string cssClass = "";
             // Button items get a "btn" class plus their inner class, or "btn-primary" when no
@@ -49,17 +48,19 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                 {
                     // EvaluateViewOptions runs after uilnk is assigned because the override reads
                     // uilnk.CssClassInner for the "h-" height class.
-                    TORSATRAButtonWithImage bmsbuttonWithImage = new TORSATRAButtonWithImage(this.uilnk.IconCssClass, this.uilnk.DefaultText);
-                    (bmsbuttonWithImage as View).IsEnabled = this.uilnk.Enabled;
-                    this.EvaluateViewOptions(cssClass, bmsbuttonWithImage, uiomib, false);
-                    (bmsbuttonWithImage as TORSATRAButtonWithImage).UIOMIHyperLink = this.uilnk;
-                    (bmsbuttonWithImage as TORSATRAButtonWithImage).OnClick += new EventHandler(this.BtnWImage_OnClick);
-                    UIRenderingEngine.AddItemToContainer(Container, bmsbuttonWithImage as View);
-                    base.AddToFormControlsDict(uiomib, bmsbuttonWithImage as View, Container);
+                    TORSATRAButtonWithImage buttonWithImage = new TORSATRAButtonWithImage(this.uilnk.IconCssClass, this.uilnk.DefaultText);
+                    // The cast sets the View's IsEnabled, not the button's own IsEnabled that hides
+                    // it.
+                    (buttonWithImage as View).IsEnabled = this.uilnk.Enabled;
+                    this.EvaluateViewOptions(cssClass, buttonWithImage, uiomib, false);
+                    buttonWithImage.UIOMIHyperLink = this.uilnk;
+                    buttonWithImage.OnClick += this.BtnWImage_OnClick;
+                    UIRenderingEngine.AddItemToContainer(Container, buttonWithImage);
+                    base.AddToFormControlsDict(uiomib, buttonWithImage, Container);
                 }
                 else
                 {
-                    TORSATRAButton bmsbutton = new TORSATRAButton(this.uilnk.IconCssClass ?? "", this.uilnk.DefaultText, true, 20.0, 3.0, null);
+                    TORSATRAButton button = new TORSATRAButton(this.uilnk.IconCssClass ?? "", this.uilnk.DefaultText, true);
                     // A "btn-success" button is centred only when the server sent no
                     // MobileLayoutOption, so an explicit layout option always overrides this
                     // default.
@@ -67,36 +68,36 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                     {
                         if ((cssClass ?? "").Contains("btn-success"))
                         {
-                            (bmsbutton as View).HorizontalOptions = LayoutOptions.CenterAndExpand;
+                            button.HorizontalOptions = LayoutOptions.CenterAndExpand;
                         }
                     }
-                    (bmsbutton as View).IsEnabled = this.uilnk.Enabled;
-                    this.EvaluateViewOptions(cssClass, bmsbutton, uiomib, false);
-                    ((TORSATRAButton)bmsbutton).UIOMIHyperLink = this.uilnk;
-                    bmsbutton.OnClick += new EventHandler(this.Btn_OnClick);
-                    UIRenderingEngine.AddItemToContainer(Container, bmsbutton as View);
-                    base.AddToFormControlsDict(uiomib, bmsbutton as View, Container);
+                    (button as View).IsEnabled = this.uilnk.Enabled;
+                    this.EvaluateViewOptions(cssClass, button, uiomib, false);
+                    button.UIOMIHyperLink = this.uilnk;
+                    button.OnClick += this.Btn_OnClick;
+                    UIRenderingEngine.AddItemToContainer(Container, button);
+                    base.AddToFormControlsDict(uiomib, button, Container);
                 }
-                this.OnClick = (UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnClickMobile", this.uilnk.ItemSpecificParamsJSON) ?? "");
+                this.OnClick = UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnClickMobile", this.uilnk.ItemSpecificParamsJSON) ?? "";
             }
             else
             {
                 // A plain link shows Value when it is non-empty and DefaultText otherwise.
-                TORSATRAHyperLink bmshyperLink = new TORSATRAHyperLink();
+                TORSATRAHyperLink hyperLink = new TORSATRAHyperLink();
                 if (!string.IsNullOrEmpty(this.uilnk.Value))
                 {
-                    bmshyperLink.Text = this.uilnk.Value;
+                    hyperLink.Text = this.uilnk.Value;
                 }
                 else
                 {
-                    bmshyperLink.Text = this.uilnk.DefaultText;
+                    hyperLink.Text = this.uilnk.DefaultText;
                 }
-                (bmshyperLink as View).IsEnabled = this.uilnk.Enabled;
-                base.EvaluateViewOptions(cssClass, bmshyperLink, uiomib, false);
-                bmshyperLink.UIOMIHyperLink = this.uilnk;
-                bmshyperLink.OnClick += new EventHandler(this.Lnk_OnClick);
-                UIRenderingEngine.AddItemToContainer(Container, bmshyperLink as View);
-                base.AddToFormControlsDict(uiomib, bmshyperLink as View, Container);
+                hyperLink.IsEnabled = this.uilnk.Enabled;
+                base.EvaluateViewOptions(cssClass, hyperLink, uiomib, false);
+                hyperLink.UIOMIHyperLink = this.uilnk;
+                hyperLink.OnClick += this.Lnk_OnClick;
+                UIRenderingEngine.AddItemToContainer(Container, hyperLink);
+                base.AddToFormControlsDict(uiomib, hyperLink, Container);
             }
             return Container;
         }
