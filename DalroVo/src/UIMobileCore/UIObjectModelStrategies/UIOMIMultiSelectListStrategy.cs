@@ -40,10 +40,10 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             this.ddl.ContainerPage = this.ViewModel.View;
             // "AllSelected" marks every item as selected at render. Otherwise, an item is selected
             // when the server flagged it or when its value equals the field's Value.
-            bool flag = UIObjectModelHelper.GetItemSpecificJSONValue<bool?>("AllSelected", this.sl.ItemSpecificParamsJSON) ?? false;
+            bool allSelected = UIObjectModelHelper.GetItemSpecificJSONValue<bool?>("AllSelected", this.sl.ItemSpecificParamsJSON) ?? false;
             for (int i = 0; i < this.sl.ListItems.Count; i++)
             {
-                this.ddl.DataSource.ItemListe.Add(new ListItem(this.sl.ListItems[i].Text, this.sl.ListItems[i].Value, ((this.sl.ListItems[i].Selected || this.sl.Value == this.sl.ListItems[i].Value) || flag), null, this.sl.ListItems[i].ReadOnly ?? false, this.sl.ListItems[i].Code ?? ""));
+                this.ddl.DataSource.ItemListe.Add(new ListItem(this.sl.ListItems[i].Text, this.sl.ListItems[i].Value, this.sl.ListItems[i].Selected || this.sl.Value == this.sl.ListItems[i].Value || allSelected, null, this.sl.ListItems[i].ReadOnly ?? false, this.sl.ListItems[i].Code ?? ""));
             }
             this.ddl.SelectedChanged += new EventHandler(this.ddl_SelectedChanged);
             this.OnSelectedChanged = (UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnSelectedChangedMobile", this.sl.ItemSpecificParamsJSON) ?? "");
@@ -62,8 +62,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
         private void ddl_SelectedChanged(object sender, EventArgs e)
         {
-            bool flag = !string.IsNullOrEmpty(OnSelectedChanged);
-            if (flag)
+            if (!string.IsNullOrEmpty(OnSelectedChanged))
             {
                 base.CallDynamicMethod(OnSelectedChanged, ddl);
             }
@@ -84,8 +83,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
         {
             base.SetFormCollection(FormCollection);
             string selectedValues = this.ddl.GetSelectedValues();
-            bool flag = !string.IsNullOrEmpty(selectedValues);
-            if (flag)
+            if (!string.IsNullOrEmpty(selectedValues))
             {
                 FormCollection.Add(new KeyValuePair<string, string>(base.CheckFormItemCode(this.ItemCode, this.DataType), selectedValues));
             }
