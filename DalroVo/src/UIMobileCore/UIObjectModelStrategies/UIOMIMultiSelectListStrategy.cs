@@ -6,7 +6,6 @@ using DalroVo.CustomControls;
 using DalroVo.Models;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
 namespace DalroVo.UIMobileCore.UIObjectModelStrategies
@@ -30,11 +29,11 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
         public override Layout<View> BeginRender(UIObjectModelItemBase uiomib, Layout<View> Container)
         {
             Container = base.BeginRender(uiomib, Container);
-            this.sl = (uiomib as UIOMIMultiSelectList);
+            this.sl = uiomib as UIOMIMultiSelectList;
             this.ddl = new TORSATRAMultiSelect();
-            (this.ddl as View).HorizontalOptions = LayoutOptions.FillAndExpand;
+            this.ddl.HorizontalOptions = LayoutOptions.FillAndExpand;
             this.ddl.DataSource = new ListItemResponse();
-            this.ddl.DataSource.Enabled = new bool?(true);
+            this.ddl.DataSource.Enabled = true;
             this.ddl.DataSource.ItemListe = new List<ListItem>();
             // The multi-select needs the hosting page, which is taken from the view model.
             this.ddl.ContainerPage = this.ViewModel.View;
@@ -45,10 +44,10 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             {
                 this.ddl.DataSource.ItemListe.Add(new ListItem(this.sl.ListItems[i].Text, this.sl.ListItems[i].Value, this.sl.ListItems[i].Selected || this.sl.Value == this.sl.ListItems[i].Value || allSelected, null, this.sl.ListItems[i].ReadOnly ?? false, this.sl.ListItems[i].Code ?? ""));
             }
-            this.ddl.SelectedChanged += new EventHandler(this.ddl_SelectedChanged);
-            this.OnSelectedChanged = (UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnSelectedChangedMobile", this.sl.ItemSpecificParamsJSON) ?? "");
-            UIRenderingEngine.AddItemToContainer(Container, this.ddl as View);
-            base.AddToFormControlsDict(uiomib, this.ddl as View, Container);
+            this.ddl.SelectedChanged += this.ddl_SelectedChanged;
+            this.OnSelectedChanged = UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnSelectedChangedMobile", this.sl.ItemSpecificParamsJSON) ?? "";
+            UIRenderingEngine.AddItemToContainer(Container, this.ddl);
+            base.AddToFormControlsDict(uiomib, this.ddl, Container);
             return Container;
         }
 
@@ -107,7 +106,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                 ObjectModelItemID = ObjectModelItemID,
                 ParentValue = ParentValue
             };
-            List<ListItem> res = await RequestManager.SendRequest<List<ListItem>>(null, "/common/fill-list-field", request, false, null, null, null, null, true, null, null);
+            List<ListItem> res = await RequestManager.SendRequest<List<ListItem>>(null, "/common/fill-list-field", request, false, null, null, null, null, true);
             this.sl.ListItems = res ?? new List<ListItem>();
             // The list is replaced, not appended to, so options from an earlier load do not
             // remain. Unlike the initial render, "AllSelected" is not applied here.
