@@ -19,8 +19,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             Image image = new Image();
             // With an empty Value the image has no source and no fixed height. A non-empty Value
             // must be an absolute URI, or the Uri constructor throws.
-            bool flag = !string.IsNullOrEmpty(uiomiimageView.Value);
-            if (flag)
+            if (!string.IsNullOrEmpty(uiomiimageView.Value))
             {
                 image.Source = ImageSource.FromUri(new Uri(uiomiimageView.Value));
                 image.HeightRequest = 400.0;

@@ -5,7 +5,6 @@ using DalroVo.Business;
 using DalroVo.CustomControls;
 using DalroVo.UIMobileCore;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
 namespace DalroVo.UIMobileCore.UIObjectModelStrategies
@@ -21,7 +20,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
             // The container must already hold a TORSATRAPicker, or this throws. Entries are only
             // collected here and are shown when the menu's EndRender calls Fill.
             UIOMILeftMenuItem uilmi = uiomib as UIOMILeftMenuItem;
-            (Container.Children.Where((View o) => o is TORSATRAPicker).FirstOrDefault() as TORSATRAPicker).DataSource.ItemListe.Add(new ListItem(uilmi.DefaultText, uilmi.ActionController ?? "", uilmi.Selected, null, null, null));
+            (Container.Children.Where(o => o is TORSATRAPicker).FirstOrDefault() as TORSATRAPicker).DataSource.ItemListe.Add(new ListItem(uilmi.DefaultText, uilmi.ActionController ?? "", uilmi.Selected));
             return Container;
         }
 

@@ -4,7 +4,6 @@ using DalroVo.CustomControls;
 using DalroVo.Models;
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
 namespace DalroVo.UIMobileCore.UIObjectModelStrategies
@@ -25,12 +24,12 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                 Title = "Sayfa Seçin",
                 Style = (Style)Application.Current.Resources["ddlDBFiltre"]
             };
-            (this.ddlLeftMenu as View).IsEnabled = false;
+            this.ddlLeftMenu.IsEnabled = false;
             this.ddlLeftMenu.DataSource = new ListItemResponse();
-            this.ddlLeftMenu.DataSource.Enabled = new bool?(true);
+            this.ddlLeftMenu.DataSource.Enabled = true;
             this.ddlLeftMenu.DataSource.ItemListe = new List<ListItem>();
-            this.ddlLeftMenu.SelectedIndexChanged += new EventHandler(this.ddlLeftMenu_SelectedIndexChanged);
-            (Container as View).Style = Util.GetStyle("slLeftMenuContainer");
+            this.ddlLeftMenu.SelectedIndexChanged += this.ddlLeftMenu_SelectedIndexChanged;
+            Container.Style = Util.GetStyle("slLeftMenuContainer");
             Container.Children.Add(this.ddlLeftMenu);
             base.AddToFormControlsDict(uiomib, this.ddlLeftMenu, Container);
             return Container;
@@ -42,8 +41,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
         /// </summary>
         private void ddlLeftMenu_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool isEnabled = (this.ddlLeftMenu as View).IsEnabled;
-            if (isEnabled)
+            if (this.ddlLeftMenu.IsEnabled)
             {
                 string selectedValue = this.ddlLeftMenu.GetSelectedValue();
                 this.ViewModel.PageUrlChanged(selectedValue, true);
