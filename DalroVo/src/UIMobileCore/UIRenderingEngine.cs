@@ -91,9 +91,7 @@ namespace DalroVo.UIMobileCore
 
                 for (int i = 0; i < uiomiList.Count; i++)
                 {
-                    // The cast to object forces a reference check, bypassing any overloaded == on
-                    // the item type.
-                    if ((object)Parent != null)
+                    if (Parent != null)
                     {
                         uiomiList[i].Parent = Parent;
                     }
@@ -114,7 +112,7 @@ namespace DalroVo.UIMobileCore
                         if (uiomiList[i].ItemType == EnmObjectModelItemTypes.D_ListFilter.ToString() && !RenderInPage)
                         {
                             RenderContainer = (ViewModel.View.SlideMenu as FilterPage).GetItemContainer();
-                            (RenderContainer as StackLayout).Children.Clear();
+                            RenderContainer.Children.Clear();
                             ViewModel.View.ShowRightButton();
                         }
                         else
@@ -646,7 +644,7 @@ namespace DalroVo.UIMobileCore
                             eaGrid.Children.Add(lblTitle, 0, RowIndex);
                         }
                     }
-                    bool? IsField = false;
+                    bool IsField = false;
                     var CellType = gvResp.HeaderList[n].CellType ?? "GridViewColumn";
                     View xamlView = null;
 
@@ -816,7 +814,7 @@ namespace DalroVo.UIMobileCore
                         }
                     }
 
-                    if (lblTitle != null & (bool)IsField)
+                    if (lblTitle != null & IsField)
                     {
                         lblTitle.Margin = new Thickness(0, 10, 0, 0);
                     }
@@ -906,7 +904,7 @@ namespace DalroVo.UIMobileCore
         void TxtAutoComplete_QuerySubmitted(object sender, dotMorten.Xamarin.Forms.AutoSuggestBoxQuerySubmittedEventArgs e)
         {
             TORSATRAAutoSuggestBox autoSuggestBox = sender as TORSATRAAutoSuggestBox;
-            TORSATRATextFieldAutoComplete txt = autoSuggestBox.ParentTFAC as TORSATRATextFieldAutoComplete;
+            TORSATRATextFieldAutoComplete txt = autoSuggestBox.ParentTFAC;
 
             if (e != null)
             {
@@ -966,7 +964,7 @@ namespace DalroVo.UIMobileCore
                         // throws here.
                         var AutoCompTFAC = ViewModel.FormControlsDict[txt.ControlCode] as TORSATRATextFieldAutoComplete;
 
-                        var OnSelectedChangedMobile = UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnSelectedChangedMobile", (AutoCompTFAC.ResponsibleStrategy.tfac as UIObjectModelItemBase).ItemSpecificParamsJSON) ?? "";
+                        var OnSelectedChangedMobile = UIObjectModelHelper.GetItemSpecificJSONValue<string>("OnSelectedChangedMobile", AutoCompTFAC.ResponsibleStrategy.tfac.ItemSpecificParamsJSON) ?? "";
                         if (!string.IsNullOrEmpty(OnSelectedChangedMobile))
                         {
                             var param = new Dictionary<string, object>();
@@ -988,7 +986,7 @@ namespace DalroVo.UIMobileCore
         async void TxtAutoComplete_TextChanged(object sender, dotMorten.Xamarin.Forms.AutoSuggestBoxTextChangedEventArgs e)
         {
             TORSATRAAutoSuggestBox autoSuggestBox = sender as TORSATRAAutoSuggestBox;
-            TORSATRATextFieldAutoComplete txt = autoSuggestBox.ParentTFAC as TORSATRATextFieldAutoComplete;
+            TORSATRATextFieldAutoComplete txt = autoSuggestBox.ParentTFAC;
 
             if (e.Reason == dotMorten.Xamarin.Forms.AutoSuggestionBoxTextChangeReason.UserInput ||
                         e.Reason == dotMorten.Xamarin.Forms.AutoSuggestionBoxTextChangeReason.SuggestionChosen)
@@ -1015,7 +1013,7 @@ namespace DalroVo.UIMobileCore
         void TxtAutoComplete_ClearClicked(object sender, EventArgs e)
         {
             TORSATRAAutoSuggestBox autoSuggestBox = sender as TORSATRAAutoSuggestBox;
-            TORSATRATextFieldAutoComplete txt = autoSuggestBox.ParentTFAC as TORSATRATextFieldAutoComplete;
+            TORSATRATextFieldAutoComplete txt = autoSuggestBox.ParentTFAC;
 
             TxtAutoCompleteSetSelected(txt, null);
         }
