@@ -277,9 +277,9 @@ namespace DalroVo.UIMobileCore
 
             for (int c = 0; c < gvResp.RowList.Count; c++)
             {
-                ListViewItem sl = new ListViewItem();
-                sl.ItemRowList = new List<ListViewItemRow>();
-                sl.Index = c;
+                ListViewItem lvi = new ListViewItem();
+                lvi.ItemRowList = new List<ListViewItemRow>();
+                lvi.Index = c;
 
                 for (int n = 0; n < gvResp.HeaderList.Count; n++)
                 {
@@ -512,21 +512,21 @@ namespace DalroVo.UIMobileCore
                     }
 
                     lviRow.IsEnabled = gvResp.RowList[c].CellList[n].Disabled != 1;
-                    sl.ItemRowList.Add(lviRow);
+                    lvi.ItemRowList.Add(lviRow);
                 }
 
-                lvItems.Add(sl);
+                lvItems.Add(lvi);
             }
 
             var itemTemplate = new DataTemplate(() =>
             {
-                Grid eaGrid = new Grid() { Margin = new Thickness(10, 10, 10, 10), VerticalOptions = LayoutOptions.StartAndExpand };
-                eaGrid.ColumnDefinitions = new ColumnDefinitionCollection();
+                Grid cardGrid = new Grid() { Margin = new Thickness(10, 10, 10, 10), VerticalOptions = LayoutOptions.StartAndExpand };
+                cardGrid.ColumnDefinitions = new ColumnDefinitionCollection();
 
-                eaGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(labelColWidth, GridUnitType.Star) });
-                eaGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(valueColWidth, GridUnitType.Star) });
+                cardGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(labelColWidth, GridUnitType.Star) });
+                cardGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(valueColWidth, GridUnitType.Star) });
 
-                eaGrid.RowDefinitions = new RowDefinitionCollection();
+                cardGrid.RowDefinitions = new RowDefinitionCollection();
                 var MobileLayoutRowGroupingIndex = new Dictionary<int, int>();
                 var MobileLayoutRowGroups = new Dictionary<int, Grid>();
                 var MobileLayoutRowGridIndex = new Dictionary<int, int>();
@@ -551,7 +551,7 @@ namespace DalroVo.UIMobileCore
                         if (!MobileLayoutRowGroupingIndex.ContainsKey(RowGroupingIndex.Value))
                         {
                             MobileLayoutRowGroupingIndex.Add(RowGroupingIndex.Value, 1);
-                            eaGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                            cardGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
 
                             var SubGrid = new Grid() { Margin = new Thickness(10, 10, 10, 10), VerticalOptions = LayoutOptions.StartAndExpand };
                             SubGrid.RowDefinitions = new RowDefinitionCollection();
@@ -570,7 +570,7 @@ namespace DalroVo.UIMobileCore
                     }
                     else
                     {
-                        eaGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+                        cardGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
                     }
                 }
 
@@ -619,9 +619,9 @@ namespace DalroVo.UIMobileCore
                     if (RowGroupingIndex != null)
                     {
                         RowGroupContainer = MobileLayoutRowGroups[RowGroupingIndex.Value];
-                        // The sub-grid is added to eaGrid once per member of the group; this spans
+                        // The sub-grid is added to cardGrid once per member of the group; this spans
                         // both columns on the group's row.
-                        eaGrid.Children.Add(RowGroupContainer, 0, 2, RowIndex, RowIndex + 1);
+                        cardGrid.Children.Add(RowGroupContainer, 0, 2, RowIndex, RowIndex + 1);
                         ColIndex = MobileLayoutRowGridIndex[RowGroupingIndex.Value];
                         ColIndex2 = MobileLayoutRowGridIndex[RowGroupingIndex.Value] + 1;
                     }
@@ -641,7 +641,7 @@ namespace DalroVo.UIMobileCore
                         }
                         else
                         {
-                            eaGrid.Children.Add(lblTitle, 0, RowIndex);
+                            cardGrid.Children.Add(lblTitle, 0, RowIndex);
                         }
                     }
                     bool IsField = false;
@@ -750,19 +750,19 @@ namespace DalroVo.UIMobileCore
                     else if (CellType == "GridViewTextFieldTimeColumn")
                     {
                         IsField = true;
-                        var ticTocPicker = new TORSATRATimePicker
+                        var timePicker = new TORSATRATimePicker
                         {
                             HorizontalOptions = LayoutOptions.FillAndExpand,
                             FontSize = UIObjectModelHelper.GetFontSize("DefaultFontSize")
                         };
 
-                        ticTocPicker.SetBinding(TimePicker.FormatProperty, "ItemRowList[" + n.ToString() + "].Format");
-                        ticTocPicker.SetBinding(TimePicker.TimeProperty, "ItemRowList[" + n.ToString() + "].ValueTimeSpan");
-                        ticTocPicker.SetBinding(TimePicker.HorizontalOptionsProperty, "ItemRowList[" + n.ToString() + "].HorizontalOptions");
-                        ticTocPicker.SetBinding(TimePicker.IsVisibleProperty, "ItemRowList[" + n.ToString() + "].IsVisible");
-                        ticTocPicker.SetBinding(TimePicker.IsEnabledProperty, "ItemRowList[" + n.ToString() + "].IsEnabled");
+                        timePicker.SetBinding(TimePicker.FormatProperty, "ItemRowList[" + n.ToString() + "].Format");
+                        timePicker.SetBinding(TimePicker.TimeProperty, "ItemRowList[" + n.ToString() + "].ValueTimeSpan");
+                        timePicker.SetBinding(TimePicker.HorizontalOptionsProperty, "ItemRowList[" + n.ToString() + "].HorizontalOptions");
+                        timePicker.SetBinding(TimePicker.IsVisibleProperty, "ItemRowList[" + n.ToString() + "].IsVisible");
+                        timePicker.SetBinding(TimePicker.IsEnabledProperty, "ItemRowList[" + n.ToString() + "].IsEnabled");
 
-                        xamlView = ticTocPicker;
+                        xamlView = timePicker;
                     }
                     else if (CellType == "GridViewTextFieldAutoCompleteColumn")
                     {
@@ -792,8 +792,8 @@ namespace DalroVo.UIMobileCore
                         txt.BarcodeClicked += TxtAutoComplete_BarcodeClicked;
                         if (!string.IsNullOrEmpty(txt.ControlCode) && ViewModel.FormControlsDict.ContainsKey(txt.ControlCode))
                         {
-                            var txt2 = ViewModel.FormControlsDict[txt.ControlCode] as TORSATRATextFieldAutoComplete;
-                            txt.HasBarcodeReader = txt2.HasBarcodeReader;
+                            var formTxt = ViewModel.FormControlsDict[txt.ControlCode] as TORSATRATextFieldAutoComplete;
+                            txt.HasBarcodeReader = formTxt.HasBarcodeReader;
                         }
 
                         txt.CheckButtonVisibility();
@@ -805,7 +805,7 @@ namespace DalroVo.UIMobileCore
                     {
                         if (RowGroupingIndex == null)
                         {
-                            eaGrid.Children.Add(xamlView, ColIndex, ColIndex2, RowIndex, RowIndex + 1);
+                            cardGrid.Children.Add(xamlView, ColIndex, ColIndex2, RowIndex, RowIndex + 1);
                         }
                         else
                         {
@@ -822,7 +822,7 @@ namespace DalroVo.UIMobileCore
 
                 StackLayout itemContainer = new StackLayout() { Margin = new Thickness(10, 5, 10, 5) };
                 itemContainer.BackgroundColor = Color.FromHex("FFFFFF");
-                itemContainer.Children.Add(eaGrid);
+                itemContainer.Children.Add(cardGrid);
                 // With page-level scrolling the cards sit in a bindable StackLayout; a ListView
                 // inside a ScrollView would nest scrolling, so taps come through a gesture
                 // recognizer instead of ItemTapped.
@@ -1002,8 +1002,8 @@ namespace DalroVo.UIMobileCore
                     // and refetching then would replace the list just chosen from.
                     if (!string.IsNullOrEmpty(txt.ControlCode) && ViewModel.FormControlsDict.ContainsKey(txt.ControlCode) && e.Reason == dotMorten.Xamarin.Forms.AutoSuggestionBoxTextChangeReason.UserInput)
                     {
-                        var txt2 = ViewModel.FormControlsDict[txt.ControlCode] as TORSATRATextFieldAutoComplete;
-                        var DataSourceText = txt2.ResponsibleStrategy.GetAutoCompleteItems(txt.Text);
+                        var formTxt = ViewModel.FormControlsDict[txt.ControlCode] as TORSATRATextFieldAutoComplete;
+                        var DataSourceText = formTxt.ResponsibleStrategy.GetAutoCompleteItems(txt.Text);
                         txt.ItemsSource = (await DataSourceText).ToList();
                     }
                 }
@@ -1191,16 +1191,16 @@ namespace DalroVo.UIMobileCore
             // "/" or "javascript:" navigate; anything else is ignored.
             if (href.Contains('|'))
             {
-                string[] abc = href.Split('|');
-                string LinkTarget = abc[1];
-                string url = abc[0];
+                string[] linkParts = href.Split('|');
+                string LinkTarget = linkParts[1];
+                string url = linkParts[0];
                 string LinkTitle = "";
 
-                if (abc.Count() > 2)
+                if (linkParts.Count() > 2)
                 {
                     // Restores the literal pipes in the title that were encoded when Value2 was
                     // assembled.
-                    LinkTitle = abc[2].Replace(PipeCharEncode, "|");
+                    LinkTitle = linkParts[2].Replace(PipeCharEncode, "|");
                 }
 
                 if (LinkTarget == "Browser")
@@ -1219,9 +1219,9 @@ namespace DalroVo.UIMobileCore
                 {
                     string FormEditModeCode = null;
                     // A Submit link may carry the form code as its third field instead of a title.
-                    if (abc.Length >= 3)
+                    if (linkParts.Length >= 3)
                     {
-                        FormEditModeCode = abc[2];
+                        FormEditModeCode = linkParts[2];
                     }
                     this.ViewModel.FormSubmit(url, new List<KeyValuePair<string, string>>(), FormEditModeCode, false, null, null, true);
                 }
