@@ -105,8 +105,8 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                     FormDataModel FormDataModelItem = ViewModel.FormDataModelList.FirstOrDefault(o => o.Code == this.FormEditModeCode);
                     if (FormDataModelItem != null)
                     {
-                        UIOMIFormFieldStrategy Findisformfield = FormDataModelItem.ItemList.FirstOrDefault(o => o.ItemCode == this.ItemCode);
-                        if (Findisformfield == null)
+                        UIOMIFormFieldStrategy registeredField = FormDataModelItem.ItemList.FirstOrDefault(o => o.ItemCode == this.ItemCode);
+                        if (registeredField == null)
                         {
                             FormDataModelItem.ItemList.Add(this);
                         }

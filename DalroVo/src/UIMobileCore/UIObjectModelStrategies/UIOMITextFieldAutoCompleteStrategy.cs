@@ -220,16 +220,16 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                     {
                         if (string.IsNullOrEmpty(ListFilterCodeMobile))
                         {
-                            string urlafterss = UIObjectModelHelper.GetItemSpecificJSONValue<string>("FillListAfterFormSubmitMobile", tfac.ItemSpecificParamsJSON);
-                            string customform = UIObjectModelHelper.GetItemSpecificJSONValue<string>("SubmitFormOnSelectButtonCodeMobile", tfac.ItemSpecificParamsJSON);
+                            string fillListAfterSubmit = UIObjectModelHelper.GetItemSpecificJSONValue<string>("FillListAfterFormSubmitMobile", tfac.ItemSpecificParamsJSON);
+                            string submitButtonCode = UIObjectModelHelper.GetItemSpecificJSONValue<string>("SubmitFormOnSelectButtonCodeMobile", tfac.ItemSpecificParamsJSON);
 
                             UIOMIFormField uiomf = tfac as UIOMIFormField;
                             // A configured button code redirects the submit to that form item, but
                             // only if it exists in FormItemsDict.
-                            if (!string.IsNullOrEmpty(customform) && ViewModel.FormItemsDict.ContainsKey(customform))
-                                uiomf = ViewModel.FormItemsDict[customform] as UIOMIFormField;
+                            if (!string.IsNullOrEmpty(submitButtonCode) && ViewModel.FormItemsDict.ContainsKey(submitButtonCode))
+                                uiomf = ViewModel.FormItemsDict[submitButtonCode] as UIOMIFormField;
 
-                            ViewModel.FormSubmit(uiomf, urlafterss, clearOnSelect, new List<IBMSClearableControl>() { txt },ffsOverrideValue: this);
+                            ViewModel.FormSubmit(uiomf, fillListAfterSubmit, clearOnSelect, new List<IBMSClearableControl>() { txt },ffsOverrideValue: this);
                         }
                         else
                             ViewModel.ListFilterFormSubmit(ListFilterCodeMobile);

@@ -134,8 +134,8 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
 
         public override async void FillListItems(int ObjectModelItemID, int? ParentValue)
         {
-            FillListFieldRequest fFFReq = new FillListFieldRequest() { ObjectModelItemID = ObjectModelItemID, ParentValue = ParentValue };
-            var response = await DalroVo.Business.RequestManager.SendRequest<List<ListItem>>(null, "/common/fill-list-field", fFFReq);
+            FillListFieldRequest request = new FillListFieldRequest() { ObjectModelItemID = ObjectModelItemID, ParentValue = ParentValue };
+            var response = await DalroVo.Business.RequestManager.SendRequest<List<ListItem>>(null, "/common/fill-list-field", request);
 
             // Overwrites the items with the server response; a response with no list leaves the
             // list empty.
