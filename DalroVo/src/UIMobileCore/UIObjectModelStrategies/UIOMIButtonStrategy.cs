@@ -126,8 +126,8 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                     var PhotoSizeMobile = UIObjectModelHelper.GetItemSpecificJSONValue<long?>("PhotoSizeMobile", uibtn.ItemSpecificParamsJSON);
 
                     // The configured number is cast straight to the PhotoSize enum. When the key
-                    // is absent, 1 is used.
-                    var photoSize = (PhotoSize)(int)(PhotoSizeMobile ?? 1); // Default mediumdai
+                    // is absent, Medium is used.
+                    var photoSize = (PhotoSize)(int)(PhotoSizeMobile ?? (int)PhotoSize.Medium); // Default mediumdai
                     // This is set before the camera opens, so returning from the camera does not
                     // refresh the page and lose the form. It is cleared again only when a photo
                     // was returned.
@@ -263,7 +263,7 @@ namespace DalroVo.UIMobileCore.UIObjectModelStrategies
                             {
                                 var PhotoSizeMobile = UIObjectModelHelper.GetItemSpecificJSONValue<long?>("PhotoSizeMobile", uibtn.ItemSpecificParamsJSON);
 
-                                var photoSize = (PhotoSize)(int)(PhotoSizeMobile ?? 1); // Default mediumdai
+                                var photoSize = (PhotoSize)(int)(PhotoSizeMobile ?? (int)PhotoSize.Medium); // Default mediumdai
                                 this.ViewModel.View.DontRefreshPageOnResume = true; //Kameradan çekilmiş  resmi albüme kaydeder
                                 // A camera photo is also saved to the album, with its metadata.
                                 imageFile = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
