@@ -165,8 +165,8 @@ namespace CYSANOR.Core.Library
                     }
                     else if (sourceType == typeof(string))
                     {
-                        string s1 = SourceObject.GetValue<string>(destPropName);
-                        obj.FillObjectPropFromString(destPropName, s1, SetNullIfEmpty);
+                        string sourceText = SourceObject.GetValue<string>(destPropName);
+                        obj.FillObjectPropFromString(destPropName, sourceText, SetNullIfEmpty);
                     }
                     else if (sourceType == typeof(Int32))
                     {
@@ -174,8 +174,8 @@ namespace CYSANOR.Core.Library
                         {
                             // Through TypeConverter, 1 becomes true and any other number becomes
                             // false.
-                            string s1 = SourceObject.GetValue<Int32>(destPropName).ToString();
-                            obj.FillObjectPropFromString(destPropName, s1, SetNullIfEmpty);
+                            string sourceText = SourceObject.GetValue<Int32>(destPropName).ToString();
+                            obj.FillObjectPropFromString(destPropName, sourceText, SetNullIfEmpty);
                         }
                     }
                 }
@@ -194,11 +194,9 @@ namespace CYSANOR.Core.Library
             if (destProp != null)
             {
                 Type destType = destProp.PropertyType;
-                
-                string s1 = SourceValue;
 
-                if (!string.IsNullOrEmpty(s1))
-                    fillValue = TypeConverter.ConvertFromString(destType, s1);
+                if (!string.IsNullOrEmpty(SourceValue))
+                    fillValue = TypeConverter.ConvertFromString(destType, SourceValue);
 
                 if (fillValue != null)
                     obj.SetPropertyValue(PropName, fillValue);

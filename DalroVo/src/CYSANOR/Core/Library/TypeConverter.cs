@@ -21,21 +21,21 @@ namespace CYSANOR.Core.Library
                 if (string.IsNullOrEmpty(ValueStr) && type == typeof(Nullable<Int32>))
                     return null;
 
-                ValueObject = (Int32)Convert.ToInt32(ValueStr);
+                ValueObject = Convert.ToInt32(ValueStr);
             }
             else if (type == typeof(byte) || type == typeof(Nullable<byte>))
             {
                 if (string.IsNullOrEmpty(ValueStr) && type == typeof(Nullable<byte>))
                     return null;
 
-                ValueObject = (byte)Convert.ToByte(ValueStr);
+                ValueObject = Convert.ToByte(ValueStr);
             }
             else if (type == typeof(Decimal) || type == typeof(Nullable<Decimal>))
             {
                 if (string.IsNullOrEmpty(ValueStr) && type == typeof(Nullable<Decimal>))
                     return null;
 
-                ValueObject = (Decimal)Util.StringToDecimal(ValueStr);
+                ValueObject = Util.StringToDecimal(ValueStr);
             }
             else if (type == typeof(DateTime) || type == typeof(Nullable<DateTime>))
             {
@@ -48,7 +48,7 @@ namespace CYSANOR.Core.Library
                     return null;
 
                 // A double is parsed with the decimal parser and then converted.
-                ValueObject = (Double)(Double)Util.StringToDecimal(ValueStr);
+                ValueObject = (Double)Util.StringToDecimal(ValueStr);
             }
             else if (type == typeof(Boolean) || type == typeof(Nullable<Boolean>))
             {
@@ -72,13 +72,13 @@ namespace CYSANOR.Core.Library
         /// </summary>
         public static T ConvertFromString<T>(string ValueStr)
         {
-            object o1 = ConvertFromString(typeof(T), ValueStr);
-            if (o1 is T)
-                return (T)o1;
+            object value = ConvertFromString(typeof(T), ValueStr);
+            if (value is T)
+                return (T)value;
 
             try
             {
-                return (T)Convert.ChangeType(o1, typeof(T));
+                return (T)Convert.ChangeType(value, typeof(T));
             }
             catch (InvalidCastException)
             {
