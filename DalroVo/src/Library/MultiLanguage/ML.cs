@@ -102,7 +102,6 @@ namespace DalroVo.Library.MultiLanguage
         {
             // Lookup key, for example page "Login" and code "btnLogin" give "Login_btnLogin".
             string key = Page + "_" + Code;
-            string language = Lang;
             // Read under the lock that UpdateML and RemoveKey take, so a lookup never meets a
             // half-cleared set.
             lock (LockVar)
@@ -112,7 +111,7 @@ namespace DalroVo.Library.MultiLanguage
                     MLKontrolRowResponse mLKontrolRowResponse = dictML[key];
                     if (mLKontrolRowResponse != null)
                     {
-                        string TextMLResult = GetObjText(mLKontrolRowResponse, "Yazi", language);
+                        string TextMLResult = GetObjText(mLKontrolRowResponse, "Yazi", Lang);
                         if (string.IsNullOrEmpty(TextMLResult))
                         {
                             // An entry whose lookup yields no text in the requested language,
@@ -161,25 +160,25 @@ namespace DalroVo.Library.MultiLanguage
         {
             // The property name gets a language suffix unless it already ends with one, so both
             // "Yazi" and "Yazi_EN" resolve to "Yazi_EN" for language "EN".
-            string property2 = property;
+            string propertyWithLang = property;
             if (!string.IsNullOrEmpty(Language))
             {
                 if (!property.EndsWith("_" + Language))
                 {
-                    property2 = property2 + "_" + Language;
+                    propertyWithLang = propertyWithLang + "_" + Language;
                 }
             }
             else if (!property.EndsWith("_" + GetLang()))
             {
-                property2 = property2 + "_" + GetLang();
+                propertyWithLang = propertyWithLang + "_" + GetLang();
             }
             // A language with no matching property on the object, such as "FR" on a row that only
             // has TR, EN and DE columns, falls back to the Turkish property name.
-            if (obj.GetPropertyInfo(property2) == null)
+            if (obj.GetPropertyInfo(propertyWithLang) == null)
             {
-                property2 = property + "_TR";
+                propertyWithLang = property + "_TR";
             }
-            string ret = GetPropertyValue(obj, property2);
+            string ret = GetPropertyValue(obj, propertyWithLang);
             // An empty value in the chosen language falls back to English, then to Turkish. Each
             // step checks that the property exists, so objects without those columns keep the
             // empty result.
