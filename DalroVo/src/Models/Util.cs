@@ -452,10 +452,10 @@ namespace DalroVo.Models
         public static void CallDynamicMethod(string MethodDefinition, object Param, BaseViewModel ViewModel)
         {
            
-            var ClassFullName = MethodDefinition.Split('.')[0];
+            var ClassName = MethodDefinition.Split('.')[0];
             var MethodName = MethodDefinition.Split('.')[1];
 
-            string FullClassName = App.AppNameSpace + ".ViewModels.PageViewModels." + ClassFullName;
+            string FullClassName = App.AppNameSpace + ".ViewModels.PageViewModels." + ClassName;
             Type t = Type.GetType(FullClassName);
             t.InvokeMember(MethodName,
                            System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Public  |System.Reflection.BindingFlags.Static,
