@@ -45,35 +45,35 @@ namespace OneScreenERPMobileApp.ViewModels.PageViewModels
             // GridRowIndex must be present, because .Value throws when it is null.
             int? gridRowIndex = dictParam["GridRowIndex"] as int?;
 
-            var ic = gvm.GridViewResponse.RowList[gridRowIndex.Value].CellList.FirstOrDefault(o=>o.Code == "LotNo");
-            var ic1 = gvm.GridViewResponse.RowList[gridRowIndex.Value].CellList.FirstOrDefault(o => o.Code == "SonKullanmaTarihi");
+            var lotNoCell = gvm.GridViewResponse.RowList[gridRowIndex.Value].CellList.FirstOrDefault(o=>o.Code == "LotNo");
+            var sonKullanmaTarihiCell = gvm.GridViewResponse.RowList[gridRowIndex.Value].CellList.FirstOrDefault(o => o.Code == "SonKullanmaTarihi");
 
             string lotNo = "";
             // A missing cell or missing text gives an empty lot number and an empty expiry date.
-            if (ic != null && ic.Text != null)
-                lotNo = ic.Text.ToString();
+            if (lotNoCell != null && lotNoCell.Text != null)
+                lotNo = lotNoCell.Text.ToString();
 
             string sonKullanmaTarihi = "";
-            if (ic1 != null && ic1.Text != null)
-                sonKullanmaTarihi = ic1.Text.ToString();
+            if (sonKullanmaTarihiCell != null && sonKullanmaTarihiCell.Text != null)
+                sonKullanmaTarihi = sonKullanmaTarihiCell.Text.ToString();
 
             if (viewModel.FormControlsDict.ContainsKey("LotNo"))
             {
-                TORSATRATextField c1 = (TORSATRATextField)viewModel.FormControlsDict["LotNo"];
-                c1.Text = (lotNo == null ? "" : lotNo);
+                TORSATRATextField textField = (TORSATRATextField)viewModel.FormControlsDict["LotNo"];
+                textField.Text = (lotNo == null ? "" : lotNo);
             }
 
             if (viewModel.FormControlsDict.ContainsKey("SonKullanmaTarihi"))
             {
-                TORSATRADatePicker c1 = (TORSATRADatePicker)viewModel.FormControlsDict["SonKullanmaTarihi"];
+                TORSATRADatePicker datePicker = (TORSATRADatePicker)viewModel.FormControlsDict["SonKullanmaTarihi"];
                 // The picker is cleared first so that a row with no expiry date does not keep the
                 // previous date.
-                c1.NullableDate = null;
+                datePicker.NullableDate = null;
 
                 if (!string.IsNullOrEmpty(sonKullanmaTarihi))
                 {
-                    c1.Date = Util.ParseDateTime(sonKullanmaTarihi);
-                    c1.AssignValue();
+                    datePicker.Date = Util.ParseDateTime(sonKullanmaTarihi);
+                    datePicker.AssignValue();
                 }
             }
 
@@ -81,10 +81,10 @@ namespace OneScreenERPMobileApp.ViewModels.PageViewModels
 
             // The submit waits until the alert is dismissed, so the confirmation always comes
             // before the form is sent.
-            await ((Page)viewModel.View).DisplayAlert("", "Seçim yapıldı", "Tamam");
+            await viewModel.View.DisplayAlert("", "Seçim yapıldı", "Tamam");
 
-            UIOMISubmitButton c = viewModel.FormItemsDict["PaketleBtn"] as UIOMISubmitButton;
-            viewModel.FormSubmit(c, null);
+            UIOMISubmitButton submitButton = viewModel.FormItemsDict["PaketleBtn"] as UIOMISubmitButton;
+            viewModel.FormSubmit(submitButton, null);
         }
 
        

@@ -52,8 +52,8 @@ namespace OneScreenERPMobileApp.ViewModels.PageViewModels
 
                 if (viewModel.FormControlsDict.ContainsKey("KaynakDepoID"))
                 {                   
-                    TORSATRAPicker b1 = (TORSATRAPicker)viewModel.FormControlsDict["KaynakDepoID"];
-                    string selected = b1.GetSelectedValue();
+                    TORSATRAPicker picker = (TORSATRAPicker)viewModel.FormControlsDict["KaynakDepoID"];
+                    string selected = picker.GetSelectedValue();
                     if (!string.IsNullOrEmpty(selected))
                         kaynakDepoID = int.Parse(selected);
                 }
@@ -96,8 +96,8 @@ namespace OneScreenERPMobileApp.ViewModels.PageViewModels
 
             if (viewModel.FormControlsDict.ContainsKey("UygunSablonlar"))
             {
-                TORSATRAPicker b1 = (TORSATRAPicker)viewModel.FormControlsDict["UygunSablonlar"];
-                string selected = b1.GetSelectedValue();
+                TORSATRAPicker picker = (TORSATRAPicker)viewModel.FormControlsDict["UygunSablonlar"];
+                string selected = picker.GetSelectedValue();
                 if (!string.IsNullOrEmpty(selected))
                 {
                     sablonID = int.Parse(selected);
