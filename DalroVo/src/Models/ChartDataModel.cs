@@ -28,12 +28,12 @@ namespace DalroVo.Models
             this.Size = size;
         }
         /// <summary>
-        /// The arguments cross over: the first argument goes to Value1 and the second to Value.
+        /// Takes Value1 first and Value second, as the constructor with a label does.
         /// </summary>
-        public ChartDataModel(double value, double value1, double size)
+        public ChartDataModel(double value1, double value, double size)
         {
-            this.Value1 = value;
-            this.Value = value1;
+            this.Value1 = value1;
+            this.Value = value;
             this.Size = size;
         }
         public ChartDataModel(double value1, double value, double size, string label)
