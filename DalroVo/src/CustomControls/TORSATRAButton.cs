@@ -14,7 +14,7 @@ namespace DalroVo.CustomControls
         StackLayout slContainer = new StackLayout();
         StackLayout slContainerInner = new StackLayout();
 
-        public new static readonly BindableProperty StyleNameProperty =
+        public static readonly BindableProperty StyleNameProperty =
         BindableProperty.Create(nameof(StyleName), typeof(string), typeof(TORSATRAButton), "", BindingMode.OneWay, null, StyleNamePropertyChanged);
         public string StyleName
         {

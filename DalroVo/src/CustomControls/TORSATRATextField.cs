@@ -17,10 +17,10 @@ namespace DalroVo.CustomControls
         public event EventHandler ShowDataSourceDetailClicked;
 
         /// <summary>
-        /// Hides the layout's own Text. The property setter writes straight to the inner entry, so
-        /// only values set through binding run TextPropertyChanged.
+        /// The Text setter writes straight to the inner entry, so only values set through binding
+        /// run TextPropertyChanged.
         /// </summary>
-        public new static readonly BindableProperty TextProperty = BindableProperty.Create("Text", typeof(string), typeof(TORSATRATextField), "", BindingMode.TwoWay, null, TextPropertyChanged);
+        public static readonly BindableProperty TextProperty = BindableProperty.Create("Text", typeof(string), typeof(TORSATRATextField), "", BindingMode.TwoWay, null, TextPropertyChanged);
 
         public static readonly BindableProperty ShowDataSourceDetailProperty = BindableProperty.Create("ShowDataSourceDetail", typeof(bool), typeof(TORSATRATextField), false, BindingMode.TwoWay, null, ShowDataSourceDetailPropertyChanged);
         /// <summary>
@@ -33,7 +33,7 @@ namespace DalroVo.CustomControls
         public static readonly BindableProperty GridRowIndexProperty = BindableProperty.Create("GridRowIndex", typeof(int?), typeof(TORSATRATextField), null, BindingMode.TwoWay, null, GridRowIndexPropertyChanged);
 
         #region Properties
-        public new string Text
+        public string Text
         {
             get
             {
