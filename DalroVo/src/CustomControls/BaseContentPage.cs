@@ -393,8 +393,8 @@ namespace DalroVo.CustomControls
         /// </summary>
         public void SetHeaderApperance()
         {
-            // The header label is recoloured but kept hidden; the logo is shown only for panel
-            // type 0.
+            // The header label is recoloured but kept hidden; the logo is shown only on the ERP
+            // panel.
             Label lblHeader = FindTemplateElementByName<Label>("lblPageHeader");
             lblHeader.IsVisible = false;
             lblHeader.TextColor= Color.FromHex(App.UstBarYaziRengi);
@@ -406,7 +406,7 @@ namespace DalroVo.CustomControls
             FindTemplateElementByName<Button>("btnBack").TextColor = Color.FromHex(App.UstBarYaziRengi);
 
             Image imgLogo = FindTemplateElementByName<Image>("imgLogo");
-            imgLogo.IsVisible = App.PanelType == 0;
+            imgLogo.IsVisible = App.PanelType == (byte)Business.Types.PanelTypes.ERP;
             if (!string.IsNullOrEmpty(App.LogoSource))
             {
                 // LogoSource is appended directly to the base URL, so it must be a path that fits
@@ -452,13 +452,13 @@ namespace DalroVo.CustomControls
 
             (PopupViews["AppsPopOver"] as Views.AppsPopOverView).SetPanelButtons();
 
-            // Only panel types 0 and 1 drive the apps button; any other type leaves its visibility
-            // as it was.
-            if (App.PanelType == 0)
+            // Only the ERP and Intranet panels drive the apps button; any other type leaves its
+            // visibility as it was.
+            if (App.PanelType == (byte)Business.Types.PanelTypes.ERP)
             {
                 apps.IsVisible = App.IntranetVisible;
             }
-            else if (App.PanelType == 1)
+            else if (App.PanelType == (byte)Business.Types.PanelTypes.Intranet)
             {
                 apps.IsVisible = App.ERPVisible;
             }
